@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Braking speed value for a vehicle record.
+	/// </summary>
+	public interface IGDEPropertyBrakingSpeed
+	{
+		float 
+			brakingSpeed
+		{ get; set; }
+	}
+}

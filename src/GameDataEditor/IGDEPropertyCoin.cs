@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Integer coin amount.
+	/// </summary>
+	public interface IGDEPropertyCoin
+	{
+		int 
+			coin
+		{ get; set; }
+	}
+}

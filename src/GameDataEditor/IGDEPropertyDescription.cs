@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Free description text.
+	/// </summary>
+	public interface IGDEPropertyDescription
+	{
+		string
+			description
+		{ get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Offset paired with frame.
+	/// </summary>
+	public interface IGDEPropertyFrameOffset
+	{
+		float
+			frameOffset
+		{ get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Handling top speed.
+	/// </summary>
+	public interface IGDEPropertyHandlingMaxSpeed
+	{
+		float 
+			handlingMaxSpeed
+		{ get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Highest score as an int.
+	/// </summary>
+	public interface IGDEPropertyHighestScore
+	{
+		int 
+			highestScore
+		{ get; set; }
+	}
+}

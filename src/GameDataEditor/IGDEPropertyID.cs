@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Integer identifier.
+	/// </summary>
+	public interface IGDEPropertyID
+	{
+		int 
+			ID
+		{ get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Current level in track mode.
+	/// </summary>
+	public interface IGDEPropertyNowTrackModelevel
+	{
+		int
+			nowTrackModelevel
+		{ get; set; }
+	}
+}

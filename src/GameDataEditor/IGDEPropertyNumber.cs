@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Integer number.
+	/// </summary>
+	public interface IGDEPropertyNumber
+	{
+		int
+			number
+		{ get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Integer score.
+	/// </summary>
+	public interface IGDEPropertyScore
+	{
+		int 
+			score
+		{ get; set; }
+	}
+}

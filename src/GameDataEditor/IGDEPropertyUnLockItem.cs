@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Unlock item record.
+	/// </summary>
+	public interface IGDEPropertyUnLockItem
+	{
+		GDEUnLockItemData 
+			unLockItem
+		{ get; set; }
+	}
+}

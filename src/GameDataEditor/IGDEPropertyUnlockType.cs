@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Unlock type as a GDEUnlockTypeData record.
+	/// </summary>
+	public interface IGDEPropertyUnlockType
+	{
+		GDEUnlockTypeData 
+			unlockType
+		{ get; set; }
+	}	
+}

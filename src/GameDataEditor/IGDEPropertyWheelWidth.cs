@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// Wheel width.
+	/// </summary>
+	public interface IGDEPropertyWheelWidth
+	{
+		float 
+			wheelWidth
+		{ get; set; }
+	}
+}
