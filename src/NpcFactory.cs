@@ -533,7 +533,7 @@ public class NpcFactory : PropertyAccessor
                 // The challenger counts as beaten only after the camera stays more than
                 // ChallengeDefeatedDistanceOffset ahead of it for over one continuous second;
                 // falling back inside that range resets the timer.
-                if (gameControlCenter.racerCamera.ZPosition - currentChallenger.GetLocationPropertyAccessor().ZPosition > ConstDataConfigure.ChallengeDefeatedDistanceOffset)
+                if (gameControlCenter.racerCamera.ZPosition - currentChallenger.GetLocationPropertyAccessor(0, 1).ZPosition > ConstDataConfigure.ChallengeDefeatedDistanceOffset)
                 {
                     runHeadTime += Time.deltaTime;
                     if (runHeadTime > 1)

@@ -383,7 +383,7 @@ public class PlayingMenu : MonoBehaviour
     private void Update()
     {
         #region 交通信号灯
-        if (gameControlCenter.currentGameState == GameState.GetReady)
+        if (gameControlCenter.currentGameState == GameState.Ready)
         {
             // Each frame counts at most 0.02 s of unscaled time, so a long frame cannot skip
             // straight past several start lights. Unscaled time is used because this sequence runs
@@ -473,7 +473,7 @@ public class PlayingMenu : MonoBehaviour
                         //倒计时特效
                         if (!drivingTimeLeftSecondClock.gameObject.activeSelf)
                         {
-                            drivingTimeLeftSecondClock.StartClocks(drivingTimeLeft);
+                            drivingTimeLeftSecondClock.StartClocks(drivingTimeLeft, false);
                         }
 
                     }

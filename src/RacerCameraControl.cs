@@ -95,7 +95,7 @@ public class RacerCameraControl : PropertyAccessor
 		highLimitCameraPositionValue.z = tempHeightCameraPosition.z;
 		// The top blur amount depends on time of day; blurValueRange.x stays as set in the
 		// inspector.
-		if (gameControlCenter.dataConfigure.currentTimeType == TimePeriodType.Day)
+		if (gameControlCenter.dataConfigure.currentTimeType == TimeType.Day)
 		{
 			blurValueRange.y = dayMotionBlurValue;
 		}

@@ -47,7 +47,7 @@ public class RoadControlCenter : PropertyAccessor
 		roadCollision.localScale = new Vector3(1, 1, ConstDataConfigure.MaxViewDistance);
 
 		gameControlCenter = GameControlCenter.Singleton();
-		if (gameControlCenter.currentRoadType == RoadType.OneWay)
+		if (gameControlCenter.currentRoadType == RoadType.Unidirection)
 		{
 			for (int i = 0; i < roadMaterial.Length; i++)
 			{

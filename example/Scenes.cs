@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using milaTor.Widget;
+
+/// <summary>
+/// What Unity would build from the project's scenes and prefabs: root objects carrying the project's
+/// components. Still-null fields are filled by the engine stand-in; only what a job needs is set here.
+/// </summary>
+public static partial class Scenes
+{
+	public static void Register()
+	{
+		EngineHost.RegisterScene("Cover", BuildCover);
+		EngineHost.RegisterScene("Loading", BuildLoading);
+		EngineHost.RegisterPrefab("DataConfigure", () => Make<DataConfigure>("DataConfigure").gameObject);
+		EngineHost.RegisterPrefab("ExitGame", () => Make<ExitGame>("ExitGame").gameObject);
+		EngineHost.RegisterPrefab("Dialog", BuildDialog);
+	}
+
+	/// <summary>A new object named name carrying T, under parent if given.</summary>
+	public static T Make<T>(string name, Component parent = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent.transform, false);
+		return go.AddComponent<T>();
+	}
+
+	static void BuildCover()
+	{
+		Make<Cover>("Cover");
+		Make<Coins>("Coins");
+		Make<Canvas>("Canvas");
+		// dialogs are parented under the scene's "FWindow" (InfoWindowsCtrl.AddInfo)
+		new GameObject("FWindow");
+	}
+
+	static void BuildLoading()
+	{
+		Make<LoadingProcessInfo>("LoadingProcessInfo").targetLoading = Make<Loading>("Loading");
+	}
+
+	static GameObject BuildDialog()
+	{
+		InfoWindowsCtrl dialog = Make<InfoWindowsCtrl>("Dialog");
+		// the dialog shows and hides these parts through their UITweens
+		dialog.info = Make<Text>("info", dialog);
+		dialog.bgImage = dialog.info.gameObject.AddComponent<UITween>();
+		dialog.ok = Make<UITween>("ok", dialog).gameObject;
+		dialog.yes = Make<UITween>("yes", dialog).gameObject;
+		dialog.no = Make<UITween>("no", dialog).gameObject;
+		dialog.buyOBJ = Make<UITween>("buyOBJ", dialog).gameObject;
+		dialog.watchOBJ = Make<UITween>("watchOBJ", dialog).gameObject;
+		return dialog.gameObject;
+	}
+}

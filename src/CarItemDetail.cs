@@ -1,0 +1,7 @@
+/// <summary>
+/// Entry of Garage.detailInfo, an inspector list that no code reads.
+/// </summary>
+[System.Serializable]
+public class CarItemDetail
+{
+}
