@@ -53,29 +53,57 @@ public static class Host
 		}
 	}
 
-	/// <summary>What a button wired in a scene does: calls the public method on the scene's active object of that type.</summary>
-	public static string Click(string target, string arg)
+	/// <summary>
+	/// What a button wired in a scene does: calls the public method on the scene's active object of that type.
+	/// Target: Type[#n][.field...].Method, #n the n-th active object of the type; args: numbers, bools,
+	/// enum names, or the name of a scene object for a parameter of an object type.
+	/// </summary>
+	public static string Click(string target, string args)
 	{
-		int dot = target.LastIndexOf('.');
-		if (dot < 0) return "usage: click Type.Method [arg]";
-		string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
-		Type type = typeof(Main).Assembly.GetType(typeName) ?? typeof(Main).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName);
-		if (type == null) return "no type " + typeName;
-		UnityEngine.Object found = UnityEngine.Object.FindObjectOfType(type);
-		if (found == null) return "no active " + typeName;
-		int argCount = arg == null ? 0 : 1;
-		MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
-			.Where(m => m.Name == methodName && m.GetParameters().Length >= argCount
-				&& m.GetParameters().Skip(argCount).All(p => p.IsOptional))
+		string[] path = target.Split('.');
+		if (path.Length < 2) return "usage: click Type[#n][.field].Method [args]";
+		string[] head = path[0].Split('#');
+		Type type = typeof(Main).Assembly.GetTypes().FirstOrDefault(t => t.Name == head[0] || t.FullName == head[0]);
+		if (type == null) return "no type " + head[0];
+		UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(type);
+		int index = head.Length > 1 ? int.Parse(head[1]) : 0;
+		if (index >= all.Length) return "no active " + path[0];
+		object found = all[index];
+		for (int i = 1; i < path.Length - 1 && found != null; i++)
+		{
+			Type t = found.GetType();
+			FieldInfo field = t.GetField(path[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+			PropertyInfo property = field == null ? t.GetProperty(path[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance) : null;
+			found = field != null ? field.GetValue(found) : property != null ? property.GetValue(found) : null;
+		}
+		if (found == null || (found is UnityEngine.Object && (UnityEngine.Object)found == null)) return "nothing at " + target;
+		string methodName = path[path.Length - 1];
+		string[] words = args == null ? new string[0] : args.Split(' ');
+		MethodInfo method = found.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+			.Where(m => m.Name == methodName && m.GetParameters().Length >= words.Length
+				&& m.GetParameters().Skip(words.Length).All(p => p.IsOptional))
 			.OrderBy(m => m.GetParameters().Length).FirstOrDefault();
 		if (method == null) return "no method " + target;
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
-			values[i] = i < argCount ? Convert.ChangeType(arg, parameters[i].ParameterType, CultureInfo.InvariantCulture) : parameters[i].DefaultValue;
+			values[i] = i < words.Length ? Argument(words[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
 		try { method.Invoke(found, values); }
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		return "";
+	}
+
+	static object Argument(string word, Type type)
+	{
+		if (type.IsEnum) return Enum.Parse(type, word);
+		if (typeof(GameObject) == type) return GameObject.Find(word);
+		if (typeof(Component).IsAssignableFrom(type))
+		{
+			GameObject go = GameObject.Find(word);
+			return go == null ? null : go.GetComponent(type);
+		}
+		if (type == typeof(string) || type.IsPrimitive) return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+		return null;
 	}
 
 	/// <summary>Scene name, widget stack, and every active Text as path = text.</summary>

@@ -17,7 +17,17 @@ public static partial class Scenes
 		EngineHost.RegisterPrefab("DataConfigure", () => Make<DataConfigure>("DataConfigure").gameObject);
 		EngineHost.RegisterPrefab("ExitGame", () => Make<ExitGame>("ExitGame").gameObject);
 		EngineHost.RegisterPrefab("Dialog", BuildDialog);
+		RegisterGarage();
+		RegisterPanels();
+		RegisterStore();
+		RegisterRace();
 	}
+
+	// each written in its own file: the Garage scene, the menu panels, the store panels, the race scenes and prefabs
+	static partial void RegisterGarage();
+	static partial void RegisterPanels();
+	static partial void RegisterStore();
+	static partial void RegisterRace();
 
 	/// <summary>A new object named name carrying T, under parent if given.</summary>
 	public static T Make<T>(string name, Component parent = null) where T : Component

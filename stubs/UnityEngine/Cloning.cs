@@ -188,7 +188,8 @@ namespace UnityEngine
 			if (typeof(MonoBehaviour).IsAssignableFrom(ft) && ft.Assembly != stubs)
 			{
 				Component found = Search(ft, sceneWide ? EngineHost.objects : scope, sceneWide);
-				if (found != null || ft.IsAbstract) return found;
+				// a prefab holds no reference to a scene object: what it does not hold itself stays empty
+				if (found != null || ft.IsAbstract || !sceneWide) return found;
 				GameObject holder = NewChild(name, owner, scope);
 				Component c = holder.AddComponent(ft);
 				queue.Enqueue((MonoBehaviour)c);

@@ -52,6 +52,9 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type componentType)
 		{
+			// [RequireComponent] parts are added first when missing
+			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+				if (r.m_Type0 != null && !r.m_Type0.IsAbstract && GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = AddComponentInternal(componentType);
 			if (c is MonoBehaviour) ((MonoBehaviour)c).Refresh();
 			return c;
