@@ -15,6 +15,8 @@ public class Loading : MonoBehaviour
 	/// <param name="showLoading">go through loadingScene; false loads target at once</param>
 	public static void LoadScene(string target, string loadingScene, bool showLoading)
 	{
+		// a race left from its pause or result menu has time stopped; the next scene starts in game time
+		TimeManager.scale = 1f;
 		if (!showLoading || string.IsNullOrEmpty(loadingScene))
 		{
 			SceneManager.LoadScene(target);

@@ -375,10 +375,9 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
         {
             return PlayerPrefs.GetFloat(MissionPrefsKey(), 0.0f);
         }
-        // The seed is the worst possible value for the direction, so the first mission's
-        // currentValue always wins. Note that the backward seed float.MaxValue is positive, so it
-        // is only replaced by positive values.
-        float targetValue = missionTypeData.isForwardCounter ? float.MinValue : float.MaxValue;
+        // The seed loses to the first mission's currentValue; a backward counter without a
+        // positive value stays 0 (no value yet).
+        float targetValue = missionTypeData.isForwardCounter ? float.MinValue : 0;
 
         for (int i = 0; i < missionList.Count; i++)
         {

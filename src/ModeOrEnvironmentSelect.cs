@@ -82,6 +82,7 @@ public class ModeOrEnvironmentSelect<T1, T2, T3, T4> : MonoBehaviour
     {
         NotificationCenter.DefaultCenter.AddObserver(this, "PurchaseRewardEvent");
         selectTypeRotation.pageEndDragEvnet.AddListener(EndDragEvent);
+        selectTypeRotation.pageChangeEvent.AddListener(NowSelectItemChange);
         Init();
     }
 

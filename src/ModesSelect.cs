@@ -76,7 +76,7 @@ public class ModesSelect : ModeOrEnvironmentSelect<ModesSelectItem, GDEGameModeD
         GDEGameModeData data = datas[selectTypeRotation.nowPage];
         DataConfigure.Singleton().SetGameMode(data);
         // Level-based modes open level selection; every other mode opens environment selection.
-        if (data.Key == GDEGameModeDataKeys.NormalMode.ToString() || data.Key == GDEGameModeDataKeys.TrackMode.ToString())
+        if (DataConfigure.Singleton().InLevelMode)
             DataConfigure.Singleton().PushLevelSelectWidget();
         else
             DataConfigure.Singleton().PushEnvironmentSelectWidget();

@@ -154,7 +154,7 @@ public class OverMenu : PropertyAccessor
             inShowing = false;
             inShowingMenu = false;
 
-            UITween.SetTweenHide("Result_Menu");
+            UITween.SetTweenHide("ResultMenu");
         }
         else
         {

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static string persistentDataPath { get { return EngineHost.DataFolder; } }
 		public static int targetFrameRate { get; set; } = -1;
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
@@ -29,7 +28,6 @@ namespace UnityEngine.SceneManagement
 	{
 		internal string sceneName;
 		public string name { get { return sceneName; } }
-		public bool IsValid() { return !string.IsNullOrEmpty(sceneName); }
 	}
 
 	public static class SceneManager

@@ -100,7 +100,8 @@ namespace UnityEngine
 				Time.inFixed = true;
 				RunAll(m => m.FixedUpdate);
 				ResumeCoroutines(typeof(WaitForFixedUpdate));
-				Physics.Simulate(step);
+				try { Physics.Simulate(step); }
+				catch (Exception e) { Debug.LogException(e); }
 				Time.inFixed = false;
 			}
 			RunAll(m => m.Update);
@@ -392,7 +393,7 @@ namespace UnityEngine
 		internal static GameObject Prefab(string path)
 		{
 			GameObject go;
-			if (prefabCache.TryGetValue(path, out go)) return go;
+			if (prefabCache.TryGetValue(path, out go) && go != null) return go;
 			Func<GameObject> build;
 			if (!prefabs.TryGetValue(path, out build)) return null;
 			suppress++; building++; prefabDepth++;

@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.Events: UnityEvent and UnityAction. Listeners added while a scene or prefab is built count
-// as the scene's persistent calls: Instantiate copies them (re-aimed at the clone) and RemoveAllListeners keeps them.
+// Stand-in for UnityEngine.Events: UnityEvent and UnityAction.
 using System;
 using System.Collections.Generic;
 
@@ -10,6 +9,8 @@ namespace UnityEngine.Events
 	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 	public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
+	// Listeners added while a scene or prefab is built count as the scene's persistent calls:
+	// Instantiate copies them (re-aimed at the clone) and RemoveAllListeners keeps them.
 	[Serializable]
 	public abstract class UnityEventBase
 	{

@@ -67,8 +67,7 @@ namespace UnityEngine
 			components.Add(c);
 			var ctor = type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (ctor == null) throw new MissingMethodException(type.FullName + " has no parameterless constructor");
-			try { ctor.Invoke(c, null); }
-			catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
+			ctor.Invoke(c, System.Reflection.BindingFlags.DoNotWrapExceptions, null, null, null);
 			if (c is MonoBehaviour) EngineHost.Register((MonoBehaviour)c);
 			return c;
 		}

@@ -18,7 +18,6 @@ namespace UnityEngine
 			for (int i = 0; i < names.Length; i++) if (names[i] == layerName && layerName != "") return i;
 			return -1;
 		}
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
 		public static int GetMask(params string[] layerNames)
 		{
 			int m = 0;

@@ -91,6 +91,5 @@ namespace UnityEngine
 		public bool isDone { get { return doneFlag; } }
 		public float progress { get { return progressValue; } }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 }

@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine (engine core): Resources (registered prefabs, text files from EngineHost.ResourcesFolder,
-// blank placeholders for art) and TextAsset.
+// Stand-in for UnityEngine (engine core): Resources (registered prefabs, text files, blank art placeholders), TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +10,6 @@ namespace UnityEngine
 	{
 		byte[] data = new byte[0];
 		public TextAsset() { }
-		public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
 		internal TextAsset(byte[] bytes) { data = bytes; }
 		public string text { get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); } }
 		public byte[] bytes { get { return data; } }

@@ -1,0 +1,83 @@
+using GameDataEditor;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// J1, J3, J4, J5, J6: the title scene, money and stock, the exit dialog, the loading scene, Play from the title.
+public class StartTests : HostTest
+{
+	static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+	[Fact]
+	public void TitleMakesMainAndDataConfigureAndShowsTheMoney()
+	{
+		Assert.NotNull(GameObject.Find("Main"));
+		Assert.NotNull(Object.FindObjectOfType<DataConfigure>());
+		int money = Main.Sington().GetUserData().money;
+		Assert.Contains("Coins/text = " + money, Host.Screen());
+	}
+
+	[Fact]
+	public void MoneyIsEarnedAndPaidButNeverBelowZero()
+	{
+		int money = Main.Sington().GetUserData().money;
+		Main.EarnMoney(100);
+		Assert.True(Main.PayMoeny(money + 100));
+		Assert.False(Main.PayMoeny(1));
+		Assert.Equal(0, Main.Sington().GetUserData().money);
+	}
+
+	[Fact]
+	public void SellingStockCountsDownAndSellsTheLinkedItem()
+	{
+		foreach (GDEUnLockItemData item in GDEDataExtensions.GetDataList<GDEUnLockItemData>())
+		{
+			if (item.goodCount <= 0 || string.IsNullOrEmpty(item.firstPurchaseUnlock)) continue;
+			GDEUnLockItemData linked = item.firstPurchaseUnlock.TryGetCustom<GDEUnLockItemData>();
+			int count = item.goodCount, linkedCount = linked.goodCount;
+			Main.SellUnlockItems(item);
+			Assert.Equal(count - 1, item.goodCount);
+			Assert.Equal(linkedCount == -1 ? -1 : linkedCount - 1, GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(linked.Key).goodCount);
+			item.goodCount = 0;
+			Main.SellUnlockItems(item);
+			Assert.Equal(0, item.goodCount);
+			Assert.False(Main.CheckUnlockItemsAvailable(item));
+			return;
+		}
+		Assert.Fail("the data has no stock item with a linked item");
+	}
+
+	[Fact]
+	public void EscapeOpensOneExitDialogThatNoClosesAndYesQuits()
+	{
+		Run("key Escape", "key Escape");
+		Assert.Single(Object.FindObjectsOfType<ExitGame>());
+		Run("click ExitGame.No", "frames 1");
+		Assert.Null(GameObject.Find("ExitGame"));
+		bool shown = false;
+		WelbeVel.MoreGames.MoreGamesManager.GetInstance().ShowEventHandler.AddListener(() => shown = true);
+		Run("key Escape", "click ExitGame.ShowMoreGame");
+		Assert.True(shown);
+		Run("key Escape", "click ExitGame.Yes");
+		Assert.True(EngineHost.Quitting);
+	}
+
+	[Fact]
+	public void EscapeDoesNothingOnTheLoadingScene()
+	{
+		SceneManager.LoadScene("Loading");
+		Run("frames 1", "key Escape");
+		Assert.Null(GameObject.Find("ExitGame"));
+	}
+
+	[Fact]
+	public void PlayGoesThroughLoadingToTheGarageOnceAnEngineHasStarted()
+	{
+		MissionSystem.SetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine, 1, false, true);
+		Run("click Cover.PlayGame");
+		Assert.Equal("Loading", Scene);
+		Assert.Matches(@"^\d+%$", Object.FindObjectOfType<LoadingProcessInfo>().processText.text);
+		Run("frames 30");
+		Assert.Equal("Garage", Scene);
+	}
+}
