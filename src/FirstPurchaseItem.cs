@@ -18,6 +18,8 @@ public class FirstPurchaseItem : ZallalinComponent
 	public void FillInfo (GDEUnLockItemData target)
 	{
 		item = target;
+		// Named by the item's key, as the shop's pack buttons are.
+		name = item.Key;
 		icon.sprite = Resources.Load<Sprite> (item.firstPurchaseIcon);
 		infoText.text = item.info;
 		priceText.text = UnlockTypePanel.GetUsdPrice (item.usd);

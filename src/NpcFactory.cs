@@ -541,7 +541,7 @@ public class NpcFactory : PropertyAccessor
                         runHeadTime = 0;
                         EndChallenge(currentChallenger);
                         currentChallengeNpcIndex++;
-                        gameControlCenter.gamePlaymenu.DefeateChallenger(currentChallengeNpcIndex, challengeLeftTime);
+                        gameControlCenter.gamePlaymenu.DefeateChallenger(currentChallengeNpcIndex, challengeLeftTime, true);
                         // Delay before a maker may host the next challenger, counted down in the
                         // else branch below.
                         challengeCreateLeftTime = 6f;
@@ -1190,8 +1190,9 @@ public class NpcFactory : PropertyAccessor
     {
         ChallengeNpc tempChallengeNpc = null;
 
-        // dataList1 holds 1-based challenger numbers; the result is clamped into the prefab list,
-        // and index must be within dataList1.
+        // dataList1 holds 1-based challenger numbers; the result is clamped into the prefab list.
+        // Past the last challenger there is none to make.
+        if (index >= gameControlCenter.levelData.dataList1.Count) return null;
         int npcIndex = gameControlCenter.levelData.dataList1[index] - 1;
         npcIndex = Mathf.Clamp(npcIndex, 0, challengeNpcPrefabList.Count - 1);
 

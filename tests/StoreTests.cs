@@ -64,7 +64,7 @@ public class StoreTests : HostTest
 	[Fact]
 	public void SpecialOfferShowsInItsWindowWithTheTimeLeftAndAPaidBuyGrantsItsCoins()
 	{
-		// a first start waits an hour, then the offer window opens
+		// not the first start, and the wait before the offer is over
 		PlayerPrefs.SetInt("fristStart_SpecialOffer", 1);
 		PlayerPrefs.SetString("lastRemainTime", (Clock() - 1).ToString());
 		ToGarage();
@@ -139,17 +139,19 @@ public class StoreTests : HostTest
 	{
 		ToGarage();
 		Run("click TopBarW.OnFirstPuechaseClick");
-		FirstPurchaseItem cash = Object.FindObjectsOfType<FirstPurchaseItem>().First(i => i.item.itemType.Key == "CashPack");
+		FirstPurchaseItem[] items = Object.FindObjectsOfType<FirstPurchaseItem>();
+		FirstPurchaseItem cash = items.First(i => i.item.itemType.Key == "CashPack");
+		string buy = "click FirstPurchaseItem#" + Array.IndexOf(items, cash) + ".ClickBuy";
 		int money = Money, coin = cash.item.coin;
 		cash.item.goodCount = -1;
-		Paid("click FirstPurchaseItem#1.ClickBuy", "click FirstPurchaseItem#1.ClickBuy");
+		Paid(buy, buy);
 		Assert.Equal(money + 2 * coin, Money);
 		Assert.Equal(-1, cash.item.goodCount);
 		cash.item.goodCount = 0;
-		Paid("click FirstPurchaseItem#1.ClickBuy");
+		Paid(buy);
 		Assert.Equal(money + 2 * coin, Money);
 		cash.item.goodCount = 2;
-		Paid("click FirstPurchaseItem#1.ClickBuy");
+		Paid(buy);
 		Assert.Equal(1, cash.item.goodCount);
 		Assert.NotNull(Object.FindObjectOfType<FirstPurchaseCheckButton>());
 	}
