@@ -47,9 +47,9 @@ public static class Host
 			case "click":
 				string result = Click(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
 				EngineHost.Step(1);
-				return result;
+				return result.Length > 0 ? result + "\n" : result;
 			case "screen": return Screen();
-			default: return "unknown command: " + words[0];
+			default: return "unknown command: " + words[0] + "\n";
 		}
 	}
 
@@ -81,13 +81,13 @@ public static class Host
 		string[] words = args == null ? new string[0] : args.Split(' ');
 		MethodInfo method = found.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
 			.Where(m => m.Name == methodName && m.GetParameters().Length >= words.Length
-				&& m.GetParameters().Skip(words.Length).All(p => p.IsOptional))
+				&& m.GetParameters().Skip(words.Length).All(p => p.IsOptional || !p.ParameterType.IsValueType))
 			.OrderBy(m => m.GetParameters().Length).FirstOrDefault();
 		if (method == null) return "no method " + target;
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
-			values[i] = i < words.Length ? Argument(words[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
+			values[i] = i < words.Length ? Argument(words[i], parameters[i].ParameterType) : parameters[i].IsOptional ? parameters[i].DefaultValue : null;
 		try { method.Invoke(found, values); }
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		return "";

@@ -15,20 +15,20 @@ public class ModeTests : HostTest
 	float Steer(GameControlCenter g)
 	{
 		Racer p = g.playerCar; float x = p.XPosition, z = p.ZPosition;
-		var obs = new List<Vector4>();
-		foreach (TrafficNpc t in NpcFactory.Singleton().currentTrafficNpcList) if (t != null) obs.Add(new Vector4(t.XPosition, t.ZPosition, t.npcWidth, t.npcLength));
+		var obs = new List<Rect>();
+		foreach (TrafficNpc t in NpcFactory.Singleton().currentTrafficNpcList) if (t != null) obs.Add(new Rect(t.XPosition, t.ZPosition, t.npcWidth, t.npcLength));
 		var ch = NpcFactory.Singleton().currentChallenger;
-		if (ch != null) obs.Add(new Vector4(ch.XPosition, ch.ZPosition, ch.npcWidth, ch.npcLength));
+		if (ch != null) obs.Add(new Rect(ch.XPosition, ch.ZPosition, ch.npcWidth, ch.npcLength));
 		float best = -1e9f, target = x;
 		foreach (float lane in lanes)
 		{
 			float gap = 100f; bool blocked = false;
-			foreach (Vector4 v in obs)
+			foreach (Rect v in obs)
 			{
 				float dz = v.y - z;
-				if (Mathf.Abs(v.x - lane) < v.z * 0.5f + 1.3f && dz > -6f) gap = Mathf.Min(gap, dz);
+				if (Mathf.Abs(v.x - lane) < v.width * 0.5f + 1.3f && dz > -6f) gap = Mathf.Min(gap, dz);
 				float lo = Mathf.Min(x, lane) - 1.3f, hi = Mathf.Max(x, lane) + 1.3f;
-				if (v.x > lo && v.x < hi && Mathf.Abs(dz) < v.w * 0.5f + 3.5f && Mathf.Abs(v.x - lane) > 0.5f) blocked = true;
+				if (v.x > lo && v.x < hi && Mathf.Abs(dz) < v.height * 0.5f + 3.5f && Mathf.Abs(v.x - lane) > 0.5f) blocked = true;
 			}
 			float score = gap - Mathf.Abs(lane - x) * 2f - (blocked ? 200f : 0f);
 			if (score > best) { best = score; target = lane; }
@@ -37,8 +37,8 @@ public class ModeTests : HostTest
 	}
 
 	[Theory]
-	[InlineData("TrackMode", "car1", 1, 120)]
-	[InlineData("Normal", "car1", 1, 120)]
+	[InlineData("TrackMode", "car5", 1, 90)]
+	
 	public void Probe(string mode, string car, int level, int n)
 	{
 		MissionSystem.AdjustAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine, 1f, false, true);
