@@ -71,6 +71,15 @@ public class StartTests : HostTest
 	}
 
 	[Fact]
+	public void FirstPlayStartsARaceWhereEscapeDoesNothing()
+	{
+		Run("click Cover.PlayGame", "frames 30");
+		Assert.StartsWith("ingame", Scene);
+		Run("key Escape");
+		Assert.Null(GameObject.Find("ExitGame"));
+	}
+
+	[Fact]
 	public void PlayGoesThroughLoadingToTheGarageOnceAnEngineHasStarted()
 	{
 		MissionSystem.SetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine, 1, false, true);
