@@ -105,8 +105,9 @@ public static partial class Scenes
 		BuildOverMenu();
 
 		PauseMenu pause = Make<PauseMenu>("PauseMenu");
-		pause.rootObject = Make<Text>("Paused", pause).gameObject;
-		pause.rootObject.GetComponent<Text>().text = "PAUSED";
+		// the menu's root, off until the menu is shown (a scene keeps it out of view)
+		pause.rootObject = Label("Paused", pause, "PAUSED").gameObject;
+		pause.rootObject.SetActive(false);
 
 		SavemePanel saveme = Make<SavemePanel>("SavemePanel");
 		saveme.unlockTypePanel = Make<UnlockTypePanel>("UnlockTypePanel", saveme);
@@ -280,7 +281,7 @@ public static partial class Scenes
 		foreach (GameObject flag in new[] { over.winFlags[0], over.loseFlags[0], over.resultFlags[0] }) flag.SetActive(false);
 		// the achievements button of the result menu shows its dot for new achievements
 		AchievementButton achievements = Make<AchievementButton>("AchievementButton", over);
-		achievements.dot = Child("Dot", achievements.gameObject);
+		achievements.dot = Label("Dot", achievements, "NEW").gameObject;
 	}
 
 	static PlayingInfoBar Bar(string name, Component parent)

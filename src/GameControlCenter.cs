@@ -467,6 +467,8 @@ public class GameControlCenter : MonoBehaviour
             }
         }
 		racerCamera.ResetToNormalCamera();
+		// The death camera switched the follow camera off; the rebuilt car needs it back.
+		racerCamera.enabled = true;
 		GetReady();
     }
 

@@ -212,6 +212,8 @@ public class NpcFactory : PropertyAccessor
         if (gameControlCenter.currentGameMode == GDEGameModeDataKeys.CasualMode)
         {
             autoIncreaseTrafficNpcMaxCount = false;
+            // The start cap above is for the other modes: Casual keeps the density of its slider.
+            gameControlCenter.gamePlaymenu.casualTrafficDensity.RefresTrafficDensity();
         }
         // The first density increase fires one full interval after Init.
         increaseLeft = MaxCountIncreaseInterval;

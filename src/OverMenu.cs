@@ -169,13 +169,13 @@ public class OverMenu : PropertyAccessor
         else
         {
             // Best score and reward multiplier are written before the menu appears; a win also
-            // unlocks the next level here, whether or not the level was already finished.
+            // unlocks the next level here (if there is one), whether or not the level was already finished.
             if (!gameControlCenter.levelData.IsNullOrEmpty())
             {
                 gameControlCenter.levelData.highestScore = Mathf.Max(gameControlCenter.levelData.highestScore, gameControlCenter.resultScore);
                 gameControlCenter.levelData.multiReward = 1;
 
-                if (winFlag)
+                if (winFlag && !Main.Sington().GetNextLevelData().IsNullOrEmpty())
                 {
                     Main.Sington().GetNextLevelData().isunlock = true;
                 }

@@ -1,0 +1,261 @@
+using System.Linq;
+using DarkTonic.MasterAudio;
+using GameDataEditor;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// J22 - J26, J32 - J34: a race from the start (first run: Play goes straight into Normal level 1).
+public class RaceTests : HostTest
+{
+	static GameControlCenter Game { get { return GameControlCenter.Singleton(); } }
+	static Racer Car { get { return Game.playerCar; } }
+	static PlayingMenu Hud { get { return Game.gamePlaymenu; } }
+	static GDEUserData User { get { return Main.Sington().GetUserData(); } }
+
+	// Play, the start lights, and the race running
+	static void StartRace(bool traffic = true, string button = "Cover.PlayGame")
+	{
+		NpcFactory old = NpcFactory.Singleton();
+		Run("click " + button);
+		while (NpcFactory.Singleton() == old) Run("frames 1");
+		// a test that needs a road of its own stops the spawning before the first frame of the race
+		if (!traffic) NpcFactory.Singleton().npcMakerProbability = 0;
+		Run("frames 240");
+		Assert.Equal(GameState.Runing, Game.currentGameState);
+	}
+
+	// full throttle, boost taken when offered, until the state leaves Runing or the frames run out
+	static void Drive(int frames)
+	{
+		Run("axis Vertical 1");
+		for (int f = 0; f < frames && Game.currentGameState == GameState.Runing; f += 10)
+		{
+			if (Game.boostButton.gameObject.activeSelf) Run("click GameControlCenter.TurnOnBoost");
+			Run("frames 10");
+		}
+	}
+
+	// a traffic car from the race's own template, zAhead metres ahead of the player at x
+	static TrafficNpc Traffic(float x, float zAhead, float hourSpeed)
+	{
+		GameObject go = (GameObject)Object.Instantiate(Resources.Load("Host/Traffic/T1Sedan"), new Vector3(x, 0, Car.ZPosition + zAhead), Quaternion.identity);
+		TrafficNpc npc = go.GetComponent<TrafficNpc>();
+		npc.currentSpeed = hourSpeed / 3.6f;
+		npc.racerTransform = Car.transform;
+		return npc;
+	}
+
+	[Fact]
+	public void RaceStartsFrozenBehindTheStartLightsThenRuns()
+	{
+		Run("click Cover.PlayGame", "frames 20");
+		Assert.Equal("ingameCityDay", SceneManager.GetActiveScene().name);
+		Assert.Equal(GameState.Ready, Game.currentGameState);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.StartsWith("car1", Car.name);
+		Assert.True(RoadControlCenter.Singleton().currentRoadList.Count >= 2);
+		PropertyAccessor finish = Object.FindObjectsOfType<PropertyAccessor>().First(p => p.name.StartsWith("FinishPoint"));
+		Assert.Equal(Car.length / 2 + 3000, finish.ZPosition, 2);
+		Assert.Contains("PlayingMenu/TimeLeft/Text = ", Host.Screen());
+		Assert.False(Hud.carFrameInfo.gameObject.activeSelf);
+		Run("frames 220");
+		Assert.Equal(GameState.Runing, Game.currentGameState);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(Vector3.zero, Hud.trafficeLightParent.localScale);
+	}
+
+	[Fact]
+	public void ThrottleSteerBrakeBoostHornLightsAndCameraRespond()
+	{
+		StartRace(false);
+		Drive(210);
+		Assert.True(Car.currentHourSpeed > 100);
+		Assert.True(Car.hasTriggerBoost);
+		Run("axis Horizontal 1", "frames 60");
+		Assert.Equal(Car.roadSpaceLimit.y, Car.XPosition, 2);
+		float speed = Car.currentHourSpeed;
+		Run("axis Horizontal 0", "axis Vertical -1", "frames 30");
+		Assert.True(Car.currentHourSpeed < speed - 20);
+		Assert.False(Car.hasTriggerBoost);
+		Run("click GameControlCenter.LoopHorn");
+		Assert.Contains("LowSpeedHorn", MasterAudio.PlayedSounds);
+		Run("click PlayingMenu.NextRacerLampState");
+		Assert.True(Car.lowBeam.activeSelf && !Car.highBeam.activeSelf);
+		Run("click GameControlCenter.ChangeCameraView");
+		Assert.Equal(1, PlayerPrefs.GetInt("RacerCameraIndex"));
+	}
+
+	[Fact]
+	public void TrafficSpawnsAheadInLanesBrakesChangesLanesAndIsCulledAndTheRoadRecycles()
+	{
+		StartRace();
+		NpcFactory factory = NpcFactory.Singleton();
+		var seen = new System.Collections.Generic.HashSet<TrafficNpc>();
+		bool braked = false, changed = false;
+		float roadEnd = RoadControlCenter.Singleton().currentRoadList.Max(r => r.EndPosition);
+		Run("axis Vertical 1");
+		for (int f = 0; f < 900; f += 5)
+		{
+			foreach (TrafficNpc npc in factory.currentTrafficNpcList.Where(n => seen.Add(n)))
+			{
+				Assert.Contains(npc.laneIndex, new[] { -3, -1, 1, 3 });
+				Assert.Equal(ConstDataConfigure.GetRoadLaneCenterXOffset(npc.laneIndex), npc.XPosition, 1);
+				Assert.True(npc.ZPosition > Car.ZPosition + 20);
+			}
+			braked |= factory.currentTrafficNpcList.Any(n => n.brakeLights[0].activeSelf && !n.hasBeenCollision);
+			changed |= factory.currentTrafficNpcList.Any(n => n.changeLane != 0);
+			Run("frames 5");
+		}
+		Assert.True(seen.Count > 5 && braked && changed);
+		Assert.Contains(seen, n => n == null);
+		Assert.All(factory.currentTrafficNpcList, n => Assert.True(n.ZPosition > Car.ZPosition - ConstDataConfigure.TrafficNpcBehindDisableOffset - 1));
+		Assert.True(RoadControlCenter.Singleton().currentRoadList.Max(r => r.EndPosition) > roadEnd + 500);
+	}
+
+	[Fact]
+	public void NearMissesScoreInChainsAndACrashSlowsTheCarAndStopsTheTrafficCar()
+	{
+		StartRace(false);
+		// below 100 km/h passing close by is no near miss
+		Drive(90);
+		TrafficNpc slow = Traffic(Car.XPosition + 2.3f, 8, 10);
+		Run("frames 60");
+		Assert.True(slow.ZPosition < Car.ZPosition - 3);
+		Assert.Equal(0, Hud.totalCloseOvertakesCount);
+		Drive(240);
+		Assert.True(Car.currentHourSpeed > 120);
+		Assert.Equal(Car.ZPosition + Hud.highSpeedScore, Hud.totalScore, 0);
+		Traffic(Car.XPosition + 2.3f, 15, 40);
+		Run("frames 30");
+		Assert.Equal(1, Hud.totalCloseOvertakesCount);
+		Assert.Equal(ConstDataConfigure.GetCloseOverTakeScore(1), Hud.overTakeScore);
+		Assert.Contains("NearMissPopup/Text = +" + ConstDataConfigure.GetCloseOverTakeScore(1), Host.Screen());
+		Traffic(Car.XPosition - 2.3f, 15, 40);
+		Run("frames 30");
+		Assert.Equal(2, Hud.currentCloseOvertakesCount);
+		Assert.Equal(ConstDataConfigure.GetCloseOverTakeScore(1) + ConstDataConfigure.GetCloseOverTakeScore(2), Hud.overTakeScore);
+		float speed = Car.currentHourSpeed;
+		TrafficNpc hit = Traffic(Car.XPosition, 15, 40);
+		Run("frames 30");
+		Assert.True(Car.currentHourSpeed < speed - 60);
+		Assert.True(hit.hasBeenCollision);
+		Assert.Equal(0, hit.direction);
+		Assert.Equal(0f, hit.currentSpeed);
+	}
+
+	[Fact]
+	public void PauseFreezesResumeCountsDownAgainAndTheMenuButtonsLoadTheirScenes()
+	{
+		StartRace();
+		Run("axis Vertical 1", "frames 30", "click GameControlCenter.PauseGame");
+		Assert.Equal(GameState.Pause, Game.currentGameState);
+		float z = Car.ZPosition;
+		Run("frames 60");
+		Assert.Equal(z, Car.ZPosition);
+		Assert.Contains("PauseMenu/Paused = PAUSED", Host.Screen());
+		Run("click GameControlCenter.GetReady", "frames 100");
+		Assert.Equal(GameState.Ready, Game.currentGameState);
+		Assert.DoesNotContain("PAUSED", Host.Screen());
+		Run("frames 130");
+		Assert.Equal(GameState.Runing, Game.currentGameState);
+		Run("click GameControlCenter.TryAgain", "frames 10");
+		Assert.StartsWith("ingameCity", SceneManager.GetActiveScene().name);
+		Assert.True(Car.ZPosition < 1);
+		Run("click GameControlCenter.NextLevel", "frames 10");
+		Assert.Equal(2, Main.Sington().nowModeLevel);
+		Assert.StartsWith("ingameDesert", SceneManager.GetActiveScene().name);
+		Run("click GameControlCenter.OnLevelSelect", "frames 20");
+		Assert.Equal("Garage", SceneManager.GetActiveScene().name);
+		Assert.Contains("top LevelSelectPanel", Host.Screen());
+	}
+
+	[Fact]
+	public void ATimedOutRaceOffersToContinueForCoinsAndTheRaceGoesOn()
+	{
+		StartRace(false);
+		Run("frames 1220");
+		Assert.Equal(GameState.Over, Game.currentGameState);
+		Run("frames 70");
+		Assert.Contains("SavemePanel/UnlockTypePanel/CoinPrice = 1000", Host.Screen());
+		Run("click SavemePanel.unlockTypePanel.UnLockByWatchAd");
+		Assert.Equal(GameState.Over, Game.currentGameState);
+		int money = User.money;
+		Run("click SavemePanel.unlockTypePanel.UnLockByCashBuy");
+		Assert.Equal(money - 1000, User.money);
+		Assert.Equal(GameState.Ready, Game.currentGameState);
+		Assert.Equal(User.normalModeAddTime, Hud.drivingTimeLeft, 0);
+		Run("frames 230");
+		Assert.Equal(GameState.Runing, Game.currentGameState);
+	}
+
+	[Fact]
+	public void TooFewCoinsGoStraightToTheResultsWhichCreditTheCoinsAndSaveTheMissions()
+	{
+		StartRace();
+		Main.PayMoeny(User.money - 500);
+		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine));
+		Drive(600);
+		// a brake ends the boost (which holds the throttle), then the car coasts until the time is out
+		Run("axis Vertical -1", "frames 10", "axis Vertical 0");
+		while (Game.currentGameState == GameState.Runing) Run("frames 10");
+		Run("frames 70");
+		Assert.False(Object.FindObjectOfType<SavemePanel>());
+		Run("frames 200");
+		Assert.Contains("OverMenu/Lose = LEVEL FAILED", Host.Screen());
+		int coins = Game.gameOverMenu.totalCoinDetail.targetCoinCount;
+		Assert.True(coins > 0);
+		Assert.Equal(500 + coins, User.money);
+		Assert.Equal(Hud.totalCloseOvertakesCount * 5, Game.gameOverMenu.itemDetails[0].targetCoinCount);
+		Assert.Equal(Game.resultDistance / 1000f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalDistance), 1);
+		Assert.True(Game.gameOverMenu.GetComponentInChildren<AchievementButton>().dot.activeSelf);
+		EngineHost.Reset();
+		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine));
+	}
+
+	[Fact]
+	public void AWonLevelPaysTheTaskRewardAndUnlocksTheNextLevel()
+	{
+		// the level's reward was doubled in level select
+		Main.Sington().GetNowLevelData(false).multiReward = 2;
+		StartRace(false);
+		Drive(2500);
+		Assert.True(Game.gameOverMenu.winFlag);
+		int money = User.money;
+		Run("frames 300");
+		Assert.Contains("OverMenu/Win = LEVEL COMPLETE", Host.Screen());
+		Assert.True(Main.Sington().GetNowLevelData(false).isFinish);
+		Assert.True(Main.Sington().GetNextLevelData().isunlock);
+		OverMenu over = Game.gameOverMenu;
+		Assert.Equal(500, over.taskResultDetail.targetCoinCount);
+		Assert.Equal(over.itemDetails.Sum(d => d.targetCoinCount) + 2 * 500, over.totalCoinDetail.targetCoinCount);
+		Assert.Equal(money + over.totalCoinDetail.targetCoinCount, User.money);
+		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalFinishLevelCount));
+	}
+
+	[Fact]
+	public void AnEndlessRecordIsSubmittedUnderANameAndShownInTheHighScoreTable()
+	{
+		StartRace();
+		DataConfigure.Singleton().SetGameMode(GDEDataExtensions.TryGetCustom<GDEGameModeData>("EndLessMode"));
+		StartRace(false, "GameControlCenter.TryAgain");
+		Assert.Equal(GDEGameModeDataKeys.EndLessMode, Game.currentGameMode);
+		for (int life = 3; life > 0; life--)
+		{
+			Drive(150);
+			Traffic(Car.XPosition, 10, 0);
+			Run("frames 20");
+			Assert.Equal(life - 1, Car.performance.frameLifeCount);
+			// round the stopped car
+			Run("axis Horizontal " + (life % 2 * 2 - 1), "frames 30", "axis Horizontal 0");
+		}
+		Assert.Equal(GameState.Over, Game.currentGameState);
+		Run("frames 250", "click SavemePanel.CancelSaveme", "frames 300");
+		Assert.Contains("SubmitButton/Text = SUBMIT", Host.Screen());
+		Run("click GameControlCenter.OnSubmit", "click SubmitMenu.SubmitScore", "frames 5");
+		GDEHighScoreData row = DataConfigure.Singleton().GetHighScoreList(GDEGameModeDataKeys.EndLessMode, true)[Game.resultHighScoreIndex];
+		Assert.Equal("Player", row.playerName);
+		Assert.Equal(Game.resultScore, row.score);
+		Assert.Contains("top HighScorePanel", Host.Screen());
+	}
+}
