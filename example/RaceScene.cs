@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using GameDataEditor;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,6 +50,7 @@ public static partial class Scenes
 		npc.trafficNpcBoxTrigger.size = new Vector3(2.4f, 2f, 5.4f);
 		// the forward and side rays see other traffic and challengers (default: nothing, no braking)
 		npc.raycastLayers = LayerMask.GetMask("TrafficNpc", "ChallengeNpc");
+		// its brake light, on while it brakes
 		npc.brakeLights = new[] { Child("BrakeLight", root) };
 		// what the editor baked: width, length and the 15 ray probes
 		npc.InitPropertyLocation();
@@ -72,7 +72,7 @@ public static partial class Scenes
 	{
 		SubmitMenu submit = Make<SubmitMenu>("SubmitPanel");
 		submit.playerNameInput = Make<InputField>("playerNameInput", submit);
-		submit.playerNameInput.textComponent = Make<Text>("Text", submit.playerNameInput);
+		// shown when the name is empty
 		submit.emptyNameWarningTween = Make<UITween>("emptyNameWarning", submit);
 		return submit.gameObject;
 	}

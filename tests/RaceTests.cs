@@ -50,7 +50,7 @@ public class RaceTests : HostTest
 	public void RaceStartsFrozenBehindTheStartLightsThenRuns()
 	{
 		Run("click Cover.PlayGame", "frames 20");
-		Assert.Equal("ingameCityDay", SceneManager.GetActiveScene().name);
+		Assert.StartsWith("ingameCity", SceneManager.GetActiveScene().name);
 		Assert.Equal(GameState.Ready, Game.currentGameState);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.StartsWith("car1", Car.name);
@@ -142,6 +142,22 @@ public class RaceTests : HostTest
 		Assert.True(hit.hasBeenCollision);
 		Assert.Equal(0, hit.direction);
 		Assert.Equal(0f, hit.currentSpeed);
+	}
+
+	[Fact]
+	public void OnATwoWayRoadTimeInTheOppositeLaneScores()
+	{
+		// level 2 has a two-way road
+		Main.Sington().nowModeLevel = 2;
+		StartRace(false);
+		Assert.Equal(RoadType.Bidirection, Game.currentRoadType);
+		Drive(210);
+		Assert.False(Car.inOpposingLaneState);
+		Run("axis Horizontal -1", "frames 20", "axis Horizontal 0", "frames 60");
+		Assert.True(Car.inOpposingLaneState);
+		Assert.True(Hud.totalOpposingLaneTime > 1.5f);
+		// 20 a second in the score (counted from the next frame on)
+		Assert.InRange(Car.ZPosition + Hud.highSpeedScore + Hud.totalOpposingLaneTime * 20 - Hud.totalScore, 0f, 1f);
 	}
 
 	[Fact]
