@@ -222,6 +222,8 @@ public static partial class Scenes
 		hud.timeAttackTimeUsedInfo = Bar("TimeUsed", hud);
 		hud.timeAttackDistanceLeftInfo = Bar("DistanceLeft", hud);
 		hud.carFrameInfo = Bar("Lives", hud);
+		// the car's health bar in Endless (its fill image shows the health left)
+		hud.carFrameProcess.Add(Make<ProcessBar>("HealthBar", hud.carFrameInfo));
 		hud.highSpeedTimeInfo = Bar("TopSpeedTime", hud);
 		hud.closeOverTakeCountInfo = Bar("NearMissChain", hud);
 		hud.opposingLaneTimeInfo = Bar("OppositeLaneTime", hud);

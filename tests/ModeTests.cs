@@ -28,7 +28,7 @@ public class ModeTests : HostTest
 
 	/// <summary>
 	/// Drives until the race is over, stop holds or frames run out, steering every 5 frames for the lane with the
-	/// longest free road ahead (seek: the nearest car).
+	/// longest free road ahead (seek: the nearest car), taking the boost when it is offered.
 	/// </summary>
 	static void Drive(int frames, System.Func<bool> stop = null, bool seek = false)
 	{
@@ -54,6 +54,7 @@ public class ModeTests : HostTest
 				if (score > best) { best = score; target = lane; }
 			}
 			EngineHost.SetAxis("Horizontal", Mathf.Round(Mathf.Clamp((target - x) * 0.7f, -1f, 1f) * 4f) / 4f);
+			if (Game.boostButton.gameObject.activeSelf) Game.TurnOnBoost();
 			Run("frames 5");
 		}
 	}
@@ -107,7 +108,7 @@ public class ModeTests : HostTest
 	public void TrackRivalsComeOneAfterAnotherAndBeatingTheLastWins()
 	{
 		float defeated = Counter(GDEMissionTypeDataKeys.TotalRivalDefeated);
-		Race("TrackMode", "car5");
+		Race("TrackMode");
 		ChallengeNpc first = Factory.currentChallenger;
 		Assert.True(first.ZPosition > Game.playerCar.ZPosition);
 		Assert.Same(first, Hud.challengeNpcArrowControl.targetChallengeNpc);
@@ -166,6 +167,8 @@ public class ModeTests : HostTest
 		// one life per crash; the race ends when the car's health is gone, with the last life at the latest
 		Assert.Equal(Enumerable.Range(4 - lives.Count, lives.Count).Reverse(), lives);
 		Assert.Equal(0f, Game.playerCar.GetHealthPercent());
+		// the HUD's health bar fell with the crashes before the last
+		Assert.InRange(Hud.carFrameProcess[0].slotImage.fillAmount, 0.01f, 0.99f);
 		// the car is hidden and the camera flies free
 		Assert.False(Game.playerCar.gameObject.activeSelf);
 		Assert.False(Game.racerCamera.enabled);
