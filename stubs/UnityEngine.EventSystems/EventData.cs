@@ -3,24 +3,14 @@ namespace UnityEngine.EventSystems
 {
 	public class BaseEventData
 	{
-		protected readonly EventSystem m_EventSystem;
-		public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
-
 		public bool used { get; private set; }
 		public void Use() { used = true; }
 		public virtual void Reset() { used = false; }
-		public GameObject selectedObject
-		{
-			get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
-			set { if (m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value, this); }
-		}
 	}
 
 	public class PointerEventData : BaseEventData
 	{
 		public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-
-		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
 		public int pointerId { get; set; }
 		public Vector2 position { get; set; }

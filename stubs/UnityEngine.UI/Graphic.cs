@@ -26,7 +26,6 @@ namespace UnityEngine.UI
 		[SerializeField] string m_Text = "";
 
 		public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
-		public Font font { get; set; }
 		public int fontSize { get; set; } = 14;
 		public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
 	}

@@ -11,13 +11,9 @@ namespace UnityEngine
 	{
 		public static void Quit() { EngineHost.Quitting = true; }
 		public static string loadedLevelName { get { return EngineHost.sceneName; } }
-		public static void LoadLevel(string name) { EngineHost.LoadScene(name, null); }
-		public static AsyncOperation LoadLevelAsync(string levelName) { return SceneManagement.SceneManager.LoadSceneAsync(levelName); }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static string persistentDataPath { get { return EngineHost.DataFolder; } }
-		public static int targetFrameRate { get; set; } = -1;
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
 }

@@ -46,7 +46,6 @@ namespace UnityEngine
 		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
 		{
 			GameObject g = new GameObject(src.name);
-			g.tag = src.tag;
 			g.layer = src.layer;
 			g.activeFlag = src.activeFlag;
 			map[src] = g;

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine (engine core): the host-facing EngineHost, scene and prefab registry, the frame loop.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -52,7 +51,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			foreach (GameObject go in prefabCache.Values) go.destroyed = true;
-			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroyQueue.Clear();
+			objects.Clear(); behaviours.Clear(); invokes.Clear(); destroyQueue.Clear();
 			prefabCache.Clear(); Resources.cache.Clear();
 			pendingScene = null; pendingOp = null; sceneName = ""; inFrame = loading = false; suppress = building = prefabDepth = 0;
 			Time.ResetAll(); Input.ResetAll(); Random.Reset();
@@ -89,8 +88,7 @@ namespace UnityEngine
 				MonoBehaviour mb = behaviours[i];
 				if (mb.started || mb.destroyed || !mb.onEnabled || !mb.go.activeInHierarchy) continue;
 				mb.started = true;
-				object r = CallLife(mb, mb.messages.Start);
-				if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r, "Start");
+				CallLife(mb, mb.messages.Start);
 			}
 
 			float step = Time.fixedDeltaTime;
@@ -99,16 +97,13 @@ namespace UnityEngine
 				Time.fixedNow += step;
 				Time.inFixed = true;
 				RunAll(m => m.FixedUpdate);
-				ResumeCoroutines(typeof(WaitForFixedUpdate));
 				try { Physics.Simulate(step); }
 				catch (Exception e) { Debug.LogException(e); }
 				Time.inFixed = false;
 			}
 			RunAll(m => m.Update);
 			RunInvokes();
-			ResumeCoroutines(null);
 			RunAll(m => m.LateUpdate);
-			ResumeCoroutines(typeof(WaitForEndOfFrame));
 			RunDestroys();
 			AdvanceLoad();
 			Compact();
@@ -131,7 +126,6 @@ namespace UnityEngine
 		{
 			objects.RemoveAll(g => g.destroyed);
 			behaviours.RemoveAll(b => b.destroyed);
-			coroutines.RemoveAll(c => c.done);
 		}
 
 		// ---- messages by reflection ----
@@ -186,16 +180,11 @@ namespace UnityEngine
 			{
 				Type p = m1.GetParameters()[0].ParameterType;
 				if (value == null ? p.IsValueType : !p.IsInstanceOfType(value)) return false;
-				Start(mb, m1, new[] { value });
+				CallLife(mb, m1, new[] { value });
 				return true;
 			}
-			if (m0 != null) { Start(mb, m0, null); return true; }
+			if (m0 != null) { CallLife(mb, m0); return true; }
 			return false;
-		}
-		static void Start(MonoBehaviour mb, MethodInfo m, object[] args)
-		{
-			object r = CallLife(mb, m, args);
-			if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r, m.Name);
 		}
 
 		// ---- Invoke ----
@@ -208,11 +197,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour mb, string name)
 		{
 			foreach (Invocation i in invokes) if (i.owner == (object)mb && (name == null || i.name == name)) i.dead = true;
-		}
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			foreach (Invocation i in invokes) if (!i.dead && i.owner == (object)mb && (name == null || i.name == name)) return true;
-			return false;
 		}
 		static void RunInvokes()
 		{
@@ -229,75 +213,6 @@ namespace UnityEngine
 				CallLife(next.owner, m);
 			}
 			invokes.RemoveAll(i => i.dead);
-		}
-
-		// ---- coroutines ----
-		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
-		{
-			if (routine == null) return null;
-			if (!mb.go.activeInHierarchy || mb.destroyed)
-			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
-				return null;
-			}
-			Coroutine c = new Coroutine { owner = mb, routine = routine, methodName = methodName };
-			c.stack.Push(routine);
-			coroutines.Add(c);
-			Advance(c);
-			return c;
-		}
-		internal static void StopCoroutine(MonoBehaviour mb, IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines) if (c.owner == (object)mb && c.routine == routine) c.done = true;
-		}
-		internal static void StopCoroutines(MonoBehaviour mb, string methodName)
-		{
-			foreach (Coroutine c in coroutines) if (c.owner == (object)mb && (methodName == null || c.methodName == methodName)) c.done = true;
-		}
-		// Runs the routine until it yields something that is not yet over.
-		static void Advance(Coroutine c)
-		{
-			while (!c.done)
-			{
-				if (c.owner.destroyed || !c.owner.go.activeInHierarchy) { c.done = true; return; }
-				IEnumerator top = c.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Debug.LogException(e); c.done = true; return; }
-				if (!more)
-				{
-					c.stack.Pop();
-					if (c.stack.Count == 0) { c.done = true; return; }
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
-				c.wait = y;
-				c.yieldFrame = Time.frameCount;
-				if (y is WaitForSeconds) c.wakeAt = Time.now + ((WaitForSeconds)y).seconds;
-				else if (y is WaitForSecondsRealtime) c.wakeAt = Time.unscaledNow + ((WaitForSecondsRealtime)y).seconds;
-				return;
-			}
-		}
-		// phase: typeof(WaitForFixedUpdate), typeof(WaitForEndOfFrame), or null for the per-frame resume after Update.
-		static void ResumeCoroutines(Type phase)
-		{
-			for (int i = 0; i < coroutines.Count; i++)
-			{
-				Coroutine c = coroutines[i];
-				if (c.done) continue;
-				object w = c.wait;
-				bool ready;
-				if (phase != null) ready = w != null && w.GetType() == phase;
-				else if (w is WaitForFixedUpdate || w is WaitForEndOfFrame) ready = false;
-				else if (w is WaitForSeconds) ready = Time.frameCount > c.yieldFrame && Time.now + 1e-6 >= c.wakeAt;
-				else if (w is WaitForSecondsRealtime) ready = Time.frameCount > c.yieldFrame && Time.unscaledNow + 1e-6 >= c.wakeAt;
-				else if (w is Coroutine) ready = ((Coroutine)w).done;
-				else if (w is AsyncOperation) ready = ((AsyncOperation)w).isDone;
-				else ready = Time.frameCount > c.yieldFrame;
-				if (ready) Advance(c);
-			}
 		}
 
 		// ---- destroy ----
@@ -336,7 +251,6 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null)
 			{
-				StopCoroutines(mb, null);
 				CancelInvoke(mb, null);
 				if (mb.onEnabled) { mb.onEnabled = false; CallLife(mb, mb.messages.OnDisable); }
 				if (mb.awoken) CallLife(mb, mb.messages.OnDestroy);
@@ -376,7 +290,6 @@ namespace UnityEngine
 					if (!go.destroyed && go.tr.parent == null && !go.dontDestroy) DestroyTree(go);
 				destroyQueue.RemoveAll(p => p.Key == null);
 				sceneName = name;
-				Time.levelLoadAt = Time.now;
 				int firstObject = objects.Count, firstBehaviour = behaviours.Count;
 				suppress++; building++;
 				try

@@ -12,24 +12,19 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static readonly HashSet<KeyCode> queued = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 
-		internal static void ResetAll() { axes.Clear(); queued.Clear(); down.Clear(); up.Clear(); }
-		// A pressed key is down (and held) for one frame and released in the next.
+		internal static void ResetAll() { axes.Clear(); queued.Clear(); down.Clear(); }
+		// A pressed key is down for one frame.
 		internal static void BeginFrame()
 		{
-			up.Clear();
-			up.UnionWith(down);
 			down.Clear();
 			down.UnionWith(queued);
 			queued.Clear();
 		}
 
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static bool GetMouseButton(int button) { return false; }
 	}
 }

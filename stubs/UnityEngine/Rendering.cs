@@ -81,14 +81,12 @@ namespace UnityEngine
 	}
 
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 	public class Cubemap : Texture { }
 
 	public class Sprite : Object
 	{
 		public Rect rect;
 	}
-	public class Font : Object { }
 
 	public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
 

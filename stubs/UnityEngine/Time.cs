@@ -3,14 +3,14 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double now, unscaledNow, fixedNow, levelLoadAt;
+		internal static double now, unscaledNow, fixedNow;
 		internal static float dt, udt, scale = 1f, fixedStep = 0.02f;
 		internal static int frames;
 		internal static bool inFixed;
 
 		internal static void ResetAll()
 		{
-			now = unscaledNow = fixedNow = levelLoadAt = 0;
+			now = unscaledNow = fixedNow = 0;
 			dt = udt = 0f; scale = 1f; fixedStep = 0.02f; frames = 0; inFixed = false;
 		}
 		internal static void BeginFrame(float frameTime)
@@ -28,10 +28,8 @@ namespace UnityEngine
 		public static float unscaledTime { get { return (float)unscaledNow; } }
 		public static float unscaledDeltaTime { get { return udt; } }
 		public static float realtimeSinceStartup { get { return (float)unscaledNow; } }
-		public static float fixedTime { get { return (float)fixedNow; } }
 		public static float fixedDeltaTime { get { return fixedStep; } set { fixedStep = value > 0.0001f ? value : 0.0001f; } }
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
-		public static float timeSinceLevelLoad { get { return (float)(now - levelLoadAt); } }
 		public static int frameCount { get { return frames; } }
 	}
 }
