@@ -14,12 +14,10 @@ public class NotificationCenter
 	public class Notification
 	{
 		public Component sender;
-		public string name;
 
-		public Notification(Component sender, string name)
+		public Notification(Component sender)
 		{
 			this.sender = sender;
-			this.name = name;
 		}
 	}
 
@@ -61,7 +59,7 @@ public class NotificationCenter
 			return;
 		}
 		list.RemoveAll(o => o == null);
-		Notification notification = new Notification(sender, name);
+		Notification notification = new Notification(sender);
 		// A copy, since an observer may add observers while it is called.
 		foreach (Component observer in list.ToArray())
 		{

@@ -26,8 +26,6 @@ public class Skidmarks : MonoBehaviour
 	public MarkSection[] skidmarks;
 	public int numMarks;
 	public ParticleSystem skidSmoke;
-	public int smokeCount;
-	public Vector3 lastSmokePosition;
 	public AudioSource skidSound;
 
 	/// <summary>
@@ -77,8 +75,6 @@ public class Skidmarks : MonoBehaviour
 	/// </summary>
 	public void EmitSkidSmoke (Vector3 pos, Vector3 velocity)
 	{
-		lastSmokePosition = pos;
-		smokeCount++;
 		if (skidSmoke != null) {
 			skidSmoke.transform.position = pos;
 			if (!skidSmoke.isPlaying) {

@@ -26,26 +26,16 @@ public static class SoundSetting
 	public static bool SoundOn
 	{
 		get { return PlayerPrefs.GetInt(TrafficRacerPlayerPrefsKeys.soundOn, 1) == 1; }
-		set { PlayerPrefs.SetInt(TrafficRacerPlayerPrefsKeys.soundOn, value ? 1 : 0); ApplySetting(); }
 	}
 
 	public static float SoundValue
 	{
 		get { return PlayerPrefs.GetFloat(TrafficRacerPlayerPrefsKeys.soundValue, 1f); }
-		set { PlayerPrefs.SetFloat(TrafficRacerPlayerPrefsKeys.soundValue, Mathf.Clamp01(value)); ApplySetting(); }
 	}
 
 	public static bool MusicOn
 	{
 		get { return PlayerPrefs.GetInt(TrafficRacerPlayerPrefsKeys.musicOn, 1) == 1; }
-		set
-		{
-			PlayerPrefs.SetInt(TrafficRacerPlayerPrefsKeys.musicOn, value ? 1 : 0);
-			if (!value)
-			{
-				StopMusic();
-			}
-		}
 	}
 
 	/// <summary>
