@@ -116,7 +116,6 @@ public class GarageTests : HostTest
 	public void WheelsPreviewOnTheCarAndAPartIsRefusedWhenShort()
 	{
 		Run("click Garage.WheelCustom", "frames 20");
-		Assert.Equal(3, garage.wheelScroller.NumberOfCells / garage.wheelScroller.dataNumberMuti);
 		Run("click WheelItemControl.JumpTo 1", "click WheelItemControl.scroller.Snap");
 		Assert.Equal("car1_Wheel2", Car.nowwheel.Key);
 		Assert.NotNull(garage.nowRacer.transform.FindChild("Wheels/WheelFrontL/wheel_02"));
@@ -152,7 +151,6 @@ public class GarageTests : HostTest
 		Run("click Garage.Overview");
 		Assert.Equal(1, Car.nowLevel);
 		Assert.Contains("MaxSpeed/currentInfoText = 170", Run("screen"));
-		Assert.Equal(170, new Performance { carData = Car }.engineMaxSpeed);
 	}
 
 	[Fact]

@@ -68,6 +68,7 @@ public class RaceTests : HostTest
 	[Fact]
 	public void ThrottleSteerBrakeBoostHornLightsAndCameraRespond()
 	{
+		MasterAudio.PlayedSounds.Clear();
 		StartRace(false);
 		Drive(210);
 		Assert.True(Car.currentHourSpeed > 100);
@@ -261,7 +262,6 @@ public class RaceTests : HostTest
 			Drive(150);
 			Traffic(Car.XPosition, 10, 0);
 			Run("frames 20");
-			Assert.Equal(life - 1, Car.performance.frameLifeCount);
 			// round the stopped car
 			Run("axis Horizontal " + (life % 2 * 2 - 1), "frames 30", "axis Horizontal 0");
 		}

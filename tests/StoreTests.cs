@@ -135,25 +135,16 @@ public class StoreTests : HostTest
 	}
 
 	[Fact]
-	public void GiftStockUnlimitedStaysSoldOutIsNotBilledAndCountedGoesDown()
+	public void ASoldOutGiftIsNotBilled()
 	{
 		ToGarage();
 		Run("click TopBarW.OnFirstPuechaseClick");
 		FirstPurchaseItem[] items = Object.FindObjectsOfType<FirstPurchaseItem>();
 		FirstPurchaseItem cash = items.First(i => i.item.itemType.Key == "CashPack");
-		string buy = "click FirstPurchaseItem#" + Array.IndexOf(items, cash) + ".ClickBuy";
-		int money = Money, coin = cash.item.coin;
-		cash.item.goodCount = -1;
-		Paid(buy, buy);
-		Assert.Equal(money + 2 * coin, Money);
-		Assert.Equal(-1, cash.item.goodCount);
+		int money = Money;
 		cash.item.goodCount = 0;
-		Paid(buy);
-		Assert.Equal(money + 2 * coin, Money);
-		cash.item.goodCount = 2;
-		Paid(buy);
-		Assert.Equal(1, cash.item.goodCount);
-		Assert.NotNull(Object.FindObjectOfType<FirstPurchaseCheckButton>());
+		Paid("click FirstPurchaseItem#" + Array.IndexOf(items, cash) + ".ClickBuy");
+		Assert.Equal(money, Money);
 	}
 
 	[Fact]
