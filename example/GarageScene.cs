@@ -103,6 +103,11 @@ static class GarageBuild
 		racerLock.dollarPrice = Scenes.Make<Text>("dollarPrice", Label("dollarUnlockRoot", racerLock, "Buy").transform);
 		racerLock.dollarUnlockRoot = racerLock.dollarPrice.transform.parent.gameObject;
 		racerLock.giftUnlockRoot = Label("giftUnlockRoot", racerLock, "Gift");
+		// each way's button on its root
+		Press(racerLock.coinUnlockRoot, racerLock.UnLockByCashBuy);
+		Press(racerLock.watchUnlockRoot, racerLock.UnLockByWatchAd);
+		Press(racerLock.dollarUnlockRoot, racerLock.UnLockPurchassItem);
+		Press(racerLock.giftUnlockRoot, racerLock.UnLockByOnGift);
 		garage.racerLock = racerLock;
 
 		// engine change animation: its own progress bar and the tween it copies onto each car's wheels
@@ -128,8 +133,23 @@ static class GarageBuild
 		check.buyCarAvailable = Label("buyCarBadge", check, "car affordable");
 
 		Preview(canvas);
+		// the part unlock dialog, out of view when hidden; its buy and ad buttons show for a part that can be
+		// unlocked now and hide for one that is not yet unlockable (the lock events of each part list)
 		WatchAdToUnlockItem watch = Scenes.Make<WatchAdToUnlockItem>("WatchAdToUnlockItem", canvas);
-		watch.gameObject.AddComponent<UITween>().id = "WatchAdToUnlockItem";
+		UITween watchTween = watch.gameObject.AddComponent<UITween>();
+		watchTween.id = "WatchAdToUnlockItem";
+		watchTween.hidePosition = new Vector3(0, -1000, 0);
+		GameObject buttons = Label("buttons", watch, "");
+		Press(Label("buy", buttons.transform, "Buy"), watch.OnBuy);
+		watch.itembuyText = Scenes.Make<Text>("price", buttons.transform.FindChild("buy"));
+		Press(Label("watchAd", buttons.transform, "Watch an ad"), watch.OnWatchAd);
+		foreach (CarItemsView.ItemType type in new[] { CarItemsView.ItemType.paint, CarItemsView.ItemType.wheel, CarItemsView.ItemType.engine })
+		{
+			Garage.LockItemEvent events = new Garage.LockItemEvent { itemType = type };
+			events.lockAction.AddListener(() => buttons.SetActive(true));
+			events.limitLockAction.AddListener(() => buttons.SetActive(false));
+			garage.lockItemEvents.Add(events);
+		}
 
 		// the top bar: the garage tip copies the first-purchase button's animation
 		TopBarW topBar = Scenes.Make<TopBarW>("TopBarW", canvas);
@@ -186,6 +206,9 @@ static class GarageBuild
 		panel.levelSelectWidget = Scenes.Missing<LevelSelect>();
 		panel.showInWidgets.AddRange(new[] { WidgetName.ModesSelectPanel, WidgetName.ScenePanel, WidgetName.LevelSelectPanel });
 		panel.showHighScoreButtonGameModes.AddRange(new[] { GDEGameModeDataKeys.EndLessMode, GDEGameModeDataKeys.ChallengeMode });
+		// Next, interactable while the chosen mode, scene or level can be played
+		panel.nextButton = Scenes.Make<Button>("nextButton", panel);
+		panel.nextButton.onClick.AddListener(panel.OnNext);
 		panel.panelToggle = Scenes.Make<ToggleItem>("panelToggle", panel);
 		panel.newGamePanel = Scenes.Make<ToggleItem>("newGamePanel", panel);
 		panel.playercarItem = PreviewItem("car", panel);
@@ -206,6 +229,12 @@ static class GarageBuild
 		for (int i = 0; i + 1 < idAndNames.Length; i += 2)
 			item.AddIconInfo(idAndNames[i], idAndNames[i + 1], null);
 		return item;
+	}
+
+	/// <summary>A button on go that calls action.</summary>
+	static void Press(GameObject go, UnityEngine.Events.UnityAction action)
+	{
+		go.AddComponent<Button>().onClick.AddListener(action);
 	}
 
 	/// <summary>A child object showing a fixed text while it is active (so `screen` shows the state).</summary>

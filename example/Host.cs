@@ -71,26 +71,57 @@ public static class Host
 		object found = all[index];
 		for (int i = 1; i < path.Length - 1 && found != null; i++)
 		{
-			Type t = found.GetType();
-			FieldInfo field = t.GetField(path[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			PropertyInfo property = field == null ? t.GetProperty(path[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance) : null;
-			found = field != null ? field.GetValue(found) : property != null ? property.GetValue(found) : null;
+			// public fields only, as a scene's wiring reaches them
+			FieldInfo field = found.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
+			found = field != null ? field.GetValue(found) : null;
 		}
 		if (found == null || (found is UnityEngine.Object && (UnityEngine.Object)found == null)) return "nothing at " + target;
 		string methodName = path[path.Length - 1];
 		string[] words = args == null ? new string[0] : args.Split(' ');
 		MethodInfo method = found.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-			.Where(m => m.Name == methodName && m.GetParameters().Length >= words.Length
+			.Where(m => m.Name == methodName && !m.IsSpecialName && m.GetParameters().Length >= words.Length
 				&& m.GetParameters().Skip(words.Length).All(p => p.IsOptional || !p.ParameterType.IsValueType))
 			.OrderBy(m => m.GetParameters().Length).FirstOrDefault();
 		if (method == null) return "no method " + target;
+		if (method.GetBaseDefinition().DeclaringType == typeof(ZallalinComponent) || answers.Contains(methodName))
+			return target + " is no button: only the billing or ad service answers it";
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
 			values[i] = i < words.Length ? Argument(words[i], parameters[i].ParameterType) : parameters[i].IsOptional ? parameters[i].DefaultValue : null;
+		// a click goes the way the scene's button does: the button handed in, else those wired to the method
+		List<Button> buttons = values.OfType<Button>().ToList();
+		if (buttons.Count == 0)
+			buttons = UnityEngine.Object.FindObjectsOfType<Button>(true).Where(b => EngineHost.Calls(b.onClick, found, methodName)).ToList();
+		if (buttons.Count > 0 && !buttons.Any(Pressable))
+			return "refused: the button " + PathOf(buttons[0].transform) + " is inactive, not interactable or hidden";
 		try { method.Invoke(found, values); }
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		return "";
+	}
+
+	// the success and reward handlers that only a billing or ad answer reaches (beside the answers themselves)
+	static readonly string[] answers = { "UnlockSuccess", "UnlockOptionOneSuccess", "UnlockOptionTwoSuccess", "UnlockRacerSuccess",
+		"ItemUnLockSuccess", "UnlockItemSuccess", "firstPurchaseReward", "FistPurchase", "CashReward", "CarReward", "MapReward",
+		"GameModeReward", "SetDoubleReward", "SuccessSaveme", "SaveMeSuccessAction", "CoinReward" };
+
+	static bool Pressable(Button button)
+	{
+		return button.gameObject.activeInHierarchy && button.IsInteractable() && !Hidden(button.transform);
+	}
+
+	/// <summary>Whether t or a parent is held by a UITween in its hidden state.</summary>
+	static bool Hidden(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			foreach (UITween tween in t.GetComponents<UITween>())
+			{
+				bool moves = tween.tweenPosition && (tween.hidePosition != tween.showStartPosition || tween.hidePosition != tween.showTargetPosition);
+				bool scales = tween.tweenScale && (tween.hideScale != tween.showStartScale || tween.hideScale != tween.showTargetScale);
+				if ((moves || scales) && (!tween.tweenPosition || t.localPosition == tween.hidePosition) && (!tween.tweenScale || t.localScale == tween.hideScale))
+					return true;
+			}
+		return false;
 	}
 
 	static object Argument(string word, Type type)
@@ -106,7 +137,7 @@ public static class Host
 		return null;
 	}
 
-	/// <summary>Scene name, widget stack, and every active Text as path = text.</summary>
+	/// <summary>Scene name, widget stack, and every shown Text as path = text and ProcessBar as its fill.</summary>
 	public static string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -115,7 +146,9 @@ public static class Host
 		if (manager != null && manager.nowStackSize > 0)
 			sb.AppendLine("widgets: " + manager.nowStackSize + ", top " + manager.GetTopWidget().Id);
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
-			if (!string.IsNullOrEmpty(text.text)) sb.AppendLine(PathOf(text.transform) + " = " + text.text);
+			if (!string.IsNullOrEmpty(text.text) && !Hidden(text.transform)) sb.AppendLine(PathOf(text.transform) + " = " + text.text);
+		foreach (ProcessBar bar in UnityEngine.Object.FindObjectsOfType<ProcessBar>())
+			if (bar.slotImage != null && !Hidden(bar.transform)) sb.AppendLine(PathOf(bar.transform) + " = bar " + Mathf.RoundToInt(bar.slotImage.fillAmount * 100) + "%");
 		return sb.ToString();
 	}
 

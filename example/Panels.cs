@@ -120,6 +120,14 @@ public static partial class Scenes
 		// the row template, one clone per achievement
 		panel.itemPrefab = Make<AchievementItem>("item", panel);
 		panel.itemPrefab.achievement = panel;
+		// the row's claim button: its tween hides it on a locked row and takes it away once claimed
+		Button claim = Make<Button>("claim", panel.itemPrefab);
+		Make<Text>("Text", claim).text = "CLAIM";
+		claim.onClick.AddListener(panel.itemPrefab.OnClaim);
+		UITween claimTween = claim.gameObject.AddComponent<UITween>();
+		claimTween.hidePosition = claimTween.showTargetPosition = new Vector3(0, -1000, 0);
+		panel.itemPrefab.uitweenObjectList.Add(claim.gameObject);
+		panel.itemPrefab.GetUITweens();
 		// a claim credits its coins through these, with the "+N" popup
 		panel.rewardRespones = MenuReward("rewardRespones", panel);
 		panel.totalRewardRespones = MenuReward("totalRewardRespones", panel);
@@ -141,6 +149,7 @@ public static partial class Scenes
 		Transform coinRoot = MenuChild("coinUnlockRoot", panel);
 		panel.coinUnlockRoot = coinRoot.gameObject;
 		panel.coinPriceText = Make<Text>("coinPriceText", coinRoot);
+		coinRoot.gameObject.AddComponent<Button>().onClick.AddListener(panel.UnLockByCashBuy);
 		return panel;
 	}
 

@@ -74,6 +74,10 @@ public static partial class Scenes
 		submit.playerNameInput = Make<InputField>("playerNameInput", submit);
 		// shown when the name is empty
 		submit.emptyNameWarningTween = Make<UITween>("emptyNameWarning", submit);
+		// the confirm button, interactable while the name field holds a name
+		submit.submitConfirm = Make<Button>("submitConfirm", submit);
+		submit.submitConfirm.onClick.AddListener(submit.SubmitScore);
+		submit.playerNameInput.onValueChanged.AddListener(text => submit.InputFieldTextChange(submit.playerNameInput));
 		return submit.gameObject;
 	}
 
@@ -97,6 +101,13 @@ public static partial class Scenes
 		Make<Text>("Text", submit).text = "SUBMIT";
 		submit.gameObject.SetActive(false);
 		game.submitButtons.Add(submit);
+		// the pause and camera view buttons, not interactable during the start lights
+		foreach (string name in new[] { "PauseButton", "CameraButton" })
+		{
+			Button button = Make<Button>(name, game);
+			(name == "PauseButton" ? game.pauseGameButtons : game.changeCameraViewButtons).Add(button);
+			game.conflictButtonInReadyState.Add(button);
+		}
 
 		BuildTraffic(oneWay);
 		BuildRoad();
@@ -247,8 +258,10 @@ public static partial class Scenes
 	static void BuildOverMenu()
 	{
 		OverMenu over = Make<OverMenu>("OverMenu");
-		// the result menu's own tween (hidden at start, shown with the results)
-		over.gameObject.AddComponent<UITween>().id = "ResultMenu";
+		// the result menu's own tween (hidden out of view at start, shown with the results)
+		UITween resultTween = over.gameObject.AddComponent<UITween>();
+		resultTween.id = "ResultMenu";
+		resultTween.hidePosition = new Vector3(0, -1000, 0);
 		// the time award of a time attack
 		over.drivingTimeUsedLimit = 120f;
 		over.drivingFullCoinAward = 500;

@@ -198,4 +198,27 @@ public class GarageTests : HostTest
 		Assert.Equal(2, WidgetManager.Instance.nowStackSize);
 		Assert.Equal(WidgetName.LevelSelectPanel, Top);
 	}
+
+	[Fact]
+	public void TheStartRefusesWhatNoPlayerCanPress()
+	{
+		// a paid answer is no button
+		Money = 25000;
+		Run("click Garage.BuyCarDragEnd 1");
+		Assert.Contains("is no button", Run("click Garage.racerLock.BuySucceeded"));
+		Assert.False(Car.isunlock);
+		// an owned car's lock panel is hidden: its coin buy is refused
+		Run("click Garage.BuyCarDragEnd 0");
+		Assert.StartsWith("refused", Run("click Garage.racerLock.UnLockByCashBuy"));
+		Assert.Equal(25000, Money);
+		// a part not yet unlockable is not sold
+		Run("click Garage.BodyColorCustom", "frames 20", "click PaintItemControl.JumpTo 2", "click PaintItemControl.scroller.Snap");
+		Assert.StartsWith("refused", Run("click WatchAdToUnlockItem.OnBuy"));
+		Assert.False(Car.paint_list[2].isunlock);
+		Assert.Equal(25000, Money);
+		// Next on a locked mode
+		Run("click Garage.Overview", "frames 20", "click Garage.OnPlay", "frames 5", "click SelectTypeRotation.PageStep -1", "frames 20");
+		Assert.StartsWith("refused", Run("click RacingPreviewInfoPanel.OnNext"));
+		Assert.Equal(WidgetName.ModesSelectPanel, Top);
+	}
 }

@@ -40,6 +40,8 @@ namespace UnityEngine
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabs[path] = build; }
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
 		public static void PressKey(KeyCode key) { Input.queued.Add(key); }
+		// whether one of the event's listeners calls target's method (which button a click goes through)
+		public static bool Calls(Events.UnityEventBase e, object target, string method) { return e.calls.Exists(c => c.Key.Target == target && c.Key.Method.Name == method); }
 
 		public static void Step(int frames = 1)
 		{

@@ -1,6 +1,8 @@
 // Stand-in for UnityEngine.Events: UnityEvent and UnityAction.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine.Events
 {
@@ -36,6 +38,14 @@ namespace UnityEngine.Events
 				Object target = d.Target as Object;
 				Object clone;
 				if (!ReferenceEquals(target, null) && map.TryGetValue(target, out clone)) d = Delegate.CreateDelegate(d.GetType(), clone, d.Method);
+				else if (ReferenceEquals(target, null) && d.Target != null && d.Target.GetType().IsDefined(typeof(CompilerGeneratedAttribute), false))
+				{
+					// a call with arguments (a closure): the objects it holds point into the clone too
+					object copy = d.Target.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d.Target, null);
+					foreach (FieldInfo f in copy.GetType().GetFields())
+						if (f.GetValue(copy) is Object && map.TryGetValue((Object)f.GetValue(copy), out clone)) f.SetValue(copy, clone);
+					d = Delegate.CreateDelegate(d.GetType(), copy, d.Method);
+				}
 				n.calls.Add(new KeyValuePair<Delegate, bool>(d, true));
 			}
 			return n;

@@ -79,15 +79,16 @@ namespace UnityEngine
 			return list.Count > 0 ? list[0] : null;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindAll(typeof(T), false).ConvertAll(o => (T)o).ToArray(); }
+		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object { return FindAll(typeof(T), false, includeInactive).ConvertAll(o => (T)o).ToArray(); }
 		public static Object[] FindObjectsOfType(Type type) { return FindAll(type, false).ToArray(); }
-		static List<Object> FindAll(Type type, bool first)
+		static List<Object> FindAll(Type type, bool first, bool includeInactive = false)
 		{
 			List<Object> found = new List<Object>();
 			List<GameObject> all = EngineHost.objects;
 			for (int i = 0; i < all.Count; i++)
 			{
 				GameObject go = all[i];
-				if (go.destroyed || !go.activeInHierarchy) continue;
+				if (go.destroyed || !includeInactive && !go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				else
 					foreach (Component c in go.components)
