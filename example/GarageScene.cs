@@ -154,7 +154,9 @@ static class GarageBuild
 		// the top bar: the garage tip copies the first-purchase button's animation
 		TopBarW topBar = Scenes.Make<TopBarW>("TopBarW", canvas);
 		topBar.firstPuechaseButton = Scenes.Make<UiAnimation>("firstPuechaseButton", topBar).gameObject;
-		Scenes.Make<AchievementButton>("AchievementButton", canvas);
+		// its dot shows while a reward waits
+		AchievementButton achievements = Scenes.Make<AchievementButton>("AchievementButton", canvas);
+		achievements.dot = Label("Dot", achievements, "NEW");
 		// special offer, gift button, ad buttons
 		Scenes.AddStoreObjects("Garage");
 	}
@@ -194,16 +196,19 @@ static class GarageBuild
 	}
 
 	/// <summary>
-	/// The preview strip over the mode / scene / level panels. Its panel references stay empty until
-	/// those panels are pushed (filled, the scene would hold live copies of them).
+	/// The preview strip over the mode / scene / level panels, which the scene holds (WidgetManager takes
+	/// them from the scene): each out of view until pushed.
 	/// </summary>
 	static void Preview(Component parent)
 	{
 		RacingPreviewInfoPanel panel = Scenes.Make<RacingPreviewInfoPanel>("RacingPreviewInfoPanel", parent);
 		panel.currentTopWidget = Scenes.Missing<Widget>();
-		panel.modesSelectWidget = Scenes.Missing<ModesSelect>();
-		panel.environmentSelectWidget = Scenes.Missing<EnvironmentSelect>();
-		panel.levelSelectWidget = Scenes.Missing<LevelSelect>();
+		panel.modesSelectWidget = ScenePanel(WidgetName.ModesSelectPanel, parent).GetComponent<ModesSelect>();
+		panel.environmentSelectWidget = ScenePanel(WidgetName.ScenePanel, parent).GetComponent<EnvironmentSelect>();
+		panel.levelSelectWidget = ScenePanel(WidgetName.LevelSelectPanel, parent).GetComponent<LevelSelect>();
+		// back to the garage: the panels are kept for the next Play
+		panel.cacheWidgetsToGarageButton = Scenes.Make<ToggleItem>("cacheWidgetsToGarageButton", panel);
+		Press(panel.cacheWidgetsToGarageButton.gameObject, panel.cacheWidgetsToGarageButton.gameObject.AddComponent<WidgetPopAndCacheButton>().OnClick);
 		panel.showInWidgets.AddRange(new[] { WidgetName.ModesSelectPanel, WidgetName.ScenePanel, WidgetName.LevelSelectPanel });
 		panel.showHighScoreButtonGameModes.AddRange(new[] { GDEGameModeDataKeys.EndLessMode, GDEGameModeDataKeys.ChallengeMode });
 		// Next, interactable while the chosen mode, scene or level can be played
@@ -220,6 +225,19 @@ static class GarageBuild
 		foreach (FieldInfo f in typeof(RacingPreviewInfoPanel).GetFields())
 			if (f.FieldType == typeof(ToggleItem) && f.GetValue(panel) == null)
 				f.SetValue(panel, Scenes.Make<ToggleItem>(f.Name, panel));
+	}
+
+	static GameObject ScenePanel(WidgetName id, Component parent)
+	{
+		GameObject go = (GameObject)Object.Instantiate(Resources.Load(id.ToString()), parent.transform, false);
+		go.name = id.ToString();
+		UITween tween = go.AddComponent<UITween>();
+		tween.hidePosition = new Vector3(0, -1000, 0);
+		tween.SetHide();
+		Widget widget = go.GetComponent<Widget>() ?? go.AddComponent<Widget>();
+		widget.Id = id;
+		widget.Init();
+		return go;
 	}
 
 	static RacingPreviewInfoItem PreviewItem(string name, Component parent, params string[] idAndNames)

@@ -48,7 +48,11 @@ public static partial class Scenes
 
 	static void BuildLoading()
 	{
-		Make<LoadingProcessInfo>("LoadingProcessInfo").targetLoading = Make<Loading>("Loading");
+		// Loading updates before the info that reads it; the info shows the progress as its percent and bar
+		Loading loading = Make<Loading>("Loading");
+		LoadingProcessInfo info = Make<LoadingProcessInfo>("LoadingProcessInfo");
+		info.targetLoading = loading;
+		info.barList.Add(Make<ProcessBar>("bar", info));
 	}
 
 	static GameObject BuildDialog()

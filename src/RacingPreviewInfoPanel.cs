@@ -121,9 +121,9 @@ public class RacingPreviewInfoPanel : MonoBehaviour
             ToggleItem.ToggleItemState(achievementButton, false, false);
             ToggleItem.ToggleItemState(cacheWidgetsToGarageButton, true, false);
 
-            // Lane of the chosen mode (the mode widget is not known when the garage reopens on the
-            // scene widget after a race).
-            laneItem.FreshId (GetRoadTypeID(Main.Sington().GetUserData().nowMode.inOneWayFlag));
+            // Lane reads the mode widget's page here, so the mode widget must still be set when
+            // the scene widget is on top.
+            laneItem.FreshId (GetRoadTypeID(modesSelectWidget.currentPageItem.InOptionOne));
             if(!environmentSelectWidget.inHouseAdPage){
                 sceneItem.FreshId (environmentSelectWidget.currentPageItem.data.Key + GetTimeTypeID (environmentSelectWidget.currentPageItem.InOptionOne));
                 timeItem.FreshId (environmentSelectWidget.currentPageItem.data.isunlock? GetTimeTypeID (environmentSelectWidget.currentPageItem.InOptionOne):string.Empty);

@@ -178,12 +178,18 @@ public class GarageTests : HostTest
 	}
 
 	[Fact]
-	public void PlaySavesTheCarRevertsLockedPartsAndOpensModeSelect()
+	public void PlaySavesTheCarRevertsLockedPartsAndReopensThePanelsLeft()
 	{
 		Run("click Garage.BodyColorCustom", "frames 20", "click PaintItemControl.JumpTo 1", "click PaintItemControl.scroller.Snap", "click Garage.OnPlay", "frames 5");
 		Assert.Equal(WidgetName.ModesSelectPanel, Top);
-		Assert.Equal("car1", NowCar);
 		Assert.Equal("car1_Paint1", Car.nowpaint.Key);
+		// back to the garage keeps the panels; Play saves the car shown (locked too) and reopens them
+		Run("click RacingPreviewInfoPanel.OnNext", "click WidgetPopAndCacheButton.OnClick", "frames 20", "click Garage.BuyCarDragEnd 1");
+		Assert.Null(Top);
+		Assert.Equal("car1", NowCar);
+		Run("click Garage.OnPlay", "frames 5");
+		Assert.Equal("car2", NowCar);
+		Assert.Equal(WidgetName.LevelSelectPanel, Top);
 	}
 
 	[Fact]

@@ -85,7 +85,8 @@ public class StartTests : HostTest
 		MissionSystem.SetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine, 1, false, true);
 		Run("click Cover.PlayGame");
 		Assert.Equal("Loading", Scene);
-		Assert.Matches(@"^\d+%$", Object.FindObjectOfType<LoadingProcessInfo>().processText.text);
+		Run("frames 1");
+		Assert.Matches(@"processText = [1-9]\d*%", Run("screen"));
 		Run("frames 30");
 		Assert.Equal("Garage", Scene);
 	}

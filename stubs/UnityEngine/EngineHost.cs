@@ -276,7 +276,7 @@ namespace UnityEngine
 		{
 			AsyncOperation op = pendingOp;
 			if (op == null) return;
-			if (op.progressValue < 0.9f) { op.progressValue = Math.Min(0.9f, op.progressValue + 0.45f); return; }
+			if (op.progressValue < 0.9f) { op.progressValue = Math.Min(0.9f, op.progressValue + 0.3f); return; }
 			if (!op.allowSceneActivation) return;
 			pendingOp = null;
 			pendingScene = op.scene;
