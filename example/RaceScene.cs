@@ -83,9 +83,6 @@ public static partial class Scenes
 
 	static void BuildRace()
 	{
-		// the road type the scene is built for, read as GameControlCenter.Awake reads it
-		DataConfigure data = DataConfigure.Singleton();
-		bool oneWay = data.InLevelMode ? Main.Sington().GetNowLevelData(false).oneWayFlag : Main.Sington().GetUserData().nowMode.inOneWayFlag;
 		Make<Canvas>("Canvas");
 		new GameObject("FWindow");
 
@@ -109,7 +106,7 @@ public static partial class Scenes
 			game.conflictButtonInReadyState.Add(button);
 		}
 
-		BuildTraffic(oneWay);
+		BuildTraffic();
 		BuildRoad();
 		BuildCamera();
 		BuildPlayingMenu();
@@ -139,7 +136,7 @@ public static partial class Scenes
 		density.slider.onValueChanged.AddListener(v => density.RefresTrafficDensity());
 	}
 
-	static void BuildTraffic(bool oneWay)
+	static void BuildTraffic()
 	{
 		NpcFactory factory = Make<NpcFactory>("NpcFactory");
 		// spawn chance per maker pass and a mix of models (code defaults: no traffic, one model)
@@ -148,20 +145,21 @@ public static partial class Scenes
 		// start density outside the level modes, and lane changes seen in a short run
 		factory.trafficNpcMaxCount = 4;
 		factory.trafficNpcChangeLaneProbability = 0.2f;
+		// a lane change moves at most 0.1 m a physics step, so it ends within its lane's 0.1 m
+		factory.changeLaneSpeed = 5f;
 		foreach (string key in trafficKeys) factory.npcPrefabList.Add(Resources.Load<GameObject>("Host/Traffic/" + key));
 		foreach (GDECarData car in GDEDataExtensions.GetDataList<GDECarData>())
 			factory.challengeNpcPrefabList.Add(Resources.Load<GameObject>("Host/Challengers/" + car.Key).GetComponent<ChallengeNpc>());
 		// set by the factory at run time
 		factory.currentChallenger = Missing<ChallengeNpc>();
 		factory.currentMeshDamager = Missing<MeshDamager>();
-		// one spawn point per lane, ahead of the start; oncoming on the left of a two-way road
+		// one spawn point per lane, ahead of the start
 		int[] lanes = { -3, -1, 1, 3 };
 		for (int i = 0; i < lanes.Length; i++)
 		{
 			NpcMaker maker = Make<NpcMaker>("NpcMaker", factory);
 			maker.gameObject.layer = LayerMask.NameToLayer("NpcMaker");
 			maker.laneIndex = lanes[i];
-			maker.direction = lanes[i] < 0 && !oneWay ? -1 : 1;
 			maker.width = 2.5f;
 			maker.transform.position = new Vector3(ConstDataConfigure.GetRoadLaneCenterXOffset(lanes[i]), 0f, 40f + 15f * i);
 			BoxCollider box = maker.gameObject.AddComponent<BoxCollider>();
@@ -251,6 +249,16 @@ public static partial class Scenes
 		hud.closeOvertakesScoreShower = popup;
 		hud.timeRewardText = Make<Text>("TimeReward", hud);
 		hud.timeRewardAnim = hud.timeRewardText.gameObject.AddComponent<GetRewardAnim>();
+		// the Track banners, each shown by its tween group and out of view when hidden; the time bonus holds "+N"
+		foreach (string[] banner in new[] { new[] { "DefeatedCurrentChallenger", "RIVAL DEFEATED" }, new[] { "ChallengeDefeatedLeftTimeReward", "TIME BONUS" },
+			new[] { "NextChallengeComing", "NEXT RIVAL" }, new[] { "ChallengeDefeatedLeftTimeWarning", "HURRY UP" } })
+		{
+			UITween tween = Label(banner[0], hud, banner[1]).gameObject.AddComponent<UITween>();
+			tween.id = banner[0];
+			tween.hidePosition = new Vector3(0f, -1000f, 0f);
+			tween.SetHide();
+		}
+		hud.challengeDefeatedLeftTimeAwardCoins = Make<Text>("Coins", hud.transform.FindChild("ChallengeDefeatedLeftTimeReward"));
 		Make<TruckUi>("TruckUi", hud);
 		Make<HighSpeedImageEffect>("HighSpeedEffect", hud);
 	}

@@ -27,6 +27,8 @@ public class FirstPurchaseItem : ZallalinComponent
 
 	public void ClickBuy ()
 	{
+		// The record is read afresh: another purchase may have sold this gift (a pack sells its linked gift).
+		item = item.Key.TryGetCustom<GDEUnLockItemData> ();
 		// A sold-out gift is not billed again.
 		if (!Main.CheckUnlockItemsAvailable (item)) {
 			return;

@@ -8,8 +8,13 @@ using UnityEngine;
 public class NpcMaker : PropertyAccessor
 {
 	public int laneIndex;
-	/// <summary>1: with the player's direction, -1: oncoming.</summary>
-	public int direction = 1;
+	public GameControlCenter gameControlCenter;
+	/// <summary>1: with the player's direction, -1: oncoming (the left lanes of a two-way road).</summary>
+	public int direction {
+		get {
+			return laneIndex < 0 && gameControlCenter.currentRoadType == RoadType.Bidirection ? -1 : 1;
+		}
+	}
 	public float width = 2f;
 
 	private List<Collider> overlapping = new List<Collider> ();

@@ -115,8 +115,10 @@ public class ModeTests : HostTest
 		Drive(2000, () => Factory.currentChallengeNpcIndex == 1);
 		Assert.True(first.isDefeated);
 		// its notification with the coins for the time left, and the next rival some seconds later
-		Assert.StartsWith("+", Hud.challengeDefeatedLeftTimeAwardCoins.text);
-		Drive(150);
+		Assert.Contains("DefeatedCurrentChallenger = RIVAL DEFEATED", Run("frames 10", "screen"));
+		Drive(100);
+		Assert.Contains("ChallengeDefeatedLeftTimeReward/Coins = +", Run("screen"));
+		Drive(50);
 		Assert.True(Factory.currentChallenger == null);
 		Drive(300, () => Factory.currentChallenger != null);
 		Assert.StartsWith("Challenger2", Factory.currentChallenger.name);

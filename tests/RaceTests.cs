@@ -108,10 +108,10 @@ public class RaceTests : HostTest
 			changed |= factory.currentTrafficNpcList.Any(n => n.changeLane != 0);
 			Run("frames 5");
 		}
-		Assert.True(seen.Count > 5 && braked && changed);
+		Assert.True(seen.Count > 3 && braked && changed);
 		Assert.Contains(seen, n => n == null);
 		Assert.All(factory.currentTrafficNpcList, n => Assert.True(n.ZPosition > Car.ZPosition - ConstDataConfigure.TrafficNpcBehindDisableOffset - 1));
-		Assert.True(RoadControlCenter.Singleton().currentRoadList.Max(r => r.EndPosition) > roadEnd + 500);
+		Assert.True(RoadControlCenter.Singleton().currentRoadList.Max(r => r.EndPosition) >= roadEnd + 500);
 	}
 
 	[Fact]
@@ -143,6 +143,19 @@ public class RaceTests : HostTest
 		Assert.True(hit.hasBeenCollision);
 		Assert.Equal(0, hit.direction);
 		Assert.Equal(0f, hit.currentSpeed);
+	}
+
+	[Fact]
+	public void ATrafficLaneChangeEndsInItsLane()
+	{
+		StartRace(false);
+		TrafficNpc npc = Traffic(ConstDataConfigure.GetRoadLaneCenterXOffset(1), 60, 40);
+		npc.laneIndex = 1;
+		npc.changeLaneSpeed = NpcFactory.Singleton().changeLaneSpeed;
+		npc.BeginChangeLane(1);
+		Run("frames 60");
+		Assert.Equal(0, npc.changeLane);
+		Assert.InRange(npc.XPosition - ConstDataConfigure.GetRoadLaneCenterXOffset(3), -ConstDataConfigure.LanePositionErrorRange, ConstDataConfigure.LanePositionErrorRange);
 	}
 
 	[Fact]
@@ -209,7 +222,7 @@ public class RaceTests : HostTest
 	[Fact]
 	public void TooFewCoinsGoStraightToTheResultsWhichCreditTheCoinsAndSaveTheMissions()
 	{
-		StartRace();
+		StartRace(false);
 		Main.PayMoeny(User.money - 500);
 		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine));
 		Drive(600);

@@ -140,11 +140,12 @@ public class StoreTests : HostTest
 		ToGarage();
 		Run("click TopBarW.OnFirstPuechaseClick");
 		FirstPurchaseItem[] items = Object.FindObjectsOfType<FirstPurchaseItem>();
-		FirstPurchaseItem cash = items.First(i => i.item.itemType.Key == "CashPack");
+		// the 300000 pack sells its linked 120000 gift; the open panel's 120000 gift is then sold out
+		string pack = "click FirstPurchaseItem#" + Array.FindIndex(items, i => i.item.Key == "cashPackUnlock5_FirstPurchase") + ".ClickBuy";
+		string linked = "click FirstPurchaseItem#" + Array.FindIndex(items, i => i.item.Key == "cashPackUnlock4_FirstPurchase") + ".ClickBuy";
 		int money = Money;
-		cash.item.goodCount = 0;
-		Paid("click FirstPurchaseItem#" + Array.IndexOf(items, cash) + ".ClickBuy");
-		Assert.Equal(money, Money);
+		Paid(pack, linked);
+		Assert.Equal(money + 300000, Money);
 	}
 
 	[Fact]
