@@ -139,9 +139,11 @@ static class GarageBuild
 		UITween watchTween = watch.gameObject.AddComponent<UITween>();
 		watchTween.id = "WatchAdToUnlockItem";
 		watchTween.hidePosition = new Vector3(0, -1000, 0);
-		GameObject buttons = Label("buttons", watch, "");
-		Press(Label("buy", buttons.transform, "Buy"), watch.OnBuy);
-		watch.itembuyText = Scenes.Make<Text>("price", buttons.transform.FindChild("buy"));
+		GameObject buttons = new GameObject("buttons");
+		buttons.transform.SetParent(watch.transform, false);
+		GameObject buy = Label("buy", buttons.transform, "Buy");
+		Press(buy, watch.OnBuy);
+		watch.itembuyText = Scenes.Make<Text>("price", buy.transform);
 		Press(Label("watchAd", buttons.transform, "Watch an ad"), watch.OnWatchAd);
 		foreach (CarItemsView.ItemType type in new[] { CarItemsView.ItemType.paint, CarItemsView.ItemType.wheel, CarItemsView.ItemType.engine })
 		{

@@ -56,7 +56,8 @@ public static class Host
 	/// <summary>
 	/// What a button wired in a scene does: calls the public method on the scene's active object of that type.
 	/// Target: Type[#n][.field...].Method, #n the n-th active object of the type; args: numbers, bools,
-	/// enum names, or the name of a scene object for a parameter of an object type.
+	/// enum names, or the name of a scene object for a parameter of an object type. Refused (one line, nothing
+	/// done): a billing or ad answer, and a method whose scene button can't be pressed now.
 	/// </summary>
 	public static string Click(string target, string args)
 	{

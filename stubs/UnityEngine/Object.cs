@@ -71,7 +71,7 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.dontDestroy = true;
 		}
 
-		// Finds only components on active objects of the loaded scenes (templates and inactive objects are skipped).
+		// Finds only components on active objects of the loaded scenes (templates, and inactive objects unless asked for, are skipped).
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object FindObjectOfType(Type type)
 		{
