@@ -94,9 +94,7 @@ static class GarageBuild
 
 		// the lock panel of a locked car, shown and hidden by its UITween "CarLock"
 		LockedItem racerLock = Scenes.Make<LockedItem>("CarLock", canvas);
-		UITween carLock = racerLock.gameObject.AddComponent<UITween>();
-		carLock.id = "CarLock";
-		carLock.hidePosition = new Vector3(0, -1000, 0);
+		Scenes.OutOfView(racerLock, "CarLock");
 		racerLock.coinPriceText = Scenes.Make<Text>("coinPrice", Label("coinUnlockRoot", racerLock, "Buy with coins").transform);
 		racerLock.coinUnlockRoot = racerLock.coinPriceText.transform.parent.gameObject;
 		racerLock.watchUnlockRoot = Label("watchUnlockRoot", racerLock, "Watch an ad");
@@ -104,10 +102,10 @@ static class GarageBuild
 		racerLock.dollarUnlockRoot = racerLock.dollarPrice.transform.parent.gameObject;
 		racerLock.giftUnlockRoot = Label("giftUnlockRoot", racerLock, "Gift");
 		// each way's button on its root
-		Press(racerLock.coinUnlockRoot, racerLock.UnLockByCashBuy);
-		Press(racerLock.watchUnlockRoot, racerLock.UnLockByWatchAd);
-		Press(racerLock.dollarUnlockRoot, racerLock.UnLockPurchassItem);
-		Press(racerLock.giftUnlockRoot, racerLock.UnLockByOnGift);
+		Scenes.Press(racerLock.coinUnlockRoot, racerLock.UnLockByCashBuy);
+		Scenes.Press(racerLock.watchUnlockRoot, racerLock.UnLockByWatchAd);
+		Scenes.Press(racerLock.dollarUnlockRoot, racerLock.UnLockPurchassItem);
+		Scenes.Press(racerLock.giftUnlockRoot, racerLock.UnLockByOnGift);
 		garage.racerLock = racerLock;
 
 		// engine change animation: its own progress bar and the tween it copies onto each car's wheels
@@ -136,15 +134,13 @@ static class GarageBuild
 		// the part unlock dialog, out of view when hidden; its buy and ad buttons show for a part that can be
 		// unlocked now and hide for one that is not yet unlockable (the lock events of each part list)
 		WatchAdToUnlockItem watch = Scenes.Make<WatchAdToUnlockItem>("WatchAdToUnlockItem", canvas);
-		UITween watchTween = watch.gameObject.AddComponent<UITween>();
-		watchTween.id = "WatchAdToUnlockItem";
-		watchTween.hidePosition = new Vector3(0, -1000, 0);
+		Scenes.OutOfView(watch, "WatchAdToUnlockItem");
 		GameObject buttons = new GameObject("buttons");
 		buttons.transform.SetParent(watch.transform, false);
 		GameObject buy = Label("buy", buttons.transform, "Buy");
-		Press(buy, watch.OnBuy);
+		Scenes.Press(buy, watch.OnBuy);
 		watch.itembuyText = Scenes.Make<Text>("price", buy.transform);
-		Press(Label("watchAd", buttons.transform, "Watch an ad"), watch.OnWatchAd);
+		Scenes.Press(Label("watchAd", buttons.transform, "Watch an ad"), watch.OnWatchAd);
 		foreach (CarItemsView.ItemType type in new[] { CarItemsView.ItemType.paint, CarItemsView.ItemType.wheel, CarItemsView.ItemType.engine })
 		{
 			Garage.LockItemEvent events = new Garage.LockItemEvent { itemType = type };
@@ -210,7 +206,7 @@ static class GarageBuild
 		panel.levelSelectWidget = ScenePanel(WidgetName.LevelSelectPanel, parent).GetComponent<LevelSelect>();
 		// back to the garage: the panels are kept for the next Play
 		panel.cacheWidgetsToGarageButton = Scenes.Make<ToggleItem>("cacheWidgetsToGarageButton", panel);
-		Press(panel.cacheWidgetsToGarageButton.gameObject, panel.cacheWidgetsToGarageButton.gameObject.AddComponent<WidgetPopAndCacheButton>().OnClick);
+		Scenes.Press(panel.cacheWidgetsToGarageButton.gameObject, panel.cacheWidgetsToGarageButton.gameObject.AddComponent<WidgetPopAndCacheButton>().OnClick);
 		panel.showInWidgets.AddRange(new[] { WidgetName.ModesSelectPanel, WidgetName.ScenePanel, WidgetName.LevelSelectPanel });
 		panel.showHighScoreButtonGameModes.AddRange(new[] { GDEGameModeDataKeys.EndLessMode, GDEGameModeDataKeys.ChallengeMode });
 		// Next, interactable while the chosen mode, scene or level can be played
@@ -233,9 +229,7 @@ static class GarageBuild
 	{
 		GameObject go = (GameObject)Object.Instantiate(Resources.Load(id.ToString()), parent.transform, false);
 		go.name = id.ToString();
-		UITween tween = go.AddComponent<UITween>();
-		tween.hidePosition = new Vector3(0, -1000, 0);
-		tween.SetHide();
+		Scenes.OutOfView(go.transform, null).SetHide();
 		Widget widget = go.GetComponent<Widget>() ?? go.AddComponent<Widget>();
 		widget.Id = id;
 		widget.Init();
@@ -249,12 +243,6 @@ static class GarageBuild
 		for (int i = 0; i + 1 < idAndNames.Length; i += 2)
 			item.AddIconInfo(idAndNames[i], idAndNames[i + 1], null);
 		return item;
-	}
-
-	/// <summary>A button on go that calls action.</summary>
-	static void Press(GameObject go, UnityEngine.Events.UnityAction action)
-	{
-		go.AddComponent<Button>().onClick.AddListener(action);
 	}
 
 	/// <summary>A child object showing a fixed text while it is active (so `screen` shows the state).</summary>

@@ -124,8 +124,8 @@ public static partial class Scenes
 		Button claim = Make<Button>("claim", panel.itemPrefab);
 		Make<Text>("Text", claim).text = "CLAIM";
 		claim.onClick.AddListener(panel.itemPrefab.OnClaim);
-		UITween claimTween = claim.gameObject.AddComponent<UITween>();
-		claimTween.hidePosition = claimTween.showTargetPosition = new Vector3(0, -1000, 0);
+		UITween claimTween = OutOfView(claim, null);
+		claimTween.showTargetPosition = claimTween.hidePosition;
 		panel.itemPrefab.uitweenObjectList.Add(claim.gameObject);
 		panel.itemPrefab.GetUITweens();
 		// a claim credits its coins through these, with the "+N" popup
@@ -149,7 +149,7 @@ public static partial class Scenes
 		Transform coinRoot = MenuChild("coinUnlockRoot", panel);
 		panel.coinUnlockRoot = coinRoot.gameObject;
 		panel.coinPriceText = Make<Text>("coinPriceText", coinRoot);
-		coinRoot.gameObject.AddComponent<Button>().onClick.AddListener(panel.UnLockByCashBuy);
+		Press(coinRoot.gameObject, panel.UnLockByCashBuy);
 		return panel;
 	}
 

@@ -253,10 +253,7 @@ public static partial class Scenes
 		foreach (string[] banner in new[] { new[] { "DefeatedCurrentChallenger", "RIVAL DEFEATED" }, new[] { "ChallengeDefeatedLeftTimeReward", "TIME BONUS" },
 			new[] { "NextChallengeComing", "NEXT RIVAL" }, new[] { "ChallengeDefeatedLeftTimeWarning", "HURRY UP" } })
 		{
-			UITween tween = Label(banner[0], hud, banner[1]).gameObject.AddComponent<UITween>();
-			tween.id = banner[0];
-			tween.hidePosition = new Vector3(0f, -1000f, 0f);
-			tween.SetHide();
+			OutOfView(Label(banner[0], hud, banner[1]), banner[0]).SetHide();
 		}
 		hud.challengeDefeatedLeftTimeAwardCoins = Make<Text>("Coins", hud.transform.FindChild("ChallengeDefeatedLeftTimeReward"));
 		Make<TruckUi>("TruckUi", hud);
@@ -267,9 +264,7 @@ public static partial class Scenes
 	{
 		OverMenu over = Make<OverMenu>("OverMenu");
 		// the result menu's own tween (hidden out of view at start, shown with the results)
-		UITween resultTween = over.gameObject.AddComponent<UITween>();
-		resultTween.id = "ResultMenu";
-		resultTween.hidePosition = new Vector3(0, -1000, 0);
+		OutOfView(over, "ResultMenu");
 		// the time award of a time attack
 		over.drivingTimeUsedLimit = 120f;
 		over.drivingFullCoinAward = 500;

@@ -37,6 +37,21 @@ public static partial class Scenes
 		return go.AddComponent<T>();
 	}
 
+	/// <summary>A UITween of group id on c's object that hides it out of view.</summary>
+	public static UITween OutOfView(Component c, string id)
+	{
+		UITween tween = c.gameObject.AddComponent<UITween>();
+		tween.id = id;
+		tween.hidePosition = new Vector3(0f, -1000f, 0f);
+		return tween;
+	}
+
+	/// <summary>A button on go that calls action.</summary>
+	public static void Press(GameObject go, UnityEngine.Events.UnityAction action)
+	{
+		go.AddComponent<Button>().onClick.AddListener(action);
+	}
+
 	static void BuildCover()
 	{
 		Make<Cover>("Cover");

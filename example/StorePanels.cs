@@ -58,9 +58,7 @@ static class StoreBuild
 		// the offer button, shown in its window with the time left; tapped (OnShow) it slides in the offer panel
 		SpecialOfferTime offerTime = Scenes.Make<SpecialOfferTime>("SpecialOfferButton", canvas);
 		SpecialOffer offer = Scenes.Make<SpecialOffer>("SpecialPanel", canvas);
-		UITween slide = offer.gameObject.AddComponent<UITween>();
-		slide.id = "SpecialPanel";
-		slide.hidePosition = new Vector3(0, -1000, 0);
+		Scenes.OutOfView(offer, "SpecialPanel");
 		offerTime.remainTime2 = Scenes.Make<Text>("remainTime", offer);
 		// the offer's product and what it grants (0 coins by default)
 		offer.key = "special_offer";
