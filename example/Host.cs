@@ -48,6 +48,10 @@ public static class Host
 				string result = Click(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
 				EngineHost.Step(1);
 				return result.Length > 0 ? result + "\n" : result;
+			case "type":
+				string typed = Type(words[1], string.Join(" ", words.Skip(2)));
+				EngineHost.Step(1);
+				return typed.Length > 0 ? typed + "\n" : typed;
 			case "screen": return Screen();
 			default: return "unknown command: " + words[0] + "\n";
 		}
@@ -63,20 +67,9 @@ public static class Host
 	{
 		string[] path = target.Split('.');
 		if (path.Length < 2) return "usage: click Type[#n][.field].Method [args]";
-		string[] head = path[0].Split('#');
-		Type type = typeof(Main).Assembly.GetTypes().FirstOrDefault(t => t.Name == head[0] || t.FullName == head[0]);
-		if (type == null) return "no type " + head[0];
-		UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(type);
-		int index = head.Length > 1 ? int.Parse(head[1]) : 0;
-		if (index >= all.Length) return "no active " + path[0];
-		object found = all[index];
-		for (int i = 1; i < path.Length - 1 && found != null; i++)
-		{
-			// public fields only, as a scene's wiring reaches them
-			FieldInfo field = found.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
-			found = field != null ? field.GetValue(found) : null;
-		}
-		if (found == null || (found is UnityEngine.Object && (UnityEngine.Object)found == null)) return "nothing at " + target;
+		string error;
+		object found = Resolve(path, path.Length - 1, out error);
+		if (found == null) return error;
 		string methodName = path[path.Length - 1];
 		string[] words = args == null ? new string[0] : args.Split(' ');
 		MethodInfo method = found.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
@@ -86,6 +79,9 @@ public static class Host
 		if (method == null) return "no method " + target;
 		if (method.GetBaseDefinition().DeclaringType == typeof(ZallalinComponent) || answers.Contains(methodName))
 			return target + " is no button: only the billing or ad service answers it";
+		string viaButton;
+		if (throughButtons.TryGetValue(method.DeclaringType.Name + "." + methodName, out viaButton))
+			return target + " is no button: press GameControlCenter.OnButtonClick " + viaButton;
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
@@ -106,9 +102,55 @@ public static class Host
 		"ItemUnLockSuccess", "UnlockItemSuccess", "firstPurchaseReward", "FistPurchase", "CashReward", "CarReward", "MapReward",
 		"GameModeReward", "SetDoubleReward", "SuccessSaveme", "SaveMeSuccessAction", "CoinReward" };
 
-	static bool Pressable(Button button)
+	// what the game reaches only through GameControlCenter.OnButtonClick, and the buttons to press for it
+	static readonly Dictionary<string, string> throughButtons = new Dictionary<string, string>
 	{
-		return button.gameObject.activeInHierarchy && button.IsInteractable() && !Hidden(button.transform);
+		{ "GameControlCenter.PauseGame", "PauseButton" }, { "GameControlCenter.GetReady", "ResumeButton" },
+		{ "GameControlCenter.ChangeCameraView", "CameraButton" }, { "GameControlCenter.LoopHorn", "HornButton" },
+		{ "GameControlCenter.OnGarage", "PauseGarageButton or GarageButton" }, { "GameControlCenter.TryAgain", "PauseRestartButton or RestartButton" },
+		{ "GameControlCenter.NextLevel", "NextLevelButton" }, { "GameControlCenter.OnLevelSelect", "LevelSelectButton" },
+		{ "GameControlCenter.OnSubmit", "SubmitButton" }, { "PlayingMenu.NextRacerLampState", "LightButton" }
+	};
+
+	/// <summary>
+	/// What a player's typing does: sets the InputField at Type[#n][.field...] to text (empty clears it), its
+	/// onValueChanged firing; refused while the field is inactive, not interactable or hidden.
+	/// </summary>
+	public static string Type(string target, string text)
+	{
+		string error;
+		string[] path = target.Split('.');
+		InputField field = Resolve(path, path.Length, out error) as InputField;
+		if (field == null) return error ?? "no input field at " + target;
+		if (!Pressable(field)) return "refused: the field " + PathOf(field.transform) + " is inactive, not interactable or hidden";
+		field.text = text;
+		return "";
+	}
+
+	/// <summary>The scene's active object of Type[#n] (path[0]), then the public fields path[1 .. count-1]; null with an error if none.</summary>
+	static object Resolve(string[] path, int count, out string error)
+	{
+		error = null;
+		string[] head = path[0].Split('#');
+		Type type = typeof(Main).Assembly.GetTypes().FirstOrDefault(t => t.Name == head[0] || t.FullName == head[0]);
+		if (type == null) { error = "no type " + head[0]; return null; }
+		UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(type);
+		int index = head.Length > 1 ? int.Parse(head[1]) : 0;
+		if (index >= all.Length) { error = "no active " + path[0]; return null; }
+		object found = all[index];
+		for (int i = 1; i < count && found != null; i++)
+		{
+			// public fields only, as a scene's wiring reaches them
+			FieldInfo field = found.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
+			found = field != null ? field.GetValue(found) : null;
+		}
+		if (found == null || (found is UnityEngine.Object && (UnityEngine.Object)found == null)) { error = "nothing at " + string.Join(".", path); return null; }
+		return found;
+	}
+
+	static bool Pressable(Selectable control)
+	{
+		return control.gameObject.activeInHierarchy && control.IsInteractable() && !Hidden(control.transform);
 	}
 
 	/// <summary>Whether t or a parent is held by a UITween in its hidden state.</summary>
@@ -129,11 +171,10 @@ public static class Host
 	{
 		if (type.IsEnum) return Enum.Parse(type, word);
 		if (typeof(GameObject) == type) return GameObject.Find(word);
+		// a button named is found hidden too: pressing it is then refused
 		if (typeof(Component).IsAssignableFrom(type))
-		{
-			GameObject go = GameObject.Find(word);
-			return go == null ? null : go.GetComponent(type);
-		}
+			return UnityEngine.Object.FindObjectsOfType<Component>(true).OrderBy(c => !c.gameObject.activeInHierarchy)
+				.FirstOrDefault(c => c.name == word && type.IsInstanceOfType(c));
 		if (type == typeof(string) || type.IsPrimitive) return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
 		return null;
 	}

@@ -77,7 +77,7 @@ public static partial class Scenes
 		{
 			HighScoreItem row = Make<HighScoreItem>("row" + i, table.itemParent);
 			// the new-record highlight: shown at full size at once, hidden at size 0
-			UITween flag = Make<UITween>("newRecordFlag", row);
+			UITween flag = Label("newRecordFlag", row, "NEW RECORD").gameObject.AddComponent<UITween>();
 			flag.tweenPosition = false;
 			flag.tweenScale = true;
 			flag.hideScale = Vector3.zero;
@@ -121,13 +121,16 @@ public static partial class Scenes
 		panel.itemPrefab = Make<AchievementItem>("item", panel);
 		panel.itemPrefab.achievement = panel;
 		// the row's claim button: its tween hides it on a locked row and takes it away once claimed
-		Button claim = Make<Button>("claim", panel.itemPrefab);
-		Make<Text>("Text", claim).text = "CLAIM";
+		Button claim = LabelButton("claim", panel.itemPrefab, "CLAIM");
 		claim.onClick.AddListener(panel.itemPrefab.OnClaim);
 		UITween claimTween = OutOfView(claim, null);
 		claimTween.showTargetPosition = claimTween.hidePosition;
 		panel.itemPrefab.uitweenObjectList.Add(claim.gameObject);
 		panel.itemPrefab.GetUITweens();
+		// claim all, shown while a reward waits
+		Button claimAll = LabelButton("claimAllButton", panel, "CLAIM ALL");
+		claimAll.onClick.AddListener(panel.ClaimAllAchievement);
+		panel.claimAllButton = claimAll.gameObject;
 		// a claim credits its coins through these, with the "+N" popup
 		panel.rewardRespones = MenuReward("rewardRespones", panel);
 		panel.totalRewardRespones = MenuReward("totalRewardRespones", panel);

@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// The start: opens the title scene, then reads commands from standard input, one a line, until quit:
-/// click Type.Method [arg] | frames N | axis NAME VALUE | key NAME | screen | quit
+/// click Type.Method [arg] | type Type.field [TEXT] | frames N | axis NAME VALUE | key NAME | screen | quit
 /// </summary>
 public static class Program
 {

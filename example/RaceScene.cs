@@ -72,10 +72,12 @@ public static partial class Scenes
 	{
 		SubmitMenu submit = Make<SubmitMenu>("SubmitPanel");
 		submit.playerNameInput = Make<InputField>("playerNameInput", submit);
+		// the field shows the name typed
+		submit.playerNameInput.textComponent = Make<Text>("Text", submit.playerNameInput);
 		// shown when the name is empty
 		submit.emptyNameWarningTween = Make<UITween>("emptyNameWarning", submit);
 		// the confirm button, interactable while the name field holds a name
-		submit.submitConfirm = Make<Button>("submitConfirm", submit);
+		submit.submitConfirm = LabelButton("submitConfirm", submit, "OK");
 		submit.submitConfirm.onClick.AddListener(submit.SubmitScore);
 		submit.playerNameInput.onValueChanged.AddListener(text => submit.InputFieldTextChange(submit.playerNameInput));
 		return submit.gameObject;
@@ -94,8 +96,7 @@ public static partial class Scenes
 		game.boostButton.gameObject.AddComponent<UITween>();
 		Make<Text>("Text", game.boostButton).text = "BOOST";
 		// the submit button the result menu shows on a new record
-		Button submit = Make<Button>("SubmitButton", game);
-		Make<Text>("Text", submit).text = "SUBMIT";
+		Button submit = LabelButton("SubmitButton", game, "SUBMIT");
 		submit.gameObject.SetActive(false);
 		game.submitButtons.Add(submit);
 		// the pause and camera view buttons, not interactable during the start lights
@@ -105,16 +106,25 @@ public static partial class Scenes
 			(name == "PauseButton" ? game.pauseGameButtons : game.changeCameraViewButtons).Add(button);
 			game.conflictButtonInReadyState.Add(button);
 		}
+		// the horn and headlight buttons beside them (GameControlCenter wires every button of its lists)
+		game.carHornButtons.Add(LabelButton("HornButton", game, "HORN"));
+		game.carHeadLightButtons.Add(LabelButton("LightButton", game, "LIGHTS"));
 
 		BuildTraffic();
 		BuildRoad();
 		BuildCamera();
 		BuildPlayingMenu();
-		BuildOverMenu();
+		BuildOverMenu(game);
 
 		PauseMenu pause = Make<PauseMenu>("PauseMenu");
-		// the menu's root, off until the menu is shown (a scene keeps it out of view)
-		pause.rootObject = Label("Paused", pause, "PAUSED").gameObject;
+		// the menu's root with its buttons, off until the menu is shown, tweened out of view as it hides
+		Text root = Label("Paused", pause, "PAUSED");
+		OutOfView(root, "PauseMenu");
+		game.resumeGameButtons.Add(LabelButton("ResumeButton", root, "RESUME"));
+		game.restartButtons.Add(LabelButton("PauseRestartButton", root, "RESTART"));
+		game.garageButtons.Add(LabelButton("PauseGarageButton", root, "GARAGE"));
+		game.mainMenuButtons.Add(LabelButton("PauseMainMenuButton", root, "MAIN MENU"));
+		pause.rootObject = root.gameObject;
 		pause.rootObject.SetActive(false);
 
 		SavemePanel saveme = Make<SavemePanel>("SavemePanel");
@@ -260,7 +270,7 @@ public static partial class Scenes
 		Make<HighSpeedImageEffect>("HighSpeedEffect", hud);
 	}
 
-	static void BuildOverMenu()
+	static void BuildOverMenu(GameControlCenter game)
 	{
 		OverMenu over = Make<OverMenu>("OverMenu");
 		// the result menu's own tween (hidden out of view at start, shown with the results)
@@ -296,7 +306,21 @@ public static partial class Scenes
 		over.winFlags.Add(Label("Win", over, "LEVEL COMPLETE").gameObject);
 		over.loseFlags.Add(Label("Lose", over, "LEVEL FAILED").gameObject);
 		over.resultFlags.Add(Label("Result", over, "RESULT").gameObject);
-		foreach (GameObject flag in new[] { over.winFlags[0], over.loseFlags[0], over.resultFlags[0] }) flag.SetActive(false);
+		// the buttons, out of view until the results have counted up; next level among the flags of a won level
+		Transform buttons = Child("Buttons", over.gameObject).transform;
+		OutOfView(buttons, "ResultMenu_Button").SetHide();
+		game.restartButtons.Add(LabelButton("RestartButton", buttons, "RESTART"));
+		game.garageButtons.Add(LabelButton("GarageButton", buttons, "GARAGE"));
+		game.mainMenuButtons.Add(LabelButton("MainMenuButton", buttons, "MAIN MENU"));
+		game.levelSelectButtons.Add(LabelButton("LevelSelectButton", buttons, "LEVEL SELECT"));
+		game.nextLevelButtons.Add(LabelButton("NextLevelButton", buttons, "NEXT LEVEL"));
+		over.winFlags.Add(game.nextLevelButtons[0].gameObject);
+		// the select buttons are the scene's own wiring (OnButtonClick does not dispatch them)
+		LabelButton("ModeSelectButton", buttons, "MODE SELECT").onClick.AddListener(game.OnModeSelect);
+		LabelButton("SceneSelectButton", buttons, "SCENE SELECT").onClick.AddListener(game.OnSceneSelect);
+		foreach (GameObject flag in new[] { over.winFlags[0], over.winFlags[1], over.loseFlags[0], over.resultFlags[0] }) flag.SetActive(false);
+		// the new-record banner, out of view until a record is reached
+		OutOfView(Label("NewScoreRecord", over, "NEW RECORD"), "NewScoreRecord").SetHide();
 		// the achievements button of the result menu shows its dot for new achievements
 		AchievementButton achievements = Make<AchievementButton>("AchievementButton", over);
 		achievements.dot = Label("Dot", achievements, "NEW").gameObject;

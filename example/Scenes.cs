@@ -52,6 +52,14 @@ public static partial class Scenes
 		go.AddComponent<Button>().onClick.AddListener(action);
 	}
 
+	/// <summary>A button named name under parent, with its label.</summary>
+	public static Button LabelButton(string name, Component parent, string label)
+	{
+		Button button = Make<Button>(name, parent);
+		Make<Text>("Text", button).text = label;
+		return button;
+	}
+
 	static void BuildCover()
 	{
 		Make<Cover>("Cover");

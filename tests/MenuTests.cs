@@ -211,7 +211,7 @@ public class MenuTests : HostTest
 		Assert.Equal(5100, Money);
 		Assert.True(Saved<GDEAchievementData>("Achievement1").isreward);
 		Assert.True(button.dot.activeSelf);
-		Run("click Achievement.ClaimAllAchievement", "click Achievement.ClaimAllAchievement");
+		Run("click Achievement.ClaimAllAchievement");
 		Assert.Equal(5600, Money);
 		Assert.Equal(0, MissionSystem.GetNewRecordCount());
 		Assert.False(button.dot.activeSelf);

@@ -79,11 +79,11 @@ public class RaceTests : HostTest
 		Run("axis Horizontal 0", "axis Vertical -1", "frames 30");
 		Assert.True(Car.currentHourSpeed < speed - 20);
 		Assert.False(Car.hasTriggerBoost);
-		Run("click GameControlCenter.LoopHorn");
+		Run("click GameControlCenter.OnButtonClick HornButton");
 		Assert.Contains("LowSpeedHorn", MasterAudio.PlayedSounds);
-		Run("click PlayingMenu.NextRacerLampState");
+		Run("click GameControlCenter.OnButtonClick LightButton");
 		Assert.True(Car.lowBeam.activeSelf && !Car.highBeam.activeSelf);
-		Run("click GameControlCenter.ChangeCameraView");
+		Run("click GameControlCenter.OnButtonClick CameraButton");
 		Assert.Equal(1, PlayerPrefs.GetInt("RacerCameraIndex"));
 	}
 
@@ -175,29 +175,41 @@ public class RaceTests : HostTest
 	}
 
 	[Fact]
-	public void PauseFreezesResumeCountsDownAgainAndTheMenuButtonsLoadTheirScenes()
+	public void PauseFreezesResumeCountsDownAgainAndThePauseMenuRestartsOrLeaves()
 	{
 		StartRace();
-		Run("axis Vertical 1", "frames 30", "click GameControlCenter.PauseGame");
+		Run("axis Vertical 1", "frames 30", "click GameControlCenter.OnButtonClick PauseButton");
 		Assert.Equal(GameState.Pause, Game.currentGameState);
 		float z = Car.ZPosition;
 		Run("frames 60");
 		Assert.Equal(z, Car.ZPosition);
 		Assert.Contains("PauseMenu/Paused = PAUSED", Host.Screen());
-		Run("click GameControlCenter.GetReady", "frames 100");
+		Run("click GameControlCenter.OnButtonClick ResumeButton", "frames 100");
 		Assert.Equal(GameState.Ready, Game.currentGameState);
 		Assert.DoesNotContain("PAUSED", Host.Screen());
 		Run("frames 130");
 		Assert.Equal(GameState.Runing, Game.currentGameState);
-		Run("click GameControlCenter.TryAgain", "frames 10");
+		Run("click GameControlCenter.OnButtonClick PauseButton", "click GameControlCenter.OnButtonClick PauseRestartButton", "frames 10");
 		Assert.StartsWith("ingameCity", SceneManager.GetActiveScene().name);
 		Assert.True(Car.ZPosition < 1);
-		Run("click GameControlCenter.NextLevel", "frames 10");
-		Assert.Equal(2, Main.Sington().nowModeLevel);
-		Assert.StartsWith("ingameDesert", SceneManager.GetActiveScene().name);
-		Run("click GameControlCenter.OnLevelSelect", "frames 20");
+		Run("frames 240", "click GameControlCenter.OnButtonClick PauseButton", "click GameControlCenter.OnButtonClick PauseGarageButton", "frames 20");
 		Assert.Equal("Garage", SceneManager.GetActiveScene().name);
-		Assert.Contains("top LevelSelectPanel", Host.Screen());
+	}
+
+	[Fact]
+	public void TheRaceAndItsMenusRefuseWhatNoPlayerCanPress()
+	{
+		StartRace(false);
+		// what the menus' buttons do is no button of its own
+		Assert.Contains("is no button", Run("click GameControlCenter.NextLevel"));
+		// a lost level shows no next level button
+		Run("frames 1290", "click SavemePanel.CancelSaveme", "frames 300");
+		Assert.Contains("OverMenu/Lose = LEVEL FAILED", Host.Screen());
+		Assert.StartsWith("refused", Run("click GameControlCenter.OnButtonClick NextLevelButton"));
+		Assert.Equal(1, Main.Sington().nowModeLevel);
+		// once every achievement is claimed, claim all is hidden
+		Run("click GameControlCenter.OnButtonClick GarageButton", "frames 40", "click WidgetManager.Push AchievementPanel", "click Achievement.ClaimAllAchievement", "frames 10");
+		Assert.StartsWith("refused", Run("click Achievement.ClaimAllAchievement"));
 	}
 
 	[Fact]
@@ -239,6 +251,9 @@ public class RaceTests : HostTest
 		Assert.Equal(Hud.totalCloseOvertakesCount * 5, Game.gameOverMenu.itemDetails[0].targetCoinCount);
 		Assert.Equal(Game.resultDistance / 1000f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalDistance), 1);
 		Assert.True(Game.gameOverMenu.GetComponentInChildren<AchievementButton>().dot.activeSelf);
+		// the result menu's level select opens the garage's
+		Run("click GameControlCenter.OnButtonClick LevelSelectButton", "frames 20");
+		Assert.Contains("top LevelSelectPanel", Host.Screen());
 		EngineHost.Reset();
 		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalStartEngine));
 	}
@@ -261,6 +276,9 @@ public class RaceTests : HostTest
 		Assert.Equal(over.itemDetails.Sum(d => d.targetCoinCount) + 2 * 500, over.totalCoinDetail.targetCoinCount);
 		Assert.Equal(money + over.totalCoinDetail.targetCoinCount, User.money);
 		Assert.Equal(1f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalFinishLevelCount));
+		Run("click GameControlCenter.OnButtonClick NextLevelButton", "frames 10");
+		Assert.Equal(2, Main.Sington().nowModeLevel);
+		Assert.StartsWith("ingameDesert", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -268,7 +286,8 @@ public class RaceTests : HostTest
 	{
 		StartRace();
 		DataConfigure.Singleton().SetGameMode(GDEDataExtensions.TryGetCustom<GDEGameModeData>("EndLessMode"));
-		StartRace(false, "GameControlCenter.TryAgain");
+		Run("click GameControlCenter.OnButtonClick PauseButton");
+		StartRace(false, "GameControlCenter.OnButtonClick PauseRestartButton");
 		Assert.Equal(GDEGameModeDataKeys.EndLessMode, Game.currentGameMode);
 		for (int life = 3; life > 0; life--)
 		{
@@ -281,9 +300,12 @@ public class RaceTests : HostTest
 		Assert.Equal(GameState.Over, Game.currentGameState);
 		Run("frames 250", "click SavemePanel.CancelSaveme", "frames 300");
 		Assert.Contains("SubmitButton/Text = SUBMIT", Host.Screen());
-		Run("click GameControlCenter.OnSubmit", "click SubmitMenu.SubmitScore", "frames 5");
+		// an empty name can't be confirmed
+		Run("click GameControlCenter.OnButtonClick SubmitButton", "type SubmitMenu.playerNameInput");
+		Assert.StartsWith("refused", Run("click SubmitMenu.SubmitScore"));
+		Run("type SubmitMenu.playerNameInput Zoe", "click SubmitMenu.SubmitScore", "frames 5");
 		GDEHighScoreData row = DataConfigure.Singleton().GetHighScoreList(GDEGameModeDataKeys.EndLessMode, true)[Game.resultHighScoreIndex];
-		Assert.Equal("Player", row.playerName);
+		Assert.Equal("Zoe", row.playerName);
 		Assert.Equal(Game.resultScore, row.score);
 		Assert.Contains("top HighScorePanel", Host.Screen());
 	}
