@@ -764,13 +764,12 @@ public class ConstDataConfigure
     private static Vector2 topSpeedCoinAwardSpeedRange = new Vector2(180, 400);
 
     /// <summary>
-    /// Maps speeds 180..400 linearly onto a ratio of 1..25. For example 290 km/h gives 13. Because
-    /// of Abs, speeds below 180 mirror upward instead of going below 1, so 70 also gives 13. Speeds
-    /// above 400 are not clamped.
+    /// Maps speeds 180..400 linearly onto a ratio of 1..25. For example 290 km/h gives 13. Speeds
+    /// below 180 give the lowest ratio 1, so 70 also gives 1. Speeds above 400 are not clamped.
     /// </summary>
     public static float TopSpeedCoinAwardRatio(float topSpeedValue)
     {
-        return Mathf.Abs(
+        return Mathf.Max(0,
             (topSpeedValue - topSpeedCoinAwardSpeedRange.x) / (topSpeedCoinAwardSpeedRange.y - topSpeedCoinAwardSpeedRange.x)
             ) * (topSpeedCoinAeardRatioRange.y - topSpeedCoinAeardRatioRange.x) + topSpeedCoinAeardRatioRange.x;
     }

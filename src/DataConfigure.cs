@@ -194,15 +194,15 @@ public class DataConfigure : MonoBehaviour
             }
             else
             {
-                // If even the last entry is not beaten, i equals Count - 1 and the loop keeps
-                // going up without writing.
+                // If even the last entry is not beaten, i equals Count - 1 and the loop stops
+                // without writing, so -1 is returned.
                 if (i != (detectionList.Count - 1))
                 {
                     GDEHighScoreData tempHighScore = detectionList[i + 1];
                     SetHighScoreValues(ref tempHighScore, playerName, score, distance);
                     index = i + 1;
-                    break;
                 }
+                break;
             }
         }
         return index;

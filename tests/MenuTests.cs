@@ -189,6 +189,8 @@ public class MenuTests : HostTest
 		Assert.Equal(0, data.AddNewHighScore(GDEGameModeDataKeys.ChallengeMode, false, "Top", 9000, 100));
 		// same score, farther: ahead of Sam's 4000
 		Assert.Equal(2, data.AddNewHighScore(GDEGameModeDataKeys.ChallengeMode, false, "Far", 4000, 3500));
+		// one that beats no row changes none
+		Assert.Equal(-1, data.AddNewHighScore(GDEGameModeDataKeys.ChallengeMode, false, "Low", 100, 0));
 		Assert.Equal(new[] { "Top", "Alex", "Far", "Sam", "Kim" }, list.ConvertAll(h => h.playerName));
 		Assert.Equal(new[] { 9000, 8000, 4000, 4000, 2666 }, list.ConvertAll(h => h.score));
 		// saved: the rows read again hold the new order

@@ -249,6 +249,8 @@ public class RaceTests : HostTest
 		Assert.True(coins > 0);
 		Assert.Equal(500 + coins, User.money);
 		Assert.Equal(Hud.totalCloseOvertakesCount * 5, Game.gameOverMenu.itemDetails[0].targetCoinCount);
+		// car1's top speed, 160, is below 180: its top-speed time pays the lowest ratio, 1
+		Assert.Equal(Mathf.FloorToInt(Hud.totalHighSpeedTime), Game.gameOverMenu.itemDetails[1].targetCoinCount);
 		Assert.Equal(Game.resultDistance / 1000f, MissionSystem.GetAchievementValue(GDEMissionTypeDataKeys.TotalDistance), 1);
 		Assert.True(Game.gameOverMenu.GetComponentInChildren<AchievementButton>().dot.activeSelf);
 		// the result menu's level select opens the garage's
