@@ -1122,6 +1122,12 @@ public class ConstDataConfigure
     public static string GetDayTypeString(float secondValue, int darkLeng = 0, bool longType = false)
     {
         string content = string.Empty;
+        // Rounding to darkLeng digits first carries a fraction that rounds up into the seconds, so
+        // 59.96 with a darkLeng of 1 gives "01:00.0".
+        if (darkLeng > 0)
+        {
+            secondValue = (float)System.Math.Round(secondValue, darkLeng, System.MidpointRounding.AwayFromZero);
+        }
         int intValue = Mathf.FloorToInt(secondValue);
         int hourValue = intValue / 3600;
         int minutesValue = (intValue % (3600)) / 60;
@@ -1136,8 +1142,8 @@ public class ConstDataConfigure
         }
         if (darkLeng > 0)
         {
-            // Substring(1) drops the leading "0" of "0.4". This relies on the fraction never
-            // rounding up to "1.0".
+            // Substring(1) drops the leading "0" of "0.4". The rounding above keeps the fraction
+            // from rounding up to "1.0".
             content += (secondValue - intValue).ToString("F" + darkLeng.ToString()).Substring(1);
         }
         return content;

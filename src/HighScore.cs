@@ -71,9 +71,8 @@ public class HighScore : WidgetConflictTopBar
 		}
 		if(laneInfoText != null)
 		{
-			// The lane label follows the mode's own inOneWayFlag, not the oneWayFlag used to pick
-			// the score list.
-			laneInfoText.text = gameMode.inOneWayFlag ? oneWayLaneInfo : twoWayLaneInfo;
+			// The lane label follows the oneWayFlag used to pick the score list.
+			laneInfoText.text = oneWayFlag ? oneWayLaneInfo : twoWayLaneInfo;
 		}
 		scoreList = DataConfigure.Singleton().GetHighScoreList(targetGameModeType, oneWayFlag);
 		// -1 highlights no row, since no row index matches it.

@@ -93,7 +93,7 @@ public class HighScoreItem : MonoBehaviour
 			scoreText.text = emptyScoreString;
 			if(distanceText != null)
 			{
-				distanceText.text = emptyScoreString;
+				distanceText.text = emptyDistanceString;
 			}
 		}
 	}
