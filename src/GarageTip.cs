@@ -26,6 +26,7 @@ public class GarageTip : MonoBehaviour
     public void OnClick()
     {
         targetButton.SetChoosed(true);
+        targetButton._button.onClick.RemoveListener(OnClick);
 
 		TopBarW.instance.OnFirstPuechaseClick();
 

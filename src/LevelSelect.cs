@@ -94,8 +94,8 @@ public class LevelSelect : MonoBehaviour {
 		SetLevelPosition();
 
 		// Jumps without a tween when the selection changed, and tweens otherwise. If no icon
-		// matches nowModeLevel, currentSelectLevel can be null here.
-		if(alwayDragToCenterInShow || oldSelect != currentSelectLevel){
+		// matches nowModeLevel, currentSelectLevel can be null here and nothing is centred.
+		if(currentSelectLevel != null && (alwayDragToCenterInShow || oldSelect != currentSelectLevel)){
 			AutoDragToCenterView(currentSelectLevel.transform,oldSelect != currentSelectLevel);	
 		}
 

@@ -43,5 +43,8 @@ public class ModeUISetter : MonoBehaviour
         // inactive list otherwise.
         for (int i = 0; i < modeUIs.Count; ++i)
             UnlockTypePanel.AddList(ref activiveList, ref disactiveList, modeUIs[i].items, modeUIs[i].gameMode == gameMode);
+        // Turning off before turning on means an object listed for two modes ends up active.
+        UnlockTypePanel.ToggleOjectActive(disactiveList, false);
+        UnlockTypePanel.ToggleOjectActive(activiveList, true);
     }
 }

@@ -31,6 +31,7 @@ public class PagePoint1 : MonoBehaviour {
 				Destroy(points[i].gameObject);
 			}
 		}
+		points.Clear();
 
 		for(int i = 0 ; i < selector.maxPage; i++){
 			GameObject temp = new GameObject();

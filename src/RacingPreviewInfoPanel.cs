@@ -139,6 +139,10 @@ public class RacingPreviewInfoPanel : MonoBehaviour
             needDelayShow =false;
             ToggleItem.ToggleItemState(achievementButton, false, false);
             ToggleItem.ToggleItemState(cacheWidgetsToGarageButton, true, false);
+            // No level is selected while none matches the mode's current level.
+            if (levelSelectWidget.currentSelectLevel == null) {
+                return;
+            }
 
             laneItem.FreshId (GetRoadTypeID(levelSelectWidget.currentSelectLevel.data.oneWayFlag));
             // Levels always preview the day variant of their scene.
@@ -291,8 +295,7 @@ public class RacingPreviewInfoPanel : MonoBehaviour
         if (InModesSelect ()) {
             modesSelectWidget.AutoHouseAdPageNextItem ();
         } else if (InSecneSelect ()) {
-            // The scene branch also advances the mode widget's house-ad page.
-            modesSelectWidget.AutoHouseAdPageNextItem ();
+            environmentSelectWidget.AutoHouseAdPageNextItem ();
         }
     }
 }

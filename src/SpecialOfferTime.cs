@@ -29,10 +29,10 @@ public class SpecialOfferTime : MonoBehaviour
         {
             PlayerPrefs.SetInt("fristStart_SpecialOffer", 1);
             PlayerPrefs.SetInt(SpecialOfferShowFlag, 0);
-            // Times are day-of-year seconds plus time of day, e.g. day 10 at 01:00 gives
-            // 10*86400+3600 = 867600.
-            PlayerPrefs.SetString(lastRemainTime, (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds + waitTime).ToString());
-            PlayerPrefs.SetString(futureTime_30min, (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+            // Times are seconds since the start of the calendar, so a deadline keeps its place
+            // across the new year.
+            PlayerPrefs.SetString(lastRemainTime, ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds + waitTime).ToString());
+            PlayerPrefs.SetString(futureTime_30min, ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds + showTime).ToString());
         }
 
         // Requires the key written above; on later runs it comes from a previous session.
@@ -45,7 +45,7 @@ public class SpecialOfferTime : MonoBehaviour
         {
         	hideSpecialOffer();
             // Seconds left in the wait phase; negative once the deadline has passed.
-            float tempF = (float)(_lastRemainTime - (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds));
+            float tempF = (float)(_lastRemainTime - ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds));
             if (remainShowTime != null)
             {            
                 SetTime(remainShowTime,tempF);            
@@ -56,17 +56,17 @@ public class SpecialOfferTime : MonoBehaviour
                 PlayerPrefs.SetInt(SpecialOfferShowFlag, 1);
                 // Next wait deadline skips the coming show window, so waits restart after showTime
                 // plus waitTime.
-                PlayerPrefs.SetString(lastRemainTime, (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds + showTime + waitTime).ToString());
+                PlayerPrefs.SetString(lastRemainTime, ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds + showTime + waitTime).ToString());
                 _lastRemainTime = double.Parse(PlayerPrefs.GetString(lastRemainTime));
                 // Show window deadline, e.g. now + 1800 seconds with the defaults.
-                PlayerPrefs.SetString(futureTime_30min, (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+                PlayerPrefs.SetString(futureTime_30min, ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds + showTime).ToString());
             }
         }
         else
         {
             showSpecialOffer();
 
-            float tempF30min = (float)(double.Parse(PlayerPrefs.GetString(futureTime_30min)) - (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds));
+            float tempF30min = (float)(double.Parse(PlayerPrefs.GetString(futureTime_30min)) - ((System.DateTime.Now - System.DateTime.MinValue).TotalSeconds));
             SetTime(remainTime,tempF30min);
             SetTime(remainTime2,tempF30min);
             

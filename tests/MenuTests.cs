@@ -78,6 +78,19 @@ public class MenuTests : HostTest
 	}
 
 	[Fact]
+	public void ModeUIShowsOnlyTheObjectsOfTheCurrentMode()
+	{
+		ModeUISetter setter = new GameObject("ModeUI").AddComponent<ModeUISetter>();
+		GameObject normal = new GameObject("normal"), endless = new GameObject("endless");
+		setter.modeUIs.Add(new ModeUISetter.ModeUI { gameMode = GDEGameModeDataKeys.NormalMode, items = { normal } });
+		setter.modeUIs.Add(new ModeUISetter.ModeUI { gameMode = GDEGameModeDataKeys.EndLessMode, items = { endless } });
+		Run("frames 1");
+		Assert.True(normal.activeSelf && !endless.activeSelf);
+		Run("click SelectTypeRotation.PageStep 1", "frames 20", "click RacingPreviewInfoPanel.OnNext");
+		Assert.True(!normal.activeSelf && endless.activeSelf);
+	}
+
+	[Fact]
 	public void SceneCarouselSavesDayOrNightUnlocksAndNextLoadsTheRace()
 	{
 		Run("click SelectTypeRotation.PageStep 1", "frames 20", "click RacingPreviewInfoPanel.OnNext", "frames 5");
@@ -125,6 +138,17 @@ public class MenuTests : HostTest
 	}
 
 	[Fact]
+	public void ClosingTheNewGamesPanelOnTheScenesAdPageTurnsTheSceneCarousel()
+	{
+		Run("click SelectTypeRotation.PageStep 1", "frames 20", "click RacingPreviewInfoPanel.OnNext", "frames 5");
+		// the house-ad slot is the last page; tapping it opens the new-games panel
+		Run("click EnvironmentSelect.selectTypeRotation.PageStep " + (SceneSelect.itemList.Count - 1), "frames 20");
+		Assert.True(SceneSelect.inHouseAdPage);
+		Run("click RacingPreviewInfoPanel.ShowNewGamesPanel", "click RacingPreviewInfoPanel.CloseNewGamesPanel", "frames 20");
+		Assert.False(SceneSelect.inHouseAdPage);
+	}
+
+	[Fact]
 	public void LevelSelectPicksAnUnlockedLevelDoublesItsRewardOnceAndPlaysIt()
 	{
 		// a won race unlocks the next level
@@ -147,6 +171,33 @@ public class MenuTests : HostTest
 		Assert.Contains("double reward", Run("screen"));
 		Run("click RacingPreviewInfoPanel.OnNext", "frames 30");
 		Assert.StartsWith("ingameDesert", SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
+	public void PastTheLastLevelLevelSelectOpensWithNoLevelChosenAndItsPageDotsRebuild()
+	{
+		int errors = 0;
+		System.Action<string> count = line => { if (line.Contains("Exception")) errors++; };
+		EngineHost.Log += count;
+		// what OnLevelSelect leaves after the last level won, on a panel as its prefab holds it: nothing chosen
+		Main.Sington().GetUserData().nowlevel = 6;
+		Levels.currentSelectLevel = null;
+		Run("click RacingPreviewInfoPanel.OnNext", "frames 5");
+		EngineHost.Log -= count;
+		Assert.Equal(0, errors);
+		Assert.Null(Levels.currentSelectLevel);
+		Run("click LevelSelect.OnLeveIconClick copyLevel_0");
+		Assert.True(NextEnabled);
+		// dots of the level pages, made again when the page count changes
+		PagePoint1 dots = new GameObject("dots").AddComponent<PagePoint1>();
+		dots.selector = Levels.pageSelect;
+		Levels.pageSelect.maxPage = 3;
+		Run("frames 5");
+		Levels.pageSelect.maxPage = 2;
+		dots.Creat();
+		Run("frames 1");
+		Assert.Equal(2, dots.points.Count);
+		Assert.All(dots.points, point => Assert.True(point != null));
 	}
 
 	[Fact]

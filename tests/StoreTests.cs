@@ -29,11 +29,10 @@ public class StoreTests : HostTest
 		Assert.Equal("Garage", SceneManager.GetActiveScene().name);
 	}
 
-	/// <summary>The special offer's clock: seconds since the start of the year.</summary>
-	static double Clock()
+	/// <summary>The special offer's clock: seconds since the start of the calendar, at time (default now).</summary>
+	static double Clock(DateTime? time = null)
 	{
-		DateTime now = DateTime.Now;
-		return now.DayOfYear * 86400 + now.TimeOfDay.TotalSeconds;
+		return ((time ?? DateTime.Now) - DateTime.MinValue).TotalSeconds;
 	}
 
 	[Fact]
@@ -101,6 +100,15 @@ public class StoreTests : HostTest
 		Run("frames 2");
 		Assert.Equal(Vector3.zero, button.transform.localScale);
 		Assert.Matches(@"^01:29:\d\d$", button.remainShowTime.text);
+	}
+
+	[Fact]
+	public void AWaitDeadlineSetLateLastDecemberHasPassedInTheNewYear()
+	{
+		PlayerPrefs.SetInt("fristStart_SpecialOffer", 1);
+		PlayerPrefs.SetString("lastRemainTime", Clock(new DateTime(DateTime.Now.Year - 1, 12, 31, 23, 30, 0)).ToString());
+		ToGarage();
+		Assert.Equal(Vector3.one, Object.FindObjectOfType<SpecialOfferTime>().transform.localScale);
 	}
 
 	[Fact]
