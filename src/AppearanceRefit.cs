@@ -210,7 +210,7 @@ public class AppearanceRefit:MonoBehaviour {
         {
             SetColor(bodyMaterial, colorPropertyName, paint.paintcolor);
             SetColor(bodyMaterial, mainColorPropertyName, paint.paintcolor);
-            SetColor(bodyMaterial, colorPropertyName, paint.paintcolor);
+            SetColor(bodyMaterial, specColorPropertyName, paint.paintcolor);
         }
 
     }

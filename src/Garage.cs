@@ -235,6 +235,7 @@ public class Garage : ZallalinComponent {
     /// </summary>
     public void AreaClickDown() {
         if(nextClickTimeLeft > 0) {
+            nextClickTimeLeft = 0;
             OnDoubleClickEvent();
         } else {
             nextClickTimeLeft = doubleClickMaxInterval;
@@ -635,7 +636,7 @@ public class Garage : ZallalinComponent {
             }
         }
         /// <summary>
-        /// The limit action runs for every entry, whatever its type, whenever the item is not yet
+        /// The limit action runs for the entries of the item's type whenever the item is not yet
         /// unlockable.
         /// </summary>
         public static void Invoke(List<LockItemEvent> list, CarItemsView.ItemType itemType, GDEItemData data) {
@@ -643,7 +644,7 @@ public class Garage : ZallalinComponent {
                 if(list[i].itemType == itemType) {
                     list[i].InvokeLockAction();
                 }
-                if(!data.isunlockable) {
+                if(list[i].itemType == itemType && !data.isunlockable) {
                     list[i].InvokeLimitLockAction();
                 }
             }

@@ -88,6 +88,7 @@ public class RacingPreviewInfoPanel : MonoBehaviour
     void Update ()
     {
         CheckTopWidget ();
+        playercarItem.FreshId (Main.Sington ().GetUserData ().nowcar);
 
         // Each branch pushes every slot and button state each frame, since FreshId relies on
         // repeated calls to finish its swap.
