@@ -88,6 +88,7 @@ public class RacingPreviewInfoPanel : MonoBehaviour
     void Update ()
     {
         CheckTopWidget ();
+        playercarItem.FreshId (Main.Sington ().GetUserData ().nowcar);
 
         // Each branch pushes every slot and button state each frame, since FreshId relies on
         // repeated calls to finish its swap.
@@ -139,6 +140,10 @@ public class RacingPreviewInfoPanel : MonoBehaviour
             needDelayShow =false;
             ToggleItem.ToggleItemState(achievementButton, false, false);
             ToggleItem.ToggleItemState(cacheWidgetsToGarageButton, true, false);
+            // No level is selected while none matches the mode's current level.
+            if (levelSelectWidget.currentSelectLevel == null) {
+                return;
+            }
 
             laneItem.FreshId (GetRoadTypeID(levelSelectWidget.currentSelectLevel.data.oneWayFlag));
             // Levels always preview the day variant of their scene.
@@ -291,8 +296,7 @@ public class RacingPreviewInfoPanel : MonoBehaviour
         if (InModesSelect ()) {
             modesSelectWidget.AutoHouseAdPageNextItem ();
         } else if (InSecneSelect ()) {
-            // The scene branch also advances the mode widget's house-ad page.
-            modesSelectWidget.AutoHouseAdPageNextItem ();
+            environmentSelectWidget.AutoHouseAdPageNextItem ();
         }
     }
 }
