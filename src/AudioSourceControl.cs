@@ -17,7 +17,7 @@ public class AudioSourceControl : MonoBehaviour {
 	
 	}
 	
-	[SerializeField]
+	[System.Serializable]
 	public class Segment {
 	
 		public float segmentStart;

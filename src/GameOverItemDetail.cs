@@ -106,8 +106,9 @@ public class GameOverItemDetail : MonoBehaviour
 
         DOVirtual.DelayedCall(delayTime + valueTweenDelay, () =>
         {
-            // An empty format keeps the format already set on the changer.
-            SetValue(itemValue, itemValueChanger, targetValue, valueStringFormat, string.Empty);
+            // An empty format keeps the format already set on the changer. Without a changer the
+            // unit is written as in InitType.
+            SetValue(itemValue, itemValueChanger, targetValue, valueStringFormat, itemUnit != null ? string.Empty : infoConfigurate.unitStr);
         }, true);
 
         DOVirtual.DelayedCall(delayTime + coinValueTweenDelay, () =>
@@ -152,8 +153,8 @@ public class GameOverItemDetail : MonoBehaviour
     public float GetTweenTime()
     {
         float t = 0;
-        // Uses the coin changer time if present, else the value changer time. The value delay is
-        // added even though the coin tween starts later.
+        // The later end of the value changer and the coin changer, which starts
+        // coinValueTweenDelay - valueTweenDelay after the value.
         if(itemValueChanger != null)
         {
             t = itemValueChanger.changeTime;
@@ -161,7 +162,7 @@ public class GameOverItemDetail : MonoBehaviour
 
         if (itemCoinValueChanger != null)
         {
-            t = itemCoinValueChanger.changeTime;
+            t = Mathf.Max(t, itemCoinValueChanger.changeTime + coinValueTweenDelay - valueTweenDelay);
         }
 
         return t + valueTweenDelay;

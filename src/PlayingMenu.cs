@@ -246,6 +246,13 @@ public class PlayingMenu : MonoBehaviour
         totalOpposingLaneTime = 0;
         currentCloseOvertakesCount = 0;
         totalCloseOvertakesCount = 0;
+        opposingLaneCloseOvertakesCount = 0;
+        overTakeScore = 0;
+        challengeAwardTotalScore = 0;
+        challengeCountTimeTotalLeft = 0;
+        timeAttackTimeUsed = 0;
+        totalFullHpTime = 0;
+        totalDrivingTime = 0;
 
 
         scoreInfo.FreshInfo(0f);
@@ -694,11 +701,12 @@ public class PlayingMenu : MonoBehaviour
         }
         // The horn plays when switching to any lit state if playHornSoundInTurnHeadBeamOn is set,
         // or on every change if alwayPlayHormSoundInChangeHeadBeam is set. Either way, playHorn
-        // must also be true.
+        // must also be true and hornMinInterval must have passed since the last horn.
         if ((index != 0 && playHornSoundInTurnHeadBeamOn) || alwayPlayHormSoundInChangeHeadBeam)
         {
-            if (playHorn)
+            if (playHorn && hornIntervalLeftTime < 0f)
             {
+                hornIntervalLeftTime = hornMinInterval;
                 gameControlCenter.LoopHorn();
             }
         }

@@ -110,6 +110,10 @@ public class ProcessBar : MonoBehaviour
         {
             scaleIndicator.localScale = Vector3.Lerp(startScale, endScale, value);
         }
+        if (colorIndication != null)
+        {
+            colorIndication.color = Color.Lerp(startColor, endColor, value);
+        }
         if (canvasGroupAlphaIndication != null)
         {
             canvasGroupAlphaIndication.alpha = Mathf.Lerp(alphaValues.x, alphaValues.y, value);

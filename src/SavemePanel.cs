@@ -55,6 +55,7 @@ public class SavemePanel : MonoBehaviour
 	//Function
 	public void Show(Action _successAction, Action _cancelAction)
 	{
+		DOTween.Kill("DelayCancel",false);
 		detectFlag = false;
 		isFinish = false;
 		successAction = _successAction;
@@ -94,7 +95,7 @@ public class SavemePanel : MonoBehaviour
 		} else {
 			DOVirtual.DelayedCall (delayTime, delegate {
 				DelayCancelAction ();
-			});
+			}).SetId("DelayCancel");
 		}
 	}
 

@@ -91,6 +91,7 @@ public class SecondClock : MonoBehaviour
 
     public void StartClocks(float time, bool forwardCounterFlag)
     {
+        forwardCounter = forwardCounterFlag;
         targetTime = forwardCounter ? time : 0;
         nowTime = forwardCounter ? 0 : time;
         FreshClock(nowTime);

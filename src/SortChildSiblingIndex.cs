@@ -97,11 +97,11 @@ public class SortChildSiblingIndex : MonoBehaviour
     }
     public void SortChildSibilingByLocalScaleY()
     {
-        SortChildSibiling(ExtensityMethod.LocalPositionIncreaseComparisonY);
+        SortChildSibiling(ExtensityMethod.LocalScaleIncreaseComparisonY);
     }
     public void SortChildSibilingByLocalScaleZ()
     {
-        SortChildSibiling(ExtensityMethod.LocalPositionIncreaseComparisonZ);
+        SortChildSibiling(ExtensityMethod.LocalScaleIncreaseComparisonZ);
     }
 
 

@@ -72,9 +72,10 @@ public class TextChangeAnimation : MonoBehaviour {
 
 		startTime = GetTime();
         
-        // While a change is running, only the target and direction change. startNum, changeTime
-        // and speed keep their values.
+        // While a change is running, only the target and direction change, and it goes on from the
+        // value shown. changeTime and speed keep their values.
         if (isStartChange) {
+			startNum = tempCurrentValue;
 			targetNum = num;
 			return ;
 		}
@@ -96,11 +97,13 @@ public class TextChangeAnimation : MonoBehaviour {
         downChange = false;
         isStartChange = false;
 		StopSoundEffect ();
-        // EndEvent is cleared after firing, so each listener is called once per change.
-        if(EndEvent != null) {
-            EndEvent();
-        }
+        // EndEvent is cleared before firing, so each listener is called once per change and a
+        // listener that starts another change keeps the listener it adds.
+        System.Action endEvent = EndEvent;
         EndEvent = null;
+        if(endEvent != null) {
+            endEvent();
+        }
     }
 
     public float GetNume()

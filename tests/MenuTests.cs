@@ -50,6 +50,17 @@ public class MenuTests : HostTest
 		Assert.Equal(WidgetName.ScenePanel, Top);
 		Assert.Equal("EndLessMode", Main.Sington().GetUserData().nowMode.Key);
 		Assert.Equal(GDEGameModeDataKeys.EndLessMode, DataConfigure.Singleton().currentGameMode);
+		// the carousel's sorts by local scale order by the scale, not the position
+		Transform big = new GameObject("big").transform, small = new GameObject("small").transform;
+		big.SetParent(Modes.sortChild.transform);
+		small.SetParent(Modes.sortChild.transform);
+		big.localScale = new Vector3(1, 2, 2);
+		big.localPosition = Vector3.zero;
+		small.localPosition = new Vector3(0, 1, 1);
+		Modes.sortChild.SortChildSibilingByLocalScaleY();
+		Assert.Equal(0, small.GetSiblingIndex());
+		Modes.sortChild.SortChildSibilingByLocalScaleZ();
+		Assert.Equal(0, small.GetSiblingIndex());
 	}
 
 	[Fact]

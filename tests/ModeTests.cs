@@ -81,8 +81,11 @@ public class ModeTests : HostTest
 	public void NormalAndTrackLoseWhenTheirClockRunsOut()
 	{
 		Race("Normal");
+		// the last seconds count down on their clock, also on one set to count up
+		Hud.drivingTimeLeftSecondClock.forwardCounter = true;
 		Run("axis Vertical 0", "frames 1150");
 		Assert.Equal(GameState.Runing, Game.currentGameState);
+		Assert.Contains("LastSeconds/Text = " + Mathf.CeilToInt(Hud.drivingTimeLeft), Run("screen"));
 		Run("frames 100");
 		Assert.False(Game.gameOverMenu.winFlag);
 		Assert.Equal(GameState.Over, Game.currentGameState);

@@ -85,6 +85,13 @@ public class RaceTests : HostTest
 		Assert.True(Car.lowBeam.activeSelf && !Car.highBeam.activeSelf);
 		Run("click GameControlCenter.OnButtonClick CameraButton");
 		Assert.Equal(1, PlayerPrefs.GetInt("RacerCameraIndex"));
+		// a speed bar with a colour indicator shades it from the start to the end colour
+		ProcessBar bar = Hud.speedProcessInfo;
+		bar.colorIndication = bar.gameObject.AddComponent<UnityEngine.UI.Image>();
+		bar.startColor = Color.white;
+		bar.endColor = Color.green;
+		Run("frames 5");
+		Assert.Equal(1 - bar.slotImage.fillAmount, bar.colorIndication.color.r, 2);
 	}
 
 	[Fact]
@@ -143,6 +150,10 @@ public class RaceTests : HostTest
 		Assert.True(hit.hasBeenCollision);
 		Assert.Equal(0, hit.direction);
 		Assert.Equal(0f, hit.currentSpeed);
+		// a race started again on the HUD counts from nothing
+		Hud.Init();
+		Assert.Equal(0f, Hud.overTakeScore);
+		Assert.Equal(0f, Hud.totalDrivingTime);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using GameDataEditor;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // J1, J3, J4, J5, J6: the title scene, money and stock, the exit dialog, the loading scene, Play from the title.
@@ -15,6 +16,25 @@ public class StartTests : HostTest
 		Assert.NotNull(Object.FindObjectOfType<DataConfigure>());
 		int money = Main.Sington().GetUserData().money;
 		Assert.Contains("Coins/text = " + money, Host.Screen());
+		// a second earning while the label still counts goes on from the number shown
+		Text label = Object.FindObjectOfType<Coins>().text;
+		Main.EarnMoney(1000);
+		Run("frames 25");
+		Main.EarnMoney(1000);
+		int shown = int.Parse(label.text);
+		for (int f = 0; f < 60; f++)
+		{
+			Run("frames 1");
+			Assert.True(int.Parse(label.text) >= shown);
+			shown = int.Parse(label.text);
+		}
+		Assert.Equal(money + 2000, shown);
+		// a count started by the end of another keeps its own end
+		TextChangeAnimation count = label.GetComponent<TextChangeAnimation>();
+		bool ended = false;
+		count.ChangeNum(money, () => count.ChangeNum(money + 1000, () => ended = true));
+		Run("frames 90");
+		Assert.True(ended);
 	}
 
 	[Fact]

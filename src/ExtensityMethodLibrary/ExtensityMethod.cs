@@ -121,5 +121,15 @@ namespace ExtensityMethodLibrary
 		{
 			return a.localScale.x.CompareTo(b.localScale.x);
 		}
+
+		public static int LocalScaleIncreaseComparisonY(Transform a, Transform b)
+		{
+			return a.localScale.y.CompareTo(b.localScale.y);
+		}
+
+		public static int LocalScaleIncreaseComparisonZ(Transform a, Transform b)
+		{
+			return a.localScale.z.CompareTo(b.localScale.z);
+		}
 	}
 }
