@@ -54,7 +54,6 @@ public class FlashLight : MonoBehaviour
             // Random delay and period per point keep the flashes out of sync.
             flashPoints[i].delayTime = Random.Range(delayTimeRange.x, delayTimeRange.y);
             flashPoints[i].period = Random.Range(periodRange.x, periodRange.y);
-            flashPoints[i].FlashPoint();
 
             // Faces the point horizontally away from its parent; y is zeroed so it does not tilt.
             limitPosition = flashPoints[i].transform.position - flashPoints[i].transform.parent.position;
@@ -75,11 +74,13 @@ public class FlashLight : MonoBehaviour
 
             if(rangeColor && rangeColorList.Count > 0)
             {
-                flashPoints[i].pointSprite.color = rangeColorList[Random.Range(0, rangeColorList.Count * 100) % rangeColorList.Count];
+                flashPoints[i].tempColor = rangeColorList[Random.Range(0, rangeColorList.Count * 100) % rangeColorList.Count];
                 // lightAlpha follows the chosen colour so the flash peaks at that colour's alpha,
                 // not the one read in Awake.
-                flashPoints[i].lightAlpha = flashPoints[i].pointSprite.color.a;
+                flashPoints[i].lightAlpha = flashPoints[i].tempColor.a;
             }
+            // The flash starts once its colour is chosen, and flashes in that colour.
+            flashPoints[i].FlashPoint();
 
             if(limitDistance)
             {

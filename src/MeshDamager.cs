@@ -71,9 +71,8 @@ public class MeshDamager : MonoBehaviour {
     }
     void DeformMesh(Mesh mesh, Vector3[] originalMesh, Transform localTransform, Vector3 contactPoint, Vector3 contactForce) {
         Vector3[] vertices = mesh.vertices;
-        // deformRadius 1 and multiplierScale 1 give sqrRadius 1; note that the scale is applied
-        // unsquared here but squared in sqrMax.
-        float sqrRadius = deformRadius * deformRadius * multiplierScale;
+        // Only vertices within deformRadius are pushed, so the falloff below never turns negative.
+        float sqrRadius = deformRadius * deformRadius;
         float sqrMax = maxDeform * maxDeform * multiplierScale * multiplierScale;
         Vector3 contactPointLocalDeform = localTransform.InverseTransformPoint(contactPoint);
         Vector3 contactForceLocalDeform = localTransform.InverseTransformDirection(contactForce);
@@ -135,7 +134,7 @@ public class MeshDamager : MonoBehaviour {
         bCanProcessCollisions = (Time.time - m_lastImpactTime) >= impactInterval;
         if (bCanProcessCollisions && m_sumImpactCount > 0) {
             localImpactPosition = m_sumImpactPosition / m_sumImpactCount;
-            localImpactVelocity = m_sumImpactVelocity;
+            localImpactVelocity = m_sumImpactVelocity / m_sumImpactCount;
             localImpactSoftSurface = m_sumImpactCountSoft > m_sumImpactCount / 2;
             m_sumImpactCount = 0;
             m_sumImpactCountSoft = 0;

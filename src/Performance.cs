@@ -318,9 +318,9 @@ using System;
 				// The saved paint is removed so an NPC never shares the car's current paint.
 				nowPaintChoice.RemoveAt(carData.paint_list.GetElementIndex(carData.nowpaint));
 
-				// Range's upper bound is exclusive for ints, so the last remaining paint is never
-				// chosen; with only one paint left the range is (0,0) and always picks index 0.
-				nowPaint=nowPaintChoice[UnityEngine.Random.Range(0,nowPaintChoice.Count-1)];
+				// Range's upper bound is exclusive for ints, so any remaining paint may be chosen; a
+				// car with only one paint keeps it.
+				nowPaint=nowPaintChoice.Count>0?nowPaintChoice[UnityEngine.Random.Range(0,nowPaintChoice.Count)]:carData.nowpaint;
 
 			}else{
 				nowPaint=carData.nowpaint;

@@ -506,7 +506,7 @@ public class Racer : PropertyAccessor
     {
         if (racerBoxCollider == null)
         {
-            racerBoxCollider = gameControlCenter.GetComponent<BoxCollider>();
+            racerBoxCollider = GetComponent<BoxCollider>();
         }
         if (racerBoxCollider != null)
         {
@@ -585,7 +585,7 @@ public class Racer : PropertyAccessor
         Transform tmpTransform = this.gameObject.transform.FindChild("locationPropertys");
         if (tmpTransform != null)
         {
-            GameObject.DestroyImmediate(tmpTransform);
+            GameObject.DestroyImmediate(tmpTransform.gameObject);
         }
         locationPropertyAccessor.Clear();
         tmpTransform = new GameObject("locationPropertys").transform;
@@ -934,6 +934,8 @@ public class Racer : PropertyAccessor
 
             CollisionListDeal();
         }
+        // The overtake horn's rest runs down with game time.
+        closeOvertakeHornLeftTime -= Time.deltaTime;
         CheckSkidSound();
     }
     void FixedUpdate()
@@ -1028,7 +1030,6 @@ public class Racer : PropertyAccessor
                         // the NPC are resolved by the physics engine.
                         if(triggerInList.Count>0)
                         {
-                            MyRigidbody.AddForce(performance.handlingAddSpeed * MyRigidbody.mass*Mathf.Min(1,Mathf.Abs(ctrlDir)*4), 0, 0);
                             MyRigidbody.AddForce(performance.handlingAddSpeed * MyRigidbody.mass * Mathf.Min(1,Mathf.Abs(ctrlDir)), 0, 0);
                         }
                         else

@@ -443,9 +443,16 @@ public class RacerCameraControl : PropertyAccessor
 		SetDeathCamera(deathVelocity, deathAngularVelocity);
 	}
 
+	// The player's view while the crash view shows, -1 outside it.
+	int preDeathCameraIndex = -1;
+
 	void SetDeathCamera(Vector3 velocity, Vector3 angularVelocity)
 	{
+		// The player's view is kept, and stays the saved one, for ResetToNormalCamera.
+		preDeathCameraIndex = currentCameraIndex;
 		SetCamera(firstViewCamera.viewID);
+		if (savePrePlayCameraIndex)
+			SetCameraPlayerPrefData(preDeathCameraIndex);
 		deathCameraMask.ShowRandomItems();
 		UnlockTypePanel.ToggleOjectActive(deathCameraMask, true);
 		UITween.ShowTween("DeathCamera", true);
@@ -462,10 +469,12 @@ public class RacerCameraControl : PropertyAccessor
 	public void ResetToNormalCamera()
 	{
 		ToggleDeathCameraCollider(false);
-		SetCamera(currentCameraIndex);
+		SetCamera(preDeathCameraIndex != -1 ? preDeathCameraIndex : currentCameraIndex);
+		preDeathCameraIndex = -1;
 		UITween.SetTweenHide("DeathCamera");
 		UnlockTypePanel.ToggleOjectActive(deathCameraMask, false);
 		TransformCamera();
+		this.enabled = true;
 	}
 
 	[ContextMenu("TestDeathCamera")]

@@ -28,13 +28,9 @@ public class RacerDisplayer : MonoBehaviour {
 
     public void FreshItem()
     {
-        // The show/hide lists are only toggled while displayed; when not in display they keep
-        // whatever active state they already had.
-        if (inDisplay)
-        {
-            UnlockTypePanel.ToggleOjectActive(showItems, inDisplay);
-            UnlockTypePanel.ToggleOjectActive(hideItems, !inDisplay);
-        }
+        // Show items are active only while displayed, hide items only while not.
+        UnlockTypePanel.ToggleOjectActive(showItems, inDisplay);
+        UnlockTypePanel.ToggleOjectActive(hideItems, !inDisplay);
         if (inDisplay)
         {
             inDisplayAction.Invoke();

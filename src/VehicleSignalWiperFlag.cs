@@ -63,9 +63,9 @@ public class VehicleSignalWiperFlag : MonoBehaviour
         {
             return;
         }
-        // Starting at full duration puts the blade at the hide angle, and it stays there until the
-        // wiper is turned on.
-        wiperTimeLeft = wiperDuration;
+        // Starting at zero puts the blade at the hide angle, and it stays there until the wiper is
+        // turned on.
+        wiperTimeLeft = 0;
         isInited = true;
         isOn = false;
     }

@@ -138,6 +138,14 @@ public class ModeTests : HostTest
 		System.Action<string> count = line => { if (line.Contains("Exception")) errors++; };
 		EngineHost.Log += count;
 		Race("TrackMode");
+		// a rival wears any paint of its car but the car's own; a car of one paint keeps it
+		Performance looks = Factory.currentChallenger.performance;
+		HashSet<string> paints = new HashSet<string>();
+		for (int i = 0; i < 40; i++) { looks.Init(looks.carData.maxLevel, -ConstDataConfigure.ChallengeNpcEngineMaxSpeedDownRange, true); paints.Add(looks.nowPaint.Key); }
+		Assert.Equal(looks.carData.paint_list.Select(p => p.Key).Where(k => k != looks.carData.nowpaint.Key).OrderBy(k => k), paints.OrderBy(k => k));
+		looks.carData.paint_list.RemoveRange(1, looks.carData.paint_list.Count - 1);
+		looks.Init(looks.carData.maxLevel, -ConstDataConfigure.ChallengeNpcEngineMaxSpeedDownRange, true);
+		Assert.Equal(looks.carData.nowpaint.Key, looks.nowPaint.Key);
 		// a scene may show the banner longer than the 6 s before the next rival comes
 		Hud.challengeDefeatedWinDuration = 5f;
 		for (int rival = 1; rival <= 2; rival++)
@@ -162,6 +170,8 @@ public class ModeTests : HostTest
 	public void EndlessCrashesCostLivesTheLastEndsWithTheDeathCameraAndSaveMeRebuildsTheCar()
 	{
 		Race("EndLessMode");
+		// the player's view, which the crash view must give back
+		Run("click GameControlCenter.OnButtonClick CameraButton");
 		List<int> lives = new List<int> { 3 };
 		System.Func<bool> life = () => { if (Game.playerCar.performance.frameLifeCount != lives.Last()) lives.Add(Game.playerCar.performance.frameLifeCount); return false; };
 		Drive(3000, life, true);
@@ -174,6 +184,7 @@ public class ModeTests : HostTest
 		// the car is hidden and the camera flies free
 		Assert.False(Game.playerCar.gameObject.activeSelf);
 		Assert.False(Game.racerCamera.enabled);
+		Assert.Equal(1, PlayerPrefs.GetInt("RacerCameraIndex"));
 		Racer wreck = Game.playerCar;
 		Run("frames 210");
 		Assert.True(Game.savemePanel.gameObject.activeSelf);
@@ -184,6 +195,7 @@ public class ModeTests : HostTest
 		Assert.Equal(Game.resultDistance, Game.playerCar.ZPosition, 1);
 		Assert.Equal(3, Game.playerCar.performance.frameLifeCount);
 		Assert.Equal(GameState.Ready, Game.currentGameState);
+		Assert.Equal(1, Game.racerCamera.currentCameraIndex);
 		Run("frames 360");
 		Assert.Equal(GameState.Runing, Game.currentGameState);
 		// the camera follows the new car
@@ -195,6 +207,9 @@ public class ModeTests : HostTest
 		Assert.Equal(0, Game.playerCar.performance.frameLifeCount);
 		Assert.Equal(GameState.Over, Game.currentGameState);
 		Assert.False(Game.racerCamera.enabled);
+		// the camera's own reset ends the crash view and follows again
+		Game.racerCamera.ResetToNormalCamera();
+		Assert.True(Game.racerCamera.enabled);
 	}
 
 	[Fact]
@@ -233,7 +248,8 @@ public class ModeTests : HostTest
 		for (int i = 0; i < 12; i++) Run("click TrafficDensity.OnStep -1");
 		Assert.Equal(0, Factory.trafficNpcMaxCount);
 		Assert.Equal(0f, DataConfigure.Singleton().LoadDefaultTrafficDensity());
-		Drive(750);
+		// the cars on the road drive on until they are passed or left behind
+		Drive(1200);
 		Assert.Empty(Factory.currentTrafficNpcList);
 	}
 }

@@ -63,6 +63,14 @@ public class RaceTests : HostTest
 		Assert.Equal(GameState.Runing, Game.currentGameState);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(Vector3.zero, Hud.trafficeLightParent.localScale);
+		// a car's display items in a race: its show items off, its hide items on
+		RacerDisplayer display = new GameObject("Display").AddComponent<RacerDisplayer>();
+		display.showItems.Add(new GameObject("Show"));
+		display.hideItems.Add(new GameObject("Hide"));
+		display.hideItems[0].SetActive(false);
+		Run("frames 1");
+		Assert.False(display.showItems[0].activeSelf);
+		Assert.True(display.hideItems[0].activeSelf);
 	}
 
 	[Fact]
@@ -73,6 +81,17 @@ public class RaceTests : HostTest
 		Drive(210);
 		Assert.True(Car.currentHourSpeed > 100);
 		Assert.True(Car.hasTriggerBoost);
+		// with a car alongside, inside the near-miss trigger, steering pushes as hard to the right as to the left
+		float[] push = new float[2];
+		for (int side = 0; side < 2; side++)
+		{
+			TrafficNpc beside = Traffic(Car.XPosition + 2.3f * (1 - 2 * side), 0, Car.currentHourSpeed);
+			Run("frames 2", "axis Horizontal " + (2 * side - 1), "frames 4");
+			push[side] = Mathf.Abs(Car.XVelocity);
+			Object.Destroy(beside.gameObject);
+			Run("axis Horizontal 0", "frames 30");
+		}
+		Assert.Equal(push[0], push[1], 1);
 		Run("axis Horizontal 1", "frames 60");
 		Assert.Equal(Car.roadSpaceLimit.y, Car.XPosition, 2);
 		float speed = Car.currentHourSpeed;
@@ -136,6 +155,12 @@ public class RaceTests : HostTest
 		Run("frames 30");
 		Assert.Equal(2, Hud.currentCloseOvertakesCount);
 		Assert.Equal(ConstDataConfigure.GetCloseOverTakeScore(1) + ConstDataConfigure.GetCloseOverTakeScore(2), Hud.overTakeScore);
+		// the near-miss horn rests 2 s after it sounds, then may sound again
+		for (int i = 0; i < 20 && Car.closeOvertakeHornLeftTime <= 0; i++) Car.PlayCloseOvertakesHorn();
+		Run("frames 70");
+		MasterAudio.PlayedSounds.Clear();
+		for (int i = 0; i < 20; i++) Car.PlayCloseOvertakesHorn();
+		Assert.Contains("HighSpeedHorn", MasterAudio.PlayedSounds);
 		float speed = Car.currentHourSpeed;
 		TrafficNpc hit = Traffic(Car.XPosition, 15, 40);
 		Run("frames 30");
