@@ -46,6 +46,23 @@ public class GarageTests : HostTest
 		Run("click Garage.BuyCarDragEnd 0");
 		Assert.Equal("car1", NowCar);
 		Assert.False(LockShown);
+		// the garage's flash points flash in a colour of their list
+		FlashLight flash = new GameObject("FlashLight").AddComponent<FlashLight>();
+		GameObject point = new GameObject("Point");
+		point.SetActive(false);
+		point.transform.SetParent(flash.transform, false);
+		tk2dSprite sprite = point.AddComponent<tk2dSprite>();
+		point.AddComponent<FlashLightPoint>().pointSprite = sprite;
+		point.SetActive(true);
+		flash.garageLight = flash.gameObject.AddComponent<Light>();
+		flash.lightFadeSpeed = 1;
+		flash.insitensityRangeValue = new Vector2(0, 1);
+		flash.flashPoints = new System.Collections.Generic.List<FlashLightPoint> { point.GetComponent<FlashLightPoint>() };
+		flash.periodRange = new Vector2(1, 1);
+		flash.rangeColor = true;
+		flash.rangeColorList = new System.Collections.Generic.List<Color> { Color.blue };
+		Run("frames 10");
+		Assert.Equal(0f, sprite.color.r);
 	}
 
 	[Fact]
