@@ -415,11 +415,9 @@ public class ChallengeNpc : PropertyAccessor {
 			this.motoSound.volume = Mathf.MoveTowards (this.motoSound.volume, 0f, 0.01f);
 		}
 
-		// The pitch target maps ZVelocity linearly across the engine speed range onto the pitch
-		// range. Speed is in the units of ZVelocity, so engineMinSpeed and
-		// engineSpeedRangeMagnitude must match them. The step uses fixedDeltaTime even though this
-		// runs in Update.
-		this.motoSoundCurrentPitch = Mathf.MoveTowards (this.motoSoundCurrentPitch, ((ZVelocity - performance.engineMinSpeed) / performance.engineSpeedRangeMagnitude) * (this.motoSoundPitchRange.y - this.motoSoundPitchRange.x) + this.motoSoundPitchRange.x, 0.5f * Time.fixedDeltaTime);
+		// The pitch target maps the hour speed linearly across the engine speed range onto the
+		// pitch range. The step uses fixedDeltaTime even though this runs in Update.
+		this.motoSoundCurrentPitch = Mathf.MoveTowards (this.motoSoundCurrentPitch, ((currentHourSpeed - performance.engineMinSpeed) / performance.engineSpeedRangeMagnitude) * (this.motoSoundPitchRange.y - this.motoSoundPitchRange.x) + this.motoSoundPitchRange.x, 0.5f * Time.fixedDeltaTime);
 		// The clamp keeps the pitch inside the pitch range when speed falls outside the engine
 		// range.
 		this.motoSoundCurrentPitch = Mathf.Clamp (this.motoSoundCurrentPitch, this.motoSoundPitchRange.x, this.motoSoundPitchRange.y);

@@ -107,6 +107,7 @@ public class ChallengeNpcArrow : MonoBehaviour
         if (this.targetChallengeNpc != null && this.showRoadArrow && !this.racerCamera.IsFirstView)
         {
             this.roadArrowTransformParent.localScale = this.normalShowScale;
+            this.roadArrowTransformParent.localEulerAngles = this.normalRoadArrowRotation;
             this.targetPosition = this.roadArrowPositionOffset;
             // Places the arrow at the edge of the camera's forward distance, following the
             // challenger's lane in X.
@@ -114,7 +115,7 @@ public class ChallengeNpcArrow : MonoBehaviour
             this.targetPosition.x = this.targetChallengeNpc.transform.position.x;
             this.roadArrowTransformParent.position = this.targetPosition;
         }
-        else if (this.showHeadArrow)
+        else if (!this.showRoadArrow)
         {
             this.roadArrowTransformParent.localScale = Vector3.zero;
         }

@@ -604,9 +604,11 @@ public class NpcFactory : PropertyAccessor
                         currentChallenger.ZPosition = ConstDataConfigure.ChallengeNpcMaxForwardOffset * 2f + gameControlCenter.playerCar.ZPosition;
                     }
                 }
-                // This overwrites the 0.5 set just above, so the challenger throttle is always 1
-                // by default before any braking below.
-                challengeNpcControlVector.y = 1;
+                else
+                {
+                    // Full throttle unless far ahead, before any braking below.
+                    challengeNpcControlVector.y = 1;
+                }
 
                 if (countChallengeLeftTime)
                 {
@@ -1202,7 +1204,7 @@ public class NpcFactory : PropertyAccessor
         // && binds tighter than ||, so this path runs for the first challenger when
         // ChallengerInitInFirstTime is set, or whenever no maker is given; it places the
         // challenger ahead of the player with a random lateral offset.
-        if (ConstDataConfigure.ChallengerInitInFirstTime && npcIndex == 0 || targetNpcMaker == null)
+        if (ConstDataConfigure.ChallengerInitInFirstTime && index == 0 || targetNpcMaker == null)
         {
             float randomDistance = UnityEngine.Random.RandomRange(firstChallengeRoadOffsetRange.x, firstChallengeRoadOffsetRange.y);
             //正常生成车辆

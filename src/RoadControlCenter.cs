@@ -90,13 +90,13 @@ public class RoadControlCenter : PropertyAccessor
 			}
 		}
 
-		if (initRoad != null && unUsedRoadList.IndexOf(initRoad) != -1)
+		if (initRoad != null && freedomRoadList.IndexOf(initRoad) != -1)
 		{
-			initRoadIndex = unUsedRoadList.IndexOf(initRoad);
+			initRoadIndex = freedomRoadList.IndexOf(initRoad);
 		}
 
 		// Without an initial road, or with both random flags on, the start is random.
-		// initRoadIndex then indexes the filtered list, not unUsedRoadList.
+		// initRoadIndex indexes the filtered list, not unUsedRoadList.
 		if (initRoad == null || randomInitRoadIndex && freeRandomRoad)
 		{
 			// Needs at least one piece with a subtype of zero or more, or the modulo divides by
@@ -121,6 +121,7 @@ public class RoadControlCenter : PropertyAccessor
 				// Removing inside the loop shifts the next piece into slot i, so that piece is
 				// checked on the next frame.
 				SetRoadUnused(currentRoadList[i]);
+				continue;
 			}
 			// The camera height is limited once the piece is within a fifth of the view distance
 			// ahead of the car.

@@ -219,7 +219,7 @@ public class TrafficNpc : PropertyAccessor
 				// Abort when anything is overlapping the trigger or the side rays hit. The target
 				// becomes the starting X and the sign points back toward it. Later checks can flip
 				// the car back again.
-				if (triggerInList.Count > 0 || CheckEitherSide(changeLane))
+				else if (triggerInList.Count > 0 || CheckEitherSide(changeLane))
 				{
 					TurnOffTurnLights();
 
@@ -671,9 +671,9 @@ public class TrafficNpc : PropertyAccessor
 	}
 	
 	/// <summary>
-	/// The closer the hit, the harder the brake, in bands of checkDistance/2, /4, /8 and /16.
+	/// The closer the hit, the harder the brake, in bands of checkDistance/2, /4, /8 and closer.
 	/// Example: with checkDistance 20 and a hit at 8 m, the second band applies: speed -= brake *
-	/// (20/8) * dt. Hits closer than checkDistance/16 match no band and change nothing.
+	/// (20/8) * dt. Hits within checkDistance/8 take the hardest band.
 	/// TrafficNpcRaycastMinDistance caps the ratio so it cannot blow up near zero distance.
 	/// </summary>
 	public void ForwardBrake(float checkDistance, Vector3 hitDistanceVector)
@@ -695,8 +695,7 @@ public class TrafficNpc : PropertyAccessor
             currentSpeed -= ConstDataConfigure.TrafficNpcBrakeSecondSpeed * 4 * (checkDistance / Mathf.Max(ConstDataConfigure.TrafficNpcRaycastMinDistance, hitDistanceVector.magnitude)) * Time.fixedDeltaTime;
 			return ;
 		}
-		
-        if (hitDistanceVector.magnitude > checkDistance / 16)
+        else
         {
 			currentSpeed -= ConstDataConfigure.TrafficNpcBrakeSecondSpeed * 16 * (checkDistance / Mathf.Max(ConstDataConfigure.TrafficNpcRaycastMinDistance, hitDistanceVector.magnitude)) * Time.fixedDeltaTime;
 			return ;
@@ -790,7 +789,7 @@ public class TrafficNpc : PropertyAccessor
 	{
 		if (challengerFlag)
 		{
-			changeLaneForChallengerTargetOldLaneIndex = laneIndex + changeLane * direction;
+			changeLaneForChallengerTargetOldLaneIndex = laneIndex + changeLaneDir * direction * 2;
 			changeLaneForChallengerTargetOldLaneDirection = changeLaneDir;
 		}
 		changeLaneForChallenger = challengerFlag;

@@ -108,7 +108,7 @@ public class ModeTests : HostTest
 	public void TrackRivalsComeOneAfterAnotherAndBeatingTheLastWins()
 	{
 		float defeated = Counter(GDEMissionTypeDataKeys.TotalRivalDefeated);
-		Race("TrackMode");
+		Race("TrackMode", "car5");
 		ChallengeNpc first = Factory.currentChallenger;
 		Assert.True(first.ZPosition > Game.playerCar.ZPosition);
 		Assert.Same(first, Hud.challengeNpcArrowControl.targetChallengeNpc);
