@@ -159,6 +159,27 @@ public class ModeTests : HostTest
 	}
 
 	[Fact]
+	public void TheRivalsArrowAndEngineFollowIt()
+	{
+		Race("TrackMode");
+		ChallengeNpcArrow arrow = Hud.challengeNpcArrowControl;
+		ChallengeNpc rival = Factory.currentChallenger;
+		Run("frames 150");
+		// the engine's pitch spans its range with the hour speed
+		Assert.Equal(Mathf.Lerp(rival.motoSoundPitchRange.x, rival.motoSoundPitchRange.y, (rival.currentHourSpeed - rival.performance.engineMinSpeed) / rival.performance.engineSpeedRangeMagnitude), rival.motoSound.pitch, 1);
+		// far ahead: the road arrow, posed like the head arrow in a first-person view, upright again after it
+		Game.racerCamera.cameraList[1].firstView = true;
+		rival.ZPosition = Game.racerCamera.ZPosition + 100f;
+		Run("click GameControlCenter.OnButtonClick CameraButton", "frames 2", "click GameControlCenter.OnButtonClick CameraButton", "frames 2");
+		Assert.Equal(arrow.normalShowScale, arrow.roadArrowTransformParent.localScale);
+		Assert.Equal(arrow.normalRoadArrowRotation, arrow.roadArrowTransformParent.localEulerAngles);
+		// no rival, no arrow
+		Object.Destroy(rival.gameObject);
+		Run("frames 2");
+		Assert.Equal(Vector3.zero, arrow.roadArrowTransformParent.localScale);
+	}
+
+	[Fact]
 	public void EndlessCrashesCostLivesTheLastEndsWithTheDeathCameraAndSaveMeRebuildsTheCar()
 	{
 		Race("EndLessMode");

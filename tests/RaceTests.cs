@@ -156,6 +156,40 @@ public class RaceTests : HostTest
 		Run("frames 60");
 		Assert.Equal(0, npc.changeLane);
 		Assert.InRange(npc.XPosition - ConstDataConfigure.GetRoadLaneCenterXOffset(3), -ConstDataConfigure.LanePositionErrorRange, ConstDataConfigure.LanePositionErrorRange);
+		// one that made way for a rival goes back to its own lane
+		TrafficNpc yielding = Traffic(ConstDataConfigure.GetRoadLaneCenterXOffset(1), 90, 40);
+		yielding.laneIndex = 1;
+		yielding.changeLaneSpeed = npc.changeLaneSpeed;
+		yielding.BeginChangeLane(1, true);
+		Run("frames 60");
+		yielding.RebackChangeLane();
+		Run("frames 60");
+		Assert.InRange(yielding.XPosition - ConstDataConfigure.GetRoadLaneCenterXOffset(1), -ConstDataConfigure.LanePositionErrorRange, ConstDataConfigure.LanePositionErrorRange);
+	}
+
+	[Fact]
+	public void ATrafficCarBrakesHardestForAnObstacleRightAhead()
+	{
+		StartRace(false);
+		TrafficNpc npc = Traffic(ConstDataConfigure.GetRoadLaneCenterXOffset(1), 60, 40);
+		// as its forward ray sees a car 0.3 m ahead (the host's traffic boxes sit below the rays' height)
+		npc.ForwardBrake(ConstDataConfigure.TrafficNpcRaycastForwardDistance, Vector3.forward * 0.3f);
+		Assert.True(npc.currentSpeed < 0f);
+	}
+
+	[Fact]
+	public void TheSetStartPieceStartsTheRoad()
+	{
+		NpcFactory old = NpcFactory.Singleton();
+		Run("click Cover.PlayGame");
+		while (NpcFactory.Singleton() == old) Run("frames 1");
+		// a spare piece that never starts a road comes first
+		RoadControlCenter road = RoadControlCenter.Singleton();
+		road.unUsedRoadList[0].roadSubType = -1;
+		road.initRoad = road.unUsedRoadList[2];
+		road.randomInitRoadIndex = false;
+		Run("frames 1");
+		Assert.Same(road.initRoad, road.currentRoadList[0]);
 	}
 
 	[Fact]
