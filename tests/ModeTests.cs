@@ -159,7 +159,7 @@ public class ModeTests : HostTest
 	}
 
 	[Fact]
-	public void TheRivalsArrowAndEngineFollowIt()
+	public void TheRivalsArrowEngineAndBrakesFollowIt()
 	{
 		Race("TrackMode");
 		ChallengeNpcArrow arrow = Hud.challengeNpcArrowControl;
@@ -173,6 +173,10 @@ public class ModeTests : HostTest
 		Run("click GameControlCenter.OnButtonClick CameraButton", "frames 2", "click GameControlCenter.OnButtonClick CameraButton", "frames 2");
 		Assert.Equal(arrow.normalShowScale, arrow.roadArrowTransformParent.localScale);
 		Assert.Equal(arrow.normalRoadArrowRotation, arrow.roadArrowTransformParent.localEulerAngles);
+		// as its forward ray sees a car 0.3 m ahead: the hardest brake
+		float speed = rival.ZVelocity;
+		rival.ForwardBrake(10f, Vector3.forward * 0.3f);
+		Assert.True(rival.ZVelocity < speed - 10f);
 		// no rival, no arrow
 		Object.Destroy(rival.gameObject);
 		Run("frames 2");
