@@ -111,7 +111,7 @@ public class ModeTests : HostTest
 	public void TrackRivalsComeOneAfterAnotherAndBeatingTheLastWins()
 	{
 		float defeated = Counter(GDEMissionTypeDataKeys.TotalRivalDefeated);
-		Race("TrackMode");
+		Race("TrackMode", "car5");
 		ChallengeNpc first = Factory.currentChallenger;
 		Assert.True(first.ZPosition > Game.playerCar.ZPosition);
 		Assert.Same(first, Hud.challengeNpcArrowControl.targetChallengeNpc);
@@ -167,6 +167,31 @@ public class ModeTests : HostTest
 		Assert.True(Factory.currentChallenger == null);
 		Assert.True(Game.gameOverMenu.winFlag);
 		Assert.Equal(0, errors);
+	}
+
+	[Fact]
+	public void TheRivalsArrowEngineAndBrakesFollowIt()
+	{
+		Race("TrackMode");
+		ChallengeNpcArrow arrow = Hud.challengeNpcArrowControl;
+		ChallengeNpc rival = Factory.currentChallenger;
+		Run("frames 150");
+		// the engine's pitch spans its range with the hour speed
+		Assert.Equal(Mathf.Lerp(rival.motoSoundPitchRange.x, rival.motoSoundPitchRange.y, (rival.currentHourSpeed - rival.performance.engineMinSpeed) / rival.performance.engineSpeedRangeMagnitude), rival.motoSound.pitch, 1);
+		// far ahead: the road arrow, posed like the head arrow in a first-person view, upright again after it
+		Game.racerCamera.cameraList[1].firstView = true;
+		rival.ZPosition = Game.racerCamera.ZPosition + 100f;
+		Run("click GameControlCenter.OnButtonClick CameraButton", "frames 2", "click GameControlCenter.OnButtonClick CameraButton", "frames 2");
+		Assert.Equal(arrow.normalShowScale, arrow.roadArrowTransformParent.localScale);
+		Assert.Equal(arrow.normalRoadArrowRotation, arrow.roadArrowTransformParent.localEulerAngles);
+		// as its forward ray sees a car 0.3 m ahead: the hardest brake
+		float speed = rival.ZVelocity;
+		rival.ForwardBrake(10f, Vector3.forward * 0.3f);
+		Assert.True(rival.ZVelocity < speed - 10f);
+		// no rival, no arrow
+		Object.Destroy(rival.gameObject);
+		Run("frames 2");
+		Assert.Equal(Vector3.zero, arrow.roadArrowTransformParent.localScale);
 	}
 
 	[Fact]
