@@ -37,6 +37,8 @@ public static partial class Scenes
 		GameObject root = new GameObject(key);
 		BoxCollider box = root.AddComponent<BoxCollider>();
 		box.size = new Vector3(2f, 1.5f, 4.5f);
+		// the body stands on the road, so the rays 0.8 m up see the car ahead
+		box.center = new Vector3(0f, 0.75f, 0f);
 		// moved by its transform until a contact hands it to physics; no gravity, the code never manages height
 		Rigidbody body = root.AddComponent<Rigidbody>();
 		body.isKinematic = true;

@@ -207,10 +207,12 @@ public class RaceTests : HostTest
 	public void ATrafficCarBrakesHardestForAnObstacleRightAhead()
 	{
 		StartRace(false);
-		TrafficNpc npc = Traffic(ConstDataConfigure.GetRoadLaneCenterXOffset(1), 60, 40);
-		// as its forward ray sees a car 0.3 m ahead (the host's traffic boxes sit below the rays' height)
-		npc.ForwardBrake(ConstDataConfigure.TrafficNpcRaycastForwardDistance, Vector3.forward * 0.3f);
-		Assert.True(npc.currentSpeed < 0f);
+		float x = ConstDataConfigure.GetRoadLaneCenterXOffset(1);
+		TrafficNpc npc = Traffic(x, 60, 40);
+		Traffic(x, 64.8f, 40);
+		// its forward ray sees the car ahead 0.3 m off, within a sixteenth of the ray: it stops
+		Run("frames 1");
+		Assert.Equal(0f, npc.currentSpeed);
 	}
 
 	[Fact]
