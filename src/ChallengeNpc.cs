@@ -582,11 +582,9 @@ public class ChallengeNpc : PropertyAccessor {
 			{
 				if (XVelocity < currentMaxSideSpeed * ctrlDir)
 				{
-					// While inside triggers the car is pushed by forces, and the first force
-					// scales ctrlDir by four. Otherwise side speed is set directly toward its
-					// target.
+					// While inside triggers the car is pushed by a force, as on the -x side.
+					// Otherwise side speed is set directly toward its target.
 					if (triggerInList.Count > 0) {
-						this.MyRigidbody.AddForce( performance.handlingAddSpeed * MyRigidbody.mass * Mathf.Min( 1, Mathf.Abs(ctrlDir) * 4), 0f, 0f );
 						this.MyRigidbody.AddForce( performance.handlingAddSpeed * MyRigidbody.mass * Mathf.Min( 1, Mathf.Abs(ctrlDir)        ), 0f, 0f );
 				    } else {
 					   XVelocity = Mathf.MoveTowards(XVelocity, currentMaxSideSpeed * ctrlDir, performance.handlingAddSpeed * Time.fixedDeltaTime);
