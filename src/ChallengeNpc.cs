@@ -953,8 +953,8 @@ public class ChallengeNpc : PropertyAccessor {
 	{
 		// Braking grows as the obstacle gets closer. The factor is 0.2 beyond 75% of the range,
 		// then 0.5, 1, 4, and 16 for anything within 1/8 of the range; it is also scaled by range
-		// divided by distance. With a range of 40 and a hit at 12, the factor
-		// is 1 × 40/12 ≈ 3.3 times the brake speed per second.
+		// divided by distance. With a range of 40 and a hit at 12, the factor is 1 × 40/12 ≈ 3.3
+		// times the brake speed per second.
 		if (hitDistanceVector.magnitude > checkDistance * 0.75f) {
 			ZVelocity -= ConstDataConfigure.TrafficNpcBrakeSecondSpeed * 0.2f * (checkDistance / Mathf.Max (ConstDataConfigure.TrafficNpcRaycastMinDistance, hitDistanceVector.magnitude)) * Time.fixedDeltaTime;
 		} else if (hitDistanceVector.magnitude > checkDistance * 0.5f) {

@@ -201,8 +201,6 @@ public class RacingPreviewInfoPanel : MonoBehaviour
             currentTopWidget = topWidget;
             TogglePanel (currentTopWidget != null ? CheckShowInWidget (currentTopWidget.Id) : false);
 
-            playercarItem.FreshId (Main.Sington ().GetUserData ().nowcar);
-
             if (currentTopWidget != null) {
                 // Cached widget references are refreshed from the new top widget when its id
                 // matches.
