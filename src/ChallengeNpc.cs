@@ -203,7 +203,7 @@ public class ChallengeNpc : PropertyAccessor {
 	//近光枪管
 	public GameObject highBeam;
 
-	public BeamState currentBeamState = 0;
+	public BeamState currentBeamState = BeamState.TurnOff;
 
 	public bool FoldFlag_EndFlag_Lights;
 	#endregion
@@ -298,8 +298,8 @@ public class ChallengeNpc : PropertyAccessor {
 		// The lateral limits shrink the road half-width by half the car width, so the body edge,
 		// not the centre, stops at the limit. With a limit of 6 and a width of 2, the range is -5
 		// to 5.
-		this.roadSpaceLimit.x = -ConstDataConfigure.RoadOffsetLimit + this.npcWidth / 2f - 0;
-		this.roadSpaceLimit.y = ConstDataConfigure.RoadOffsetLimit - this.npcWidth / 2f + 0;
+		this.roadSpaceLimit.x = -ConstDataConfigure.RoadOffsetLimit + this.npcWidth / 2f;
+		this.roadSpaceLimit.y = ConstDataConfigure.RoadOffsetLimit - this.npcWidth / 2f;
 		InitMotoSound ();
 		RefitChallenger ();
 		// Wheel brakes are looked up half a second later, presumably after Refit has rebuilt the
@@ -980,7 +980,7 @@ public class ChallengeNpc : PropertyAccessor {
 		sideBrakeHit = false;
 		RaycastHit hitInfo;
 		Vector3 raycastOrigin = GetLocationPropertyAccessor (1 * direction, 0).transform.position + Vector3.up * ConstDataConfigure.TrafficNpcRaycastHeightOffset;
-		Vector3 raycastDirection = MyTransform.right * (float)direction;
+		Vector3 raycastDirection = MyTransform.right * direction;
 		if (Physics.Raycast (raycastOrigin, raycastDirection, out hitInfo, tightRayDistance, raycastLayers)) {
 			if (CheckRaycastHit (hitInfo.collider)) {
 				sideBrakeHit = true;
@@ -989,7 +989,7 @@ public class ChallengeNpc : PropertyAccessor {
 		}
 		if (Mathf.Abs (challengeNpcBoxCollider.size.z) > 5f) {
 			raycastOrigin = GetLocationPropertyAccessor (1 * direction, 2).transform.position + Vector3.up * ConstDataConfigure.TrafficNpcRaycastHeightOffset;
-			raycastDirection = MyTransform.right * (float)direction;
+			raycastDirection = MyTransform.right * direction;
 			if (Physics.Raycast (raycastOrigin, raycastDirection, out hitInfo, tightRayDistance, raycastLayers)) {
 				if (CheckRaycastHit (hitInfo.collider)) {
 					sideBrakeHit = true;
@@ -997,7 +997,7 @@ public class ChallengeNpc : PropertyAccessor {
 				}
 			}
 			raycastOrigin = GetLocationPropertyAccessor (1 * direction, -2).transform.position + Vector3.up * ConstDataConfigure.TrafficNpcRaycastHeightOffset;
-			raycastDirection = MyTransform.right * (float)direction;
+			raycastDirection = MyTransform.right * direction;
 			if (Physics.Raycast (raycastOrigin, raycastDirection, out hitInfo, tightRayDistance, raycastLayers)) {
 				if (CheckRaycastHit (hitInfo.collider)) {
 					sideBrakeHit = true;
@@ -1009,7 +1009,7 @@ public class ChallengeNpc : PropertyAccessor {
 		raycastOrigin = GetLocationPropertyAccessor (1 * direction, 1).transform.position + Vector3.up * ConstDataConfigure.TrafficNpcRaycastHeightOffset;
 		// The front-corner ray is turned forward and the rear-corner ray backward, so together
 		// they fan out from the side.
-		raycastDirection = Quaternion.AngleAxis (-ConstDataConfigure.TrafficNpcRaycastSideAngle * direction, MyTransform.up) * MyTransform.right * (float)direction;
+		raycastDirection = Quaternion.AngleAxis (-ConstDataConfigure.TrafficNpcRaycastSideAngle * direction, MyTransform.up) * MyTransform.right * direction;
 		if (Physics.Raycast (raycastOrigin, raycastDirection, out hitInfo, tightRayDistance, raycastLayers)) {
 			if (CheckRaycastHit (hitInfo.collider)) {
 				sideBrakeHit = true;
@@ -1018,7 +1018,7 @@ public class ChallengeNpc : PropertyAccessor {
 		}
 
 		raycastOrigin = GetLocationPropertyAccessor (1 * direction, -1).transform.position + Vector3.up * ConstDataConfigure.TrafficNpcRaycastHeightOffset;
-		raycastDirection = Quaternion.AngleAxis (ConstDataConfigure.TrafficNpcRaycastSideAngle * direction, MyTransform.up) * MyTransform.right * (float)direction;
+		raycastDirection = Quaternion.AngleAxis (ConstDataConfigure.TrafficNpcRaycastSideAngle * direction, MyTransform.up) * MyTransform.right * direction;
 		if (Physics.Raycast (raycastOrigin, raycastDirection, out hitInfo, tightRayDistance, raycastLayers)) {
 			if (CheckRaycastHit (hitInfo.collider)) {
 				sideBrakeHit = true;
@@ -1104,7 +1104,7 @@ public class ChallengeNpc : PropertyAccessor {
 			if (hitNpcParticleSystem == null) {
 				// The effect is created from Resources on first use and then reused. Later hits
 				// only move and replay it.
-				createTransform = ( ( GameObject )( ( UnityEngine.Object )( UnityEngine.Object.Instantiate (Resources.Load (TrafficRacerResourcePath.GetCollisionEffectPrefabName (typeIndex)))))).transform;
+				createTransform = ( ( GameObject )( UnityEngine.Object.Instantiate (Resources.Load (TrafficRacerResourcePath.GetCollisionEffectPrefabName (typeIndex))))).transform;
 				hitNpcParticleSystem = createTransform.gameObject.GetComponent<ParticleSystem> ();
 			} else {
 				createTransform = hitNpcParticleSystem.transform;
@@ -1112,7 +1112,7 @@ public class ChallengeNpc : PropertyAccessor {
 			}
 		} else {
 			if (hitGuardParticleSystem == null) {
-				createTransform = ( ( GameObject )( ( UnityEngine.Object )( UnityEngine.Object.Instantiate (Resources.Load (TrafficRacerResourcePath.GetCollisionEffectPrefabName (typeIndex)))))).transform;
+				createTransform = ( ( GameObject )( UnityEngine.Object.Instantiate (Resources.Load (TrafficRacerResourcePath.GetCollisionEffectPrefabName (typeIndex))))).transform;
 				hitGuardParticleSystem = createTransform.gameObject.GetComponent<ParticleSystem> ();
 			} else {
 				createTransform = hitGuardParticleSystem.transform;
@@ -1129,15 +1129,15 @@ public class ChallengeNpc : PropertyAccessor {
 	void CollisionListDeal()
 	{
 		if (collisionInTrafficNpcList.Count > 0 ) {
-			float dotValue = 90;
+			float angle = 90;
 			for (int i = 0, listCount = collisionInTrafficNpcList.Count; i < listCount; i++) {
 				if (collisionInTrafficNpcList [i] != null) {
-					dotValue = Vector3.Angle (MyTransform.forward, collisionInTrafficNpcList [i].transform.position - MyTransform.position);
+					angle = Vector3.Angle (MyTransform.forward, collisionInTrafficNpcList [i].transform.position - MyTransform.position);
 					// A car in contact within 45 degrees ahead pushes this car sideways while it
 					// is barely moving sideways. When the other car sits against a road edge, the
 					// push is toward the road centre at a scaled speed. Otherwise the push is away
 					// from that car.
-					if ( dotValue < 45 && Mathf.Abs(XVelocity) < ConstDataConfigure.TrafficNpcCollisionInMinSecondSpeed ) {
+					if ( angle < 45 && Mathf.Abs(XVelocity) < ConstDataConfigure.TrafficNpcCollisionInMinSecondSpeed ) {
 						if (collisionInTrafficNpcList [i].transform.position.x >= ConstDataConfigure.RoadOffsetLimit - collisionInTrafficNpcList [i].npcWidth / 2f) {
 							MyTransform.Translate (-ConstDataConfigure.TrafficNpcCollisionInMinSecondSpeed * ConstDataConfigure.TrafficNpcCollisionInMinSecondSpeedScale * Time.fixedDeltaTime, 0, 0);
 						} else if (collisionInTrafficNpcList [i].transform.position.x <= -ConstDataConfigure.RoadOffsetLimit + collisionInTrafficNpcList [i].npcWidth / 2f) {
