@@ -512,8 +512,8 @@ public class NpcFactory : PropertyAccessor
                         {
                             if (currentTrafficNpcList[index].transform.position.x < ConstDataConfigure.GetRoadLaneCenterXOffset(2))
                             {
-                                float randomDir = UnityEngine.Random.Range(0f, 1f);
-                                if (randomDir < currentChallenger.passProbability)
+                                float randomValue = UnityEngine.Random.Range(0f, 1f);
+                                if (randomValue < currentChallenger.passProbability)
                                 {
                                     if (currentTrafficNpcList[index].transform.position.x > currentChallenger.transform.position.x)
                                     {
@@ -538,7 +538,7 @@ public class NpcFactory : PropertyAccessor
                 if (gameControlCenter.racerCamera.ZPosition - currentChallenger.GetLocationPropertyAccessor(0, 1).ZPosition > ConstDataConfigure.ChallengeDefeatedDistanceOffset)
                 {
                     runHeadTime += Time.deltaTime;
-                    if (runHeadTime > 1)
+                    if (runHeadTime > ConstDataConfigure.ChallengeAboveMinTime)
                     {
                         runHeadTime = 0;
                         EndChallenge(currentChallenger);
@@ -546,7 +546,7 @@ public class NpcFactory : PropertyAccessor
                         gameControlCenter.gamePlaymenu.DefeateChallenger(currentChallengeNpcIndex, challengeLeftTime, true);
                         // Delay before a maker may host the next challenger, counted down in the
                         // else branch below.
-                        challengeCreateLeftTime = 6f;
+                        challengeCreateLeftTime = ConstDataConfigure.ChallengerIntervalTime;
                     }
                 }
                 else
@@ -1003,7 +1003,7 @@ public class NpcFactory : PropertyAccessor
     /// challenger is already past the outer lane 3 centre. In player-alongside mode it also cancels
     /// any move when the player shares X with a forward traffic car.
     /// </summary>
-    public float ChangeLaneDecide(float tempDirection, bool playerInSideFlag = false)
+    public float ChangeLaneDecide(float ctrlDir, bool playerInSideFlag = false)
     {
         
         float additionOffset = 0;
@@ -1015,14 +1015,14 @@ public class NpcFactory : PropertyAccessor
                 if (Mathf.Abs(gameControlCenter.playerCar.transform.position.x - challengerForwardTrafficNpcList[i].transform.position.x)
                     < gameControlCenter.playerCar.width * 0.5f + challengerForwardTrafficNpcList[i].npcWidth * 0.5f)
                 {
-                    tempDirection = 0;
-                    return tempDirection;
+                    ctrlDir = 0;
+                    return ctrlDir;
                 }
             }
         }
         // Only moves of at least a quarter width are checked, so small adjustments pass through
         // unchanged.
-        if (tempDirection >= 0.25f)
+        if (ctrlDir >= 0.25f)
         {
             for (int i = 0; i < this.challengerForwardTrafficNpcList.Count; i++)
             {
@@ -1033,7 +1033,7 @@ public class NpcFactory : PropertyAccessor
                     {
                         if (this.currentChallenger.transform.position.x > ConstDataConfigure.GetRoadLaneCenterXOffset(3))
                         {
-                            tempDirection = 0;
+                            ctrlDir = 0;
                             Debug.Log("Right disable " + Time.time);
 
                         }
@@ -1044,7 +1044,7 @@ public class NpcFactory : PropertyAccessor
 
             }
         }
-        else if (tempDirection <= -0.25f)
+        else if (ctrlDir <= -0.25f)
         {
             for (int i = 0; i < this.challengerForwardTrafficNpcList.Count; i++)
             {
@@ -1055,7 +1055,7 @@ public class NpcFactory : PropertyAccessor
                     {
                         if (this.currentChallenger.transform.position.x < ConstDataConfigure.GetRoadLaneCenterXOffset(-3))
                         {
-                            tempDirection = 0;
+                            ctrlDir = 0;
                             Debug.Log("Left disable " + Time.time);
 
                         }
@@ -1065,7 +1065,7 @@ public class NpcFactory : PropertyAccessor
 
             }
         }
-        return tempDirection;
+        return ctrlDir;
     }
     //create at which npcMaker
     public TrafficNpc CreateTrafficNpc(NpcMaker targetNpcMaker)
@@ -1078,7 +1078,7 @@ public class NpcFactory : PropertyAccessor
             float randomValue = UnityEngine.Random.Range(0f, 1f);
             if (randomValue < npcMakerProbability)
             {
-                int randomOutPut = 0;
+                int prefabIndex = 0;
                 if (!testNpcPrefab)
                 {
                     npcCanUsePrefabList.Clear();
@@ -1106,19 +1106,19 @@ public class NpcFactory : PropertyAccessor
                     }
                     prefabCount = npcCanUsePrefabList.Count;
                     // Gives a uniform index in 0..prefabCount-1.
-                    randomOutPut = UnityEngine.Random.Range(0, prefabCount * 100) % prefabCount;
+                    prefabIndex = UnityEngine.Random.Range(0, prefabCount * 100) % prefabCount;
 
-                    IncreaseDictionaryValue(npcCanUsePrefabList[randomOutPut].name);
+                    IncreaseDictionaryValue(npcCanUsePrefabList[prefabIndex].name);
                     // The spawn point is moved forward by a quarter of the maker's Z scale.
-                    tempTrafficNpc = ((GameObject)Instantiate(npcCanUsePrefabList[randomOutPut], targetNpcMaker.transform.position + Vector3.forward * targetNpcMaker.transform.localScale.z * 0.25f, targetNpcMaker.transform.rotation)).GetComponent<TrafficNpc>();
+                    tempTrafficNpc = ((GameObject)Instantiate(npcCanUsePrefabList[prefabIndex], targetNpcMaker.transform.position + Vector3.forward * targetNpcMaker.transform.localScale.z * 0.25f, targetNpcMaker.transform.rotation)).GetComponent<TrafficNpc>();
                 }
                 else
                 {
                     // The test path skips the prefix count, yet removal still decrements it, so
                     // counts can go negative; the used-check only treats values above zero as
                     // used.
-                    randomOutPut = testNpcPrefabIndex;
-                    tempTrafficNpc = ((GameObject)Instantiate(npcPrefabList[randomOutPut], targetNpcMaker.transform.position + Vector3.forward * targetNpcMaker.transform.localScale.z * 0.25f, targetNpcMaker.transform.rotation)).GetComponent<TrafficNpc>();
+                    prefabIndex = testNpcPrefabIndex;
+                    tempTrafficNpc = ((GameObject)Instantiate(npcPrefabList[prefabIndex], targetNpcMaker.transform.position + Vector3.forward * targetNpcMaker.transform.localScale.z * 0.25f, targetNpcMaker.transform.rotation)).GetComponent<TrafficNpc>();
 
                 }
 
@@ -1206,9 +1206,9 @@ public class NpcFactory : PropertyAccessor
         // challenger ahead of the player with a random lateral offset.
         if (ConstDataConfigure.ChallengerInitInFirstTime && index == 0 || targetNpcMaker == null)
         {
-            float randomDistance = UnityEngine.Random.RandomRange(firstChallengeRoadOffsetRange.x, firstChallengeRoadOffsetRange.y);
+            float randomRoadOffset = UnityEngine.Random.RandomRange(firstChallengeRoadOffsetRange.x, firstChallengeRoadOffsetRange.y);
             //正常生成车辆
-            Vector3 tempPosition = gameControlCenter.playerCar.transform.position + Vector3.forward * firstChallengeDistance + Vector3.right * randomDistance;
+            Vector3 tempPosition = gameControlCenter.playerCar.transform.position + Vector3.forward * firstChallengeDistance + Vector3.right * randomRoadOffset;
             tempChallengeNpc = (ChallengeNpc)Instantiate(challengeNpcPrefabList[npcIndex], tempPosition, Quaternion.identity);
 
         }
