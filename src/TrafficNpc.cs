@@ -19,7 +19,8 @@ public class TrafficNpc : PropertyAccessor
 	public bool enableChangeLaneAction;
 	
 	/// <summary>
-	/// Per-car lateral offset for lane changes; nothing in this file reads it.
+	/// Distance ahead of the player at which NpcFactory starts this car's lane change; nothing in
+	/// this file reads it.
 	/// </summary>
 	public float changeLaneActionOffset;
 	public bool changeLaneForChallenger; // 进行变道
@@ -485,47 +486,47 @@ public class TrafficNpc : PropertyAccessor
 		busySpaceVector.x = float.MaxValue;
 		busySpaceVector.y = float.MinValue;
 
-        float tmpValue = 0; // 临时变量
+        float probeX = 0; // 临时变量
 
         {
-			tmpValue = this.GetLocationPropertyAccessor(-1, 1).transform.position.x;
-			if (tmpValue < busySpaceVector.x)
+			probeX = this.GetLocationPropertyAccessor(-1, 1).transform.position.x;
+			if (probeX < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeX;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeX > busySpaceVector.y)
 			{
-				busySpaceVector.y = tmpValue;
-			}
-
-			tmpValue = this.GetLocationPropertyAccessor(1, 1).transform.position.x;
-			if (tmpValue < busySpaceVector.x)
-			{
-				busySpaceVector.x = tmpValue;
-			}
-			if (tmpValue > busySpaceVector.y) 
-			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeX;
 			}
 
-			tmpValue = this.GetLocationPropertyAccessor(-1, -1).transform.position.x;
-			if (tmpValue < busySpaceVector.x)
+			probeX = this.GetLocationPropertyAccessor(1, 1).transform.position.x;
+			if (probeX < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeX;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeX > busySpaceVector.y) 
 			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeX;
 			}
 
-			tmpValue = this.GetLocationPropertyAccessor(1, -1).transform.position.x;
-			if (tmpValue < busySpaceVector.x)
+			probeX = this.GetLocationPropertyAccessor(-1, -1).transform.position.x;
+			if (probeX < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeX;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeX > busySpaceVector.y)
 			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeX;
+			}
+
+			probeX = this.GetLocationPropertyAccessor(1, -1).transform.position.x;
+			if (probeX < busySpaceVector.x)
+			{
+				busySpaceVector.x = probeX;
+			}
+			if (probeX > busySpaceVector.y)
+			{
+				busySpaceVector.y = probeX;
 			}
 		}
 		
@@ -542,47 +543,47 @@ public class TrafficNpc : PropertyAccessor
 		busySpaceVector.x = float.MaxValue;
 		busySpaceVector.y = float.MinValue;
 
-		float tmpValue = 0;
+		float probeY = 0;
 	
 		{
-			tmpValue = this.GetLocationPropertyAccessor(-1, 1).transform.position.y;
-			if (tmpValue < busySpaceVector.x)
+			probeY = this.GetLocationPropertyAccessor(-1, 1).transform.position.y;
+			if (probeY < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeY;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeY > busySpaceVector.y)
 			{
-				busySpaceVector.y = tmpValue;
-			}
-
-			tmpValue = this.GetLocationPropertyAccessor(1, 1).transform.position.y;
-			if (tmpValue < busySpaceVector.x)
-			{
-				busySpaceVector.x = tmpValue;
-			}
-			if (tmpValue > busySpaceVector.y)
-			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeY;
 			}
 
-			tmpValue = this.GetLocationPropertyAccessor(-1, -1).transform.position.y;
-			if (tmpValue < busySpaceVector.x)
+			probeY = this.GetLocationPropertyAccessor(1, 1).transform.position.y;
+			if (probeY < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeY;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeY > busySpaceVector.y)
 			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeY;
 			}
 
-			tmpValue = this.GetLocationPropertyAccessor(1, -1).transform.position.y;
-			if (tmpValue < busySpaceVector.x)
+			probeY = this.GetLocationPropertyAccessor(-1, -1).transform.position.y;
+			if (probeY < busySpaceVector.x)
 			{
-				busySpaceVector.x = tmpValue;
+				busySpaceVector.x = probeY;
 			}
-			if (tmpValue > busySpaceVector.y)
+			if (probeY > busySpaceVector.y)
 			{
-				busySpaceVector.y = tmpValue;
+				busySpaceVector.y = probeY;
+			}
+
+			probeY = this.GetLocationPropertyAccessor(1, -1).transform.position.y;
+			if (probeY < busySpaceVector.x)
+			{
+				busySpaceVector.x = probeY;
+			}
+			if (probeY > busySpaceVector.y)
+			{
+				busySpaceVector.y = probeY;
 			}
 		}
 		
