@@ -14,7 +14,6 @@ public class ChallengeGameWin : MonoBehaviour
         milaTor.Widget.UITween.SetTweenHide("ChanllengeWin");
     }
 
-    static TweenCallback kc;
     public void ShowTween()
     {
         Hide();

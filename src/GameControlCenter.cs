@@ -133,8 +133,7 @@ public class GameControlCenter : MonoBehaviour
     /// </summary>
     public int TotalSecondFormTimeStart(){
         DateTime start = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-        int numberOfSeconds = (int)((DateTime.UtcNow - start).TotalSeconds);
-        return numberOfSeconds;
+        return (int)((DateTime.UtcNow - start).TotalSeconds);
     }
     
     void Awake(){
@@ -527,26 +526,26 @@ public class GameControlCenter : MonoBehaviour
         ToggleBoostButton(false);
     }
 
-    public void ToggleBoostButton(bool flag){
+    public void ToggleBoostButton(bool active){
         // With no boost button in the scene, boost triggers automatically as soon as it becomes
         // available.
-        if(boostButton == null && flag){
+        if(boostButton == null && active){
             TurnOnBoost();
         }
-        else if(boostButton != null && boostButton.gameObject.activeSelf != flag){
-            UnlockTypePanel.ToggleOjectActive(boostButton, flag);
-            if(flag){
+        else if(boostButton != null && boostButton.gameObject.activeSelf != active){
+            UnlockTypePanel.ToggleOjectActive(boostButton, active);
+            if(active){
                 boostButton.GetComponent<UITween>().Show();
             }
         }
     }
 
-    public void TogglePauseGameButton(bool flag){        
-        UnlockTypePanel.ToggleOjectActive(pauseGameButtons, flag);
+    public void TogglePauseGameButton(bool active){        
+        UnlockTypePanel.ToggleOjectActive(pauseGameButtons, active);
     }
     
-    public void ToggleSumbitButtons(bool flag){
-        UnlockTypePanel.ToggleOjectActive(submitButtons, flag);
+    public void ToggleSumbitButtons(bool active){
+        UnlockTypePanel.ToggleOjectActive(submitButtons, active);
     }
     
 	public void OnSubmit(){

@@ -229,8 +229,8 @@ public class RoadControlCenter : PropertyAccessor
 
 		if (allRoadList.Count <= 0)
 			return;
-		int nextRoad = (Random.Range(0, allRoadList.Count * 100)) % allRoadList.Count;
-		SetRoadUsed(allRoadList[nextRoad], lastRoad.EndPosition, lastRoad);
+		int nextRoadIndex = (Random.Range(0, allRoadList.Count * 100)) % allRoadList.Count;
+		SetRoadUsed(allRoadList[nextRoadIndex], lastRoad.EndPosition, lastRoad);
 		// Stays set when no piece is spare, so the request repeats on the next frame.
 		targetRoad.needNextRoad = false;
 	}

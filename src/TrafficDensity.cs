@@ -46,13 +46,13 @@ public class TrafficDensity : MonoBehaviour
 	public void RefresTrafficDensity(){
 		if (npcFactory != null) {
 			// E.g. a limit of 20 and value 0.55 gives 11; the cast truncates.
-			npcFactory.trafficNpcMaxCount = (int)((float)ConstDataConfigure.TrafficNpcMaxCountLimit * slider.value);
+			npcFactory.trafficNpcMaxCount = (int)(ConstDataConfigure.TrafficNpcMaxCountLimit * slider.value);
 		}
 		dataConfigure.SaveDefaultTrafficDensity (slider.value);
 	}
 
 	public void OnStep(int step){
-		slider.value += stepOffset * (float)step;
+		slider.value += stepOffset * step;
 	}
 
 	public void OnButtonDown(GameObject evt){
