@@ -133,7 +133,8 @@ public class GameControlCenter : MonoBehaviour
     /// </summary>
     public int TotalSecondFormTimeStart(){
         DateTime start = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-        return (int)((DateTime.UtcNow - start).TotalSeconds);
+        int numberOfSeconds = (int)((DateTime.UtcNow - start).TotalSeconds);
+        return numberOfSeconds;
     }
     
     void Awake(){
