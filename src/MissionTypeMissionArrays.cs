@@ -243,8 +243,7 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
                 for (int i = 0; i < missionList.Count; i++)
                 {
                     if (missionList[i].value != specialValue) continue;
-                    var tempMission = missionList[i];
-                    tempMission.isunlock = true;
+                    missionList[i].isunlock = true;
                 }
             }
         }
@@ -436,9 +435,9 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
         return ExtensityMethod.ParseEumn<GDEMissionTypeDataKeys>(valueString);
     }
 
-    public static GDEMissionTypeData GetMissionType(GDEMissionTypeDataKeys valueString)
+    public static GDEMissionTypeData GetMissionType(GDEMissionTypeDataKeys typeKey)
     {
-        return GDEDataExtensions.TryGetCustom<GDEMissionTypeData>(valueString.ToString());
+        return GDEDataExtensions.TryGetCustom<GDEMissionTypeData>(typeKey.ToString());
     }
 
     public static void InitAndSortMissionArray<T1>(ref List<T1> typeArrayList, List<T> missions, List<GDEMissionTypeData> missionTypes) where T1 : MissionTypeMissionArrays<T>
@@ -471,16 +470,16 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
 
     public static void AdjustArrayCounterValue<T1>(List<T1> list, GDEMissionTypeDataKeys missionType, float valueOffset, bool ignorePreValue = false, bool saveFlag = false) where T1 : MissionTypeMissionArrays<T>
     {
-        var type = GetMissionArray(list, missionType);
+        var missionArray = GetMissionArray(list, missionType);
         // A special-target type records discrete values and has no running total, so offsets are
         // refused.
-        if (type.missionTypeData.isSpecialTargetValue)
+        if (missionArray.missionTypeData.isSpecialTargetValue)
         {
             Debug.LogError("Spceial Target Value Mission Shouln't call adjust Method! Use Set Value Method!");
         }
         else
         {
-            type.AdjustCounterValue(valueOffset, ignorePreValue, saveFlag);
+            missionArray.AdjustCounterValue(valueOffset, ignorePreValue, saveFlag);
         }
     }
 
@@ -491,14 +490,14 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
 
     public static void SetArrayValue<T1>(List<T1> list, GDEMissionTypeDataKeys missionType, float value, bool ignorePreValue = false, bool saveFlag = false) where T1 : MissionTypeMissionArrays<T>
     {
-        var type = GetMissionArray(list, missionType);
-        if (type.missionTypeData.isSpecialTargetValue)
+        var missionArray = GetMissionArray(list, missionType);
+        if (missionArray.missionTypeData.isSpecialTargetValue)
         {
-            type.SetSpecialMissionValue(value);
+            missionArray.SetSpecialMissionValue(value);
         }
         else
         {
-            type.SetCounterValue(value, ignorePreValue, saveFlag);
+            missionArray.SetCounterValue(value, ignorePreValue, saveFlag);
         }
     }
 
@@ -519,19 +518,19 @@ public class MissionTypeMissionArrays<T> where T: IGDEData, IGDEPropertyIsunlock
     {
         // The enum value is tried as a direct index first. The loop below still scans from the
         // start and overrides it with the first match.
-        var temp = (int)typeKey;
-        if (temp < 0 || temp >= list.Count || !list[temp].EqualMissionType(typeKey))
+        var index = (int)typeKey;
+        if (index < 0 || index >= list.Count || !list[index].EqualMissionType(typeKey))
         {
-            temp = -1;
+            index = -1;
         }
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i].EqualMissionType(typeKey))
             {
-                temp = i;
+                index = i;
                 break;
             }
         }
-        return temp;
+        return index;
     }
 }
