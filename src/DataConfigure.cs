@@ -105,20 +105,20 @@ public class DataConfigure : MonoBehaviour
     public void InitAllHighScores()
     {
         allHighScores = GDEDataExtensions.GetDataList<GDEHighScoreData>();
-        List<GDEHighScoreData> temHighScoreList = new List<GDEHighScoreData>();
-        temHighScoreList.AddRange(allHighScores);
-        List<string> temGameMode = new List<string>();
+        List<GDEHighScoreData> remainingHighScores = new List<GDEHighScoreData>();
+        remainingHighScores.AddRange(allHighScores);
+        List<string> gameModeNames = new List<string>();
         // Builds one record per enum name except None. Each high score is moved into the first
         // mode whose name matches its belongGameMode.
-        temGameMode.AddRange(System.Enum.GetNames(typeof(GDEGameModeDataKeys)));
-        // The check for unmatched entries in temHighScoreList is left out, because they are simply
-        // dropped.
-        temGameMode.Remove("None");
-        for (int i = 0; i < temGameMode.Count; i++)
+        gameModeNames.AddRange(System.Enum.GetNames(typeof(GDEGameModeDataKeys)));
+        // The check for unmatched entries in remainingHighScores is left out, because they are
+        // simply dropped.
+        gameModeNames.Remove("None");
+        for (int i = 0; i < gameModeNames.Count; i++)
         {
             ModeHighScoreRecords records = new ModeHighScoreRecords();
-            records.gameMode = ParseEumn<GDEGameModeDataKeys>(temGameMode[i]);
-            CullModeHighScore(ref temHighScoreList, ref records);
+            records.gameMode = ParseEumn<GDEGameModeDataKeys>(gameModeNames[i]);
+            CullModeHighScore(ref remainingHighScores, ref records);
             modeHighScoreRecords.Add(records);
         }
     }
@@ -310,13 +310,12 @@ public class DataConfigure : MonoBehaviour
 
     public int LoadNewReocrdCount()
     {
-        int value = PlayerPrefs.GetInt("NewRecordCount", 0);
-        return value;
+        return PlayerPrefs.GetInt(TrafficRacerPlayerPrefsKeys.newRecordCount, 0);
     }
 
     public void IncreaseNewReocrdCount()
     {
-        PlayerPrefs.SetInt("NewRecordCount", LoadNewReocrdCount() + 1);
+        PlayerPrefs.SetInt(TrafficRacerPlayerPrefsKeys.newRecordCount, LoadNewReocrdCount() + 1);
         // The value returned by this second call is discarded.
         LoadNewReocrdCount();
     }
@@ -444,7 +443,7 @@ public class DataConfigure : MonoBehaviour
     {
         // The method name string is the callback that InfoWindowsCtrl invokes on this gameObject.
         // Renaming PushShopWidget would break it.
-        InfoWindowsCtrl.AddInfo(gameObject, "Not Enough Coins!\nDo you want to buy Some?", "PushShopWidget", false);
+        InfoWindowsCtrl.AddInfo(gameObject, TrafficRacerDialogMessage.noEnoughCoins, "PushShopWidget", false);
     }
 
     public void ShowNoAdDialog()
