@@ -1117,16 +1117,16 @@ public class ConstDataConfigure
     #region DayTime
     /// <summary>
     /// Formats seconds as MM:SS, or HH:MM:SS when longType is set. Hours are folded into minutes in
-    /// the short form, so 3725.4 gives "62:05". A darkLeng of 1 appends ".4".
+    /// the short form, so 3725.4 gives "62:05". decimalDigits 1 appends ".4".
     /// </summary>
-    public static string GetDayTypeString(float secondValue, int darkLeng = 0, bool longType = false)
+    public static string GetDayTypeString(float secondValue, int decimalDigits = 0, bool longType = false)
     {
         string content = string.Empty;
-        // Rounding to darkLeng digits first carries a fraction that rounds up into the seconds, so
-        // 59.96 with a darkLeng of 1 gives "01:00.0".
-        if (darkLeng > 0)
+        // Rounding to decimalDigits places first carries a fraction that rounds up into the
+        // seconds, so 59.96 with decimalDigits 1 gives "01:00.0".
+        if (decimalDigits > 0)
         {
-            secondValue = (float)System.Math.Round(secondValue, darkLeng, System.MidpointRounding.AwayFromZero);
+            secondValue = (float)System.Math.Round(secondValue, decimalDigits, System.MidpointRounding.AwayFromZero);
         }
         int intValue = Mathf.FloorToInt(secondValue);
         int hourValue = intValue / 3600;
@@ -1140,11 +1140,11 @@ public class ConstDataConfigure
         {
             content += ((hourValue * 60 + minutesValue)).ToString("D2") + ":" + secondsVlaue.ToString("D2");
         }
-        if (darkLeng > 0)
+        if (decimalDigits > 0)
         {
             // Substring(1) drops the leading "0" of "0.4". The rounding above keeps the fraction
             // from rounding up to "1.0".
-            content += (secondValue - intValue).ToString("F" + darkLeng.ToString()).Substring(1);
+            content += (secondValue - intValue).ToString("F" + decimalDigits.ToString()).Substring(1);
         }
         return content;
     }
