@@ -98,9 +98,9 @@ public class HighScoreItem : MonoBehaviour
 		}
 	}
 
-	public void ToggleSelectFlag(bool flag)
+	public void ToggleSelectFlag(bool selected)
 	{
-		if(flag)
+		if(selected)
 		{
 			for(int i = 0; i < selectedFlagUItween.Count; i ++)
 			{

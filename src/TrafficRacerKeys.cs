@@ -222,9 +222,9 @@ public class TrafficRacerSceneNames {
 		// taken from that scene's inDayTime.
 		if(dataConfiure.currentGameMode!=GDEGameModeDataKeys.NormalMode&&(dataConfiure.currentGameMode!=GDEGameModeDataKeys.TrackMode)) {
 		
-			GDESceneData nowSceneType=(Main.Sington().GetUserData()).nowScene;
-			targetSceneKey =nowSceneType.Key;
-			timeType=nowSceneType.inDayTime ? TimeType.Day:TimeType.Night;
+			GDESceneData nowScene=(Main.Sington().GetUserData()).nowScene;
+			targetSceneKey =nowScene.Key;
+			timeType=nowScene.inDayTime ? TimeType.Day:TimeType.Night;
 
 		}else {
 
