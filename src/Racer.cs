@@ -73,7 +73,7 @@ public class Racer : PropertyAccessor
     /// <summary>
     /// 加速循环声音
     /// </summary>
-    AudioSource noPowerUploop;
+    AudioSource powerUpLoop;
     /// <summary>
     /// 电机声
     /// </summary>
@@ -349,8 +349,8 @@ public class Racer : PropertyAccessor
             lightOfLowBeam.intensity = Main.Sington().GetUserData().BeamNightIntensity;
 
         }
-        lightOfHighBeam.cullingMask =(int) headBeamCullingMask;
-        lightOfLowBeam.cullingMask = (int)headBeamCullingMask;
+        lightOfHighBeam.cullingMask = headBeamCullingMask;
+        lightOfLowBeam.cullingMask = headBeamCullingMask;
     }
     /// <summary>
     /// 是否在刹车
@@ -861,12 +861,12 @@ public class Racer : PropertyAccessor
         // the high-speed band. Once the state is entered, the threshold drops by
         // closeTopSpeedDownOffset, giving hysteresis: with a threshold of 240 and an offset of 10,
         // the state is entered at 240 and left only below 230.
-        float tmpFloat = Mathf.Min(ConstDataConfigure.GetMinChangeGearsHourSpeed, performance.engineMaxSpeed - performance.engineMaxSpeed * ConstDataConfigure.GetMaxChangeGearsHourSpeedPercent);
+        float closeTopSpeedThreshold = Mathf.Min(ConstDataConfigure.GetMinChangeGearsHourSpeed, performance.engineMaxSpeed - performance.engineMaxSpeed * ConstDataConfigure.GetMaxChangeGearsHourSpeedPercent);
         if (inCloseTopSpeedState)
         {
-            tmpFloat -= closeTopSpeedDownOffset;
+            closeTopSpeedThreshold -= closeTopSpeedDownOffset;
         }
-        if (currentHourSpeed < tmpFloat)
+        if (currentHourSpeed < closeTopSpeedThreshold)
         {
             // Dropping out of the close-top-speed state also cancels any boost, so a boost must be
             // triggered again after slowing.
@@ -1225,15 +1225,15 @@ public class Racer : PropertyAccessor
                 }
             }
             // The power-up loop sound is created on first use and reused afterwards.
-            if(noPowerUploop==null)
+            if(powerUpLoop==null)
             {
-               noPowerUploop = Main.PlaySoundWithReturn("PowerUpLoop", 1f);
-                SoundSetting.AdditionSoundAudio(noPowerUploop,true);
-                noPowerUploop.loop = true;
+               powerUpLoop = Main.PlaySoundWithReturn("PowerUpLoop", 1f);
+                SoundSetting.AdditionSoundAudio(powerUpLoop,true);
+                powerUpLoop.loop = true;
             }
-            if(!noPowerUploop.isPlaying)
+            if(!powerUpLoop.isPlaying)
             {
-                noPowerUploop.Play();
+                powerUpLoop.Play();
             }
         }
         else
@@ -1245,9 +1245,9 @@ public class Racer : PropertyAccessor
                     fireExhaust[i].Stop();
                 }
             }
-            if (noPowerUploop != null && noPowerUploop.isPlaying)
+            if (powerUpLoop != null && powerUpLoop.isPlaying)
             {
-                noPowerUploop.Stop();
+                powerUpLoop.Stop();
             }
         }
     }
@@ -1315,15 +1315,15 @@ public class Racer : PropertyAccessor
         tmpExhaustRootTransform = transform.FindChild("Body/BodyPivot/Exhausts");
         if(tmpExhaustRootTransform!=null)
         {
-            List<ParticleSystem> tmpFireExhasutList = new List<ParticleSystem>();
+            List<ParticleSystem> damagedSmokeList = new List<ParticleSystem>();
             for (int i = 0; i < tmpExhaustRootTransform.childCount; i++)
             {
                 if (tmpExhaustRootTransform.GetChild(i).name.Contains("engineDamagedSmoke"))
                 {
-                    tmpFireExhasutList.Add(tmpExhaustRootTransform.GetChild(i).gameObject.GetComponent<ParticleSystem>());
+                    damagedSmokeList.Add(tmpExhaustRootTransform.GetChild(i).gameObject.GetComponent<ParticleSystem>());
                 }
             }
-            engineDamagedSmoke = tmpFireExhasutList.ToArray();
+            engineDamagedSmoke = damagedSmokeList.ToArray();
         }
         else
         {
@@ -1371,7 +1371,7 @@ public class Racer : PropertyAccessor
     {
         currentBeamState = stateValue;
         // The default state turns both beams off.
-        if (currentBeamState == default(BeamState))
+        if (currentBeamState == BeamState.TurnOff)
         {
             highBeam.SetActive(false);
             lowBeam.SetActive(false);
@@ -1413,9 +1413,9 @@ public class Racer : PropertyAccessor
             // A close overtake counts when a traffic car leaves the widened trigger behind the
             // racer above HighHourSpeedValue, outside casual mode. Each collider is then ignored
             // for 1 s so that it is not scored twice.
-            bool flagOfDeleteOvertakeTrigger = !cullOvertakeTriggerInList.Contains(other);
+            bool notScoredRecently = !cullOvertakeTriggerInList.Contains(other);
             triggerInList.Remove(other);
-            if (flagOfDeleteOvertakeTrigger&&currentHourSpeed> ConstDataConfigure.HighHourSpeedValue)
+            if (notScoredRecently&&currentHourSpeed> ConstDataConfigure.HighHourSpeedValue)
             {
                 if (other.transform.position.z < this.ZPosition&& gameControlCenter.currentGameMode != GDEGameModeDataKeys.CasualMode)
                 {
@@ -1470,7 +1470,7 @@ public class Racer : PropertyAccessor
     /// <returns></returns>
     public bool Damaged(float damageHp)
     {
-        bool tmpBool = true;
+        bool survived = true;
         // Damage counts only in endless mode. Each hit uses up a life, and when none are left, hp
         // drops to 0 and the game ends.
         if (gameControlCenter.currentGameMode == GDEGameModeDataKeys.EndLessMode)
@@ -1494,13 +1494,13 @@ public class Racer : PropertyAccessor
                 gameControlCenter.GameOver(false,true);
                 gameControlCenter.racerCamera.SetDeathCamera(MyRigidbody);
                 // Returns false when the hit ended the game, so the caller skips the camera shake.
-                tmpBool = false;
+                survived = false;
                 MasterAudio.PlaySound("carCrash");
             }
         }
         // Any hit, in any mode, clears the full-hp state.
         fullHpState = false;
-        return tmpBool;
+        return survived;
     }
     /// <summary>
     /// 碰撞器碰撞进碰撞体
