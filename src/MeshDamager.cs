@@ -152,7 +152,7 @@ public class MeshDamager : MonoBehaviour {
 
     void ProcessContacts(Collision col, bool forceImpact) {
         int count = 0;
-        int countHardSurface = 0;
+        int countSoftSurface = 0;
         Vector3 localContactPoint = Vector3.zero;
         Vector3 localContactVelocity = Vector3.zero;
         float minImpactSpeedSlow = impactMinSpeed * impactMinSpeed;
@@ -186,7 +186,7 @@ public class MeshDamager : MonoBehaviour {
                     localContactPoint += contactPoint.point;
                     localContactVelocity += col.relativeVelocity;
 
-                    if (otherCollider && !IsHardSurface(otherCollider)) countHardSurface++;
+                    if (otherCollider && !IsHardSurface(otherCollider)) countSoftSurface++;
                 }
             }
 
@@ -199,9 +199,8 @@ public class MeshDamager : MonoBehaviour {
             m_sumImpactCount++;
             m_sumImpactPosition += transform.InverseTransformPoint(localContactPoint);
             m_sumImpactVelocity += transform.InverseTransformDirection(localContactVelocity);
-            // countHardSurface actually counts contacts for which IsHardSurface is false; a
-            // majority marks the impact as soft.
-            if (countHardSurface > count / 2) m_sumImpactCountSoft++;
+            // A majority of soft contacts marks the impact as soft.
+            if (countSoftSurface > count / 2) m_sumImpactCountSoft++;
         }
     }
 
