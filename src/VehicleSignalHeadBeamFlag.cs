@@ -17,9 +17,9 @@ public class VehicleSignalHeadBeamFlag : MonoBehaviour
         {
             // Only one state in 0..2 matches a given id; entries of other signal types are always
             // treated as off.
-            bool check = CheckHeadBeamState(stateId, headBeamStates[i].signalType);
-            AddList(ref showItems, ref hideItems, headBeamStates[i].flagItems, check);
-            AddList(ref showItems, ref hideItems, headBeamStates[i].hideItems, !check);
+            bool matches = CheckHeadBeamState(stateId, headBeamStates[i].signalType);
+            AddList(ref showItems, ref hideItems, headBeamStates[i].flagItems, matches);
+            AddList(ref showItems, ref hideItems, headBeamStates[i].hideItems, !matches);
         }
         // Hiding runs before showing, so an object listed in both ends up visible.
         VehicleSignalFlag.ToggleObject(hideItems, false);
