@@ -93,7 +93,7 @@ using System;
         {
             get
             {
-                return engineMaxSpeed - engineMinSpeed; ;
+                return engineMaxSpeed - engineMinSpeed;
             }
         }
 

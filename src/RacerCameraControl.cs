@@ -175,7 +175,7 @@ public class RacerCameraControl : PropertyAccessor
 			if (!currentCamera.withoutMoveTween)
 			{
 				if (cameraTransform.parent != cameraViewsParent)
-					cameraTransform.transform.parent = cameraViewsParent;
+					cameraTransform.parent = cameraViewsParent;
 
 				if (cameraTransform.parent == cameraViewsParent)
 				{

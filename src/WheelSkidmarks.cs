@@ -81,7 +81,7 @@ public class WheelSkidmarks : PropertyAccessor
 	public void ResetSkidmark()
 	{
 		hasResetSkid = true;
-		lastSkidmark = (-1);
+		lastSkidmark = -1;
 	}
 
 
