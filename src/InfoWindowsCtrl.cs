@@ -121,16 +121,16 @@ public class InfoWindowsCtrl : ZallalinComponent
 	public void OnYes()
 	{
 		messTarget.SendMessage(messFunction);
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	public void OnNo()
 	{
-		if (noFunction != string.Empty && (bool)messTarget)
+		if (noFunction != string.Empty && messTarget)
 		{
 			messTarget.SendMessage(noFunction);
 		}
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	public void PlayButton()
@@ -197,7 +197,7 @@ public class InfoWindowsCtrl : ZallalinComponent
 				ZallalinSDK.Instance().WatchRewardAd(this);
 				return;
 			}
-			AddInfo(base.gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.", string.Empty, true);
+			AddInfo(gameObject, notAdCheckinternet, string.Empty, true);
 			Close();
 		}
 	}
@@ -222,7 +222,7 @@ public class InfoWindowsCtrl : ZallalinComponent
 		{
 			messTarget.SendMessage(backcall);
 		}
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	/// <summary>
@@ -232,11 +232,11 @@ public class InfoWindowsCtrl : ZallalinComponent
 	/// </summary>
 	public static void AddInfo(GameObject target, string info, string yesFunction = "", bool isTip = false, string nofunction = "", string iteminfo = "")
 	{
-		if ((bool)sington)
+		if (sington)
 		{
-			UnityEngine.Object.Destroy(sington.gameObject);
+			Destroy(sington.gameObject);
 		}
-		sington = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Dialog"))).GetComponent<InfoWindowsCtrl>();
+		sington = ((GameObject)Instantiate(Resources.Load("Dialog"))).GetComponent<InfoWindowsCtrl>();
 		sington.info.GetComponent<UITween>().SetShow();
 		sington.ok.GetComponent<UITween>().SetShow();
 		sington.yes.GetComponent<UITween>().SetShow();
@@ -253,7 +253,7 @@ public class InfoWindowsCtrl : ZallalinComponent
 		sington.messFunction = yesFunction;
 		sington.noFunction = nofunction;
 		sington.istip = isTip;
-		if ((bool)sington.itemInfo)
+		if (sington.itemInfo)
 		{
 			sington.itemInfo.text = iteminfo;
 		}
@@ -268,11 +268,11 @@ public class InfoWindowsCtrl : ZallalinComponent
 	/// </summary>
 	public static InfoWindowsCtrl AddWatchADInfo(GameObject target, string info, string itemtext = "", string buyFunction = "", string watchadFunction = "", string backcall = "")
 	{
-		if ((bool)sington)
+		if (sington)
 		{
-			UnityEngine.Object.Destroy(sington.gameObject);
+			Destroy(sington.gameObject);
 		}
-		sington = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Dialog"))).GetComponent<InfoWindowsCtrl>();
+		sington = ((GameObject)Instantiate(Resources.Load("Dialog"))).GetComponent<InfoWindowsCtrl>();
 		sington.info.GetComponent<UITween>().SetShow();
 		sington.buyOBJ.GetComponent<UITween>().SetShow();
 		sington.watchOBJ.GetComponent<UITween>().SetShow();
