@@ -127,7 +127,7 @@ public class CarItemsView : EnhancedScrollerCellView
 			Main.PayMoeny (_data.unLockItem);
 			UnlockItemSuccess ();
 		} else {
-			InfoWindowsCtrl.AddInfo (gameObject, "Not enough cash!\nDo you wanna buy some?", "GoShop", false);
+			InfoWindowsCtrl.AddInfo (gameObject, InfoWindowsCtrl.notenoughMoney, "GoShop", false);
 		}
 	}
 

@@ -6,6 +6,6 @@ public class NoAdAvailableButton : MonoBehaviour
     public void showNoAdDialog()
     {
         // Shows the no-ad message through InfoWindowsCtrl on this object.
-        InfoWindowsCtrl.AddInfo(gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.", string.Empty, true, string.Empty, string.Empty);
+        InfoWindowsCtrl.AddInfo(gameObject, InfoWindowsCtrl.notAdCheckinternet, string.Empty, true, string.Empty, string.Empty);
     }
 }

@@ -119,7 +119,7 @@ public class RewardWatchAdButton : ZallalinComponent
 
     public void OnClickNoAvailableVideo()
     {
-        InfoWindowsCtrl.AddInfo(this.gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.");
+        InfoWindowsCtrl.AddInfo(this.gameObject, InfoWindowsCtrl.notAdCheckinternet);
     }
 
     /// <summary>

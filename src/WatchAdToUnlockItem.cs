@@ -57,7 +57,7 @@ public class WatchAdToUnlockItem : ZallalinComponent {
 
     public void showNoAdDialog()
     {
-        InfoWindowsCtrl.AddInfo(gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.", "", true);
+        InfoWindowsCtrl.AddInfo(gameObject, InfoWindowsCtrl.notAdCheckinternet, "", true);
     }
 
     /// <summary>
