@@ -71,7 +71,7 @@ public class LevelListMaker : MonoBehaviour
 		int itemCount = 0;
 		int pageIndex = 0;
 		copyLevel.SetActive(true);
-		if ((bool)pagebg)
+		if (pagebg)
 		{
 			pagebg.SetActive(true);
 		}
@@ -89,7 +89,7 @@ public class LevelListMaker : MonoBehaviour
 			{
 				FreashPosition();
 				copyLevel.SetActive(false);
-				if ((bool)pagebg)
+				if (pagebg)
 				{
 					pagebg.SetActive(false);
 				}
@@ -107,11 +107,11 @@ public class LevelListMaker : MonoBehaviour
 			page.name = pagebg.name + "_" + pageIndex;
 			if (useYDir)
 			{
-				page.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, (float)pageIndex * pageDistance);
+				page.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, pageIndex * pageDistance);
 			}
 			else
 			{
-				page.GetComponent<RectTransform>().anchoredPosition = new Vector2((float)pageIndex * pageDistance, 0f);
+				page.GetComponent<RectTransform>().anchoredPosition = new Vector2(pageIndex * pageDistance, 0f);
 			}
 			// First sibling, so the page renders behind the level buttons.
 			page.GetComponent<RectTransform>().SetSiblingIndex(0);
@@ -136,11 +136,11 @@ public class LevelListMaker : MonoBehaviour
 				{
 					if (useYDir)
 					{
-						list[index].GetComponent<RectTransform>().anchoredPosition = new Vector2(tileXDistance * (float)k, pageDistance * (float)i + tileYDistance * (float)j) + positionOffset;
+						list[index].GetComponent<RectTransform>().anchoredPosition = new Vector2(tileXDistance * k, pageDistance * i + tileYDistance * j) + positionOffset;
 					}
 					else
 					{
-						list[index].GetComponent<RectTransform>().anchoredPosition = new Vector2(pageDistance * (float)i + tileXDistance * (float)k, tileYDistance * (float)j) + positionOffset;
+						list[index].GetComponent<RectTransform>().anchoredPosition = new Vector2(pageDistance * i + tileXDistance * k, tileYDistance * j) + positionOffset;
 					}
 					index++;
 					if (index >= list.Count)
