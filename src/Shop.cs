@@ -36,20 +36,20 @@ public class Shop : MonoBehaviour {
         {
             for (int i = 0; i < shopDataList.Count; i++)
             {
-                BuyCashButton tmp = Instantiate(cashPackPrefab) as BuyCashButton;
+                BuyCashButton cashPack = Instantiate(cashPackPrefab);
                 // The clone is placed under the template's parent, and the template's local
                 // transform is copied so each clone lines up with it.
-                tmp.transform.parent = cashPackPrefab.transform.parent;
-                tmp.transform.localPosition = cashPackPrefab.transform.localPosition;
-                tmp.transform.localRotation = cashPackPrefab.transform.localRotation;
-                tmp.transform.localScale = cashPackPrefab.transform.localScale;
+                cashPack.transform.parent = cashPackPrefab.transform.parent;
+                cashPack.transform.localPosition = cashPackPrefab.transform.localPosition;
+                cashPack.transform.localRotation = cashPackPrefab.transform.localRotation;
+                cashPack.transform.localScale = cashPackPrefab.transform.localScale;
 
 
-                tmp.gameObject.SetActive(true);
+                cashPack.gameObject.SetActive(true);
                 // Sibling index i keeps the button order matching the data order.
-                tmp.transform.SetSiblingIndex(i);
-                tmp.FillInfo(shopDataList[i]);
-                cashPackList.Add(tmp);
+                cashPack.transform.SetSiblingIndex(i);
+                cashPack.FillInfo(shopDataList[i]);
+                cashPackList.Add(cashPack);
             }
         }
     }
