@@ -34,13 +34,13 @@ public class PagePoint1 : MonoBehaviour {
 		points.Clear();
 
 		for(int i = 0 ; i < selector.maxPage; i++){
-			GameObject temp = new GameObject();
+			GameObject point = new GameObject();
 			// A zero size is later replaced by the sprite's native size in FreashPoint.
-			temp.AddComponent<Image>().rectTransform.sizeDelta = Vector2.zero;
-			temp.name = "point" + i;
-			temp.transform.SetParent(transform);
-			temp.transform.localScale = Vector3.one;
-			points.Add(temp.GetComponent<Image>());
+			point.AddComponent<Image>().rectTransform.sizeDelta = Vector2.zero;
+			point.name = "point" + i;
+			point.transform.SetParent(transform);
+			point.transform.localScale = Vector3.one;
+			points.Add(point.GetComponent<Image>());
 		}
 
 		FreashPosition();
