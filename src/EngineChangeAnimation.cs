@@ -41,12 +41,12 @@ public class EngineChangeAnimation : MonoBehaviour
 
         // A new component is added on every call, so calling this twice on the same car stacks
         // duplicate tweens.
-        var compoment = target.AddComponent<UITween>();
-        UITween.PaterConfigureFromPrefabTween(compoment, prefab);
+        var tween = target.AddComponent<UITween>();
+        UITween.PaterConfigureFromPrefabTween(tween, prefab);
         // The start and hide values are captured from the object's current transform, so this must
         // run while the car is in its rest pose.
-        compoment.UpdateShowStartValue();
-        compoment.UpdateHideValue();
+        tween.UpdateShowStartValue();
+        tween.UpdateHideValue();
     }
     // Use this for initialization
     void Start()
@@ -108,10 +108,10 @@ public class EngineChangeAnimation : MonoBehaviour
         // An empty list returns early, so no icon is loaded.
         if (list.Count > 0)
         {
-            Sprite tex = GetEngineAnimationIcon(data);
+            Sprite sprite = GetEngineAnimationIcon(data);
             for (int i = 0; i < list.Count; i++)
             {
-                list[i].sprite = tex;
+                list[i].sprite = sprite;
                 list[i].SetNativeSize();
             }
         }
