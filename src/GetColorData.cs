@@ -11,13 +11,12 @@ public class GetColorData : MonoBehaviour
     [ContextMenu("获取颜色")]
     public void GetColor()
     {
-        Color nowcolor = nowColor;
         colordata = "'";
         // Casting truncates, so 0.999 becomes 254, not 255; alpha is always written as 255 and
         // never read from nowColor.
-        colordata += ((int)(nowcolor.r * 255)) + ",";
-        colordata += ((int)(nowcolor.g * 255)) + ",";
-        colordata += ((int)(nowcolor.b * 255)) + ",";
+        colordata += ((int)(nowColor.r * 255)) + ",";
+        colordata += ((int)(nowColor.g * 255)) + ",";
+        colordata += ((int)(nowColor.b * 255)) + ",";
         colordata += "255";
     }
 }
