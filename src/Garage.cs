@@ -289,12 +289,12 @@ public class Garage : ZallalinComponent {
         for(int i = 0; i < racerList.Count; i ++)
         {
             racerList[i].transform.SetSiblingIndex(i);
-            var _tempSignal = racerList[i].GetComponent<VehicleSignalManager>();
-            _tempSignal.Init();
-            _tempSignal.SetHeadBeamState(1);
-            _tempSignal.inBraking = true;
-            _tempSignal.FreshVehilceSignalState();
-            _tempSignal.enabled = false;
+            var signalManager = racerList[i].GetComponent<VehicleSignalManager>();
+            signalManager.Init();
+            signalManager.SetHeadBeamState(1);
+            signalManager.inBraking = true;
+            signalManager.FreshVehilceSignalState();
+            signalManager.enabled = false;
             // Locked parts on every car are reverted to the last unlocked ones before the racer is
             // refitted, so no locked part is shown at start.
             CheckCarSurface(cars[i]);
@@ -333,7 +333,7 @@ public class Garage : ZallalinComponent {
         if(wSingleton<WidgetManager>.Instance.nowStackSize == 0 
             || !wSingleton<WidgetManager>.Instance.GetTopWidget().IsDialogWidget)
         {
-            GameObject _ins = Instantiate(Resources.Load("Garege_Tip1")) as GameObject;
+            Instantiate(Resources.Load("Garege_Tip1"));
             PlayerPrefs.SetInt("ShowGarageTip1", PlayerPrefs.GetInt("ShowGarageTip1", 0) + 1);
         }
     }
@@ -782,9 +782,9 @@ public class Garage : ZallalinComponent {
     }
     //UI
     public void SetNextItemUnlockable(List<GDEItemData> list, GameDataEditor.GDEItemData data) {
-        int nextIndex = list.GetElementIndex(data);;
-        if(nextIndex != (list.Count - 1)) {
-            list[nextIndex + 1].isunlockable = true;
+        int index = list.GetElementIndex(data);
+        if(index != (list.Count - 1)) {
+            list[index + 1].isunlockable = true;
         }
     }
     
@@ -859,10 +859,10 @@ public class Garage : ZallalinComponent {
     {
         for(int i = 0; i < racerList.Count; i ++)
         {
-            bool _tempState = i == index;
-            if(racerList[i].gameObject.activeSelf != _tempState)
+            bool active = i == index;
+            if(racerList[i].gameObject.activeSelf != active)
             {
-                racerList[i].gameObject.SetActive(_tempState);
+                racerList[i].gameObject.SetActive(active);
             }
         }
     }
