@@ -36,11 +36,11 @@ public class BuyCarControl : MonoBehaviour, IEnhancedScrollerDelegate
 
 	/// <summary>
 	/// Jump target is counted back from the end of the repeated list. With 3 cars and
-	/// dataNumberMuti 3, _data.Count is 9, so item_i 0 jumps to index 7.
+	/// dataNumberMuti 3, _data.Count is 9, so itemNumber 0 jumps to index 7.
 	/// </summary>
-	public void JumpTo(int item_i){
+	public void JumpTo(int itemNumber){
 		if (_data != null) {
-			scroller.JumpToDataIndex (_data.Count -2+item_i);	
+			scroller.JumpToDataIndex (_data.Count -2+itemNumber);	
 		}
 	}
 
@@ -123,7 +123,7 @@ public class BuyCarControl : MonoBehaviour, IEnhancedScrollerDelegate
         cellView.parentEnhancedScroller = scroller;
 		// Garage must be assigned before SetData, since the cell may read it while refreshing.
 		cellView.garage = garage;
-        cellView.SetData(_data[dataIndex]); ;
+        cellView.SetData(_data[dataIndex]);
 
         // return the cell to the scroller
         return cellView;

@@ -15,7 +15,7 @@ public class BuyCarItemView : EnhancedScrollerCellView
 	public GameObject lockObj;
 	public Garage garage;
 	public int number;
-	int _number;
+	int clickedNumber;
 
 	public void SetData (GDECarData data)
 	{
@@ -39,12 +39,12 @@ public class BuyCarItemView : EnhancedScrollerCellView
 			targetIndex += parentEnhancedScroller.NumberOfCells;
 		}
 		// Kept now, since the cell may be recycled during the tween.
-		_number = number;
+		clickedNumber = number;
 		parentEnhancedScroller.JumpToDataIndex (targetIndex, 0f, 0f, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
 	}
 
 	public void JumpOver ()
 	{
-		garage.BuyCarDragEnd (_number);
+		garage.BuyCarDragEnd (clickedNumber);
 	}
 }

@@ -36,7 +36,7 @@ public class CarItemsView : EnhancedScrollerCellView
 	public string unlockMessage = "Do you wanna unlock this paint?";
 	public string changeMessage = "ChangeColor";
 	public int number;
-	int _number;
+	int clickedNumber;
 
 	public void SetData (GDEItemData data)
 	{
@@ -158,17 +158,17 @@ public class CarItemsView : EnhancedScrollerCellView
 		}
 		// The index is copied now so that JumpOver reports the item that was clicked, even if the
 		// cell is recycled and reassigned during the 0.2 s tween.
-		_number = number;
+		clickedNumber = number;
 		parentEnhancedScroller.JumpToDataIndex (targetIndex, 0f, 0f, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
 	}
 
 	public void JumpOver(){
 		if (type == ItemType.paint) {
-			garage.PaintDragEnd (_number);
+			garage.PaintDragEnd (clickedNumber);
 		} else if (type == ItemType.wheel) {
-			garage.WheelDragEnd (_number);
+			garage.WheelDragEnd (clickedNumber);
 		} else if (type == ItemType.engine) {
-			garage.EngineDragEnd (_number);
+			garage.EngineDragEnd (clickedNumber);
 		}
 	}
 }
