@@ -69,8 +69,8 @@ public class ModesSelectItem : ModeOrEnvironmentItem<ModesSelectItem, GDEGameMod
 
     public void ShowHighScore()
     {
-        // Casual mode and the default enum value have no high-score screen.
-        if (gameMode != GDEGameModeDataKeys.CasualMode && gameMode != default(GDEGameModeDataKeys))
+        // Casual mode and None have no high-score screen.
+        if (gameMode != GDEGameModeDataKeys.CasualMode && gameMode != GDEGameModeDataKeys.None)
             DataConfigure.Singleton().PushHighScoreWidget(data, data.inOneWayFlag, -1);
     }
 }
