@@ -120,26 +120,26 @@ public class LevelSelect : MonoBehaviour {
 		int nowLevel = Main.Sington().nowModeLevel;
 		for(int i = 0 ; i < levelIcons.Count ; i++){
 			GameDataEditor.GDELevelData data = levelDatas[i];
-			LevelIcon tempItem = levelIcons[i].GetComponent<LevelIcon>();
+			LevelIcon icon = levelIcons[i].GetComponent<LevelIcon>();
 			
 			// The level number comes from the data key with the prefix removed, e.g.
 			// "Normallevel12" minus "Normallevel" gives 12. int.Parse throws if the rest is not
 			// numeric.
-			tempItem.level= int.Parse(data.Key.Replace(levelKey,string.Empty));
-			tempItem.InitData(data);
-			tempItem.ToggleSelect(tempItem.level == nowLevel,true);
-			if(tempItem.level == nowLevel){
-				currentSelectLevel = tempItem;
+			icon.level= int.Parse(data.Key.Replace(levelKey,string.Empty));
+			icon.InitData(data);
+			icon.ToggleSelect(icon.level == nowLevel,true);
+			if(icon.level == nowLevel){
+				currentSelectLevel = icon;
 			}
 		}	
 	}
 	
-	public void OnLeveIconClick(LevelIcon evt){
-		if(currentSelectLevel!= evt){
+	public void OnLeveIconClick(LevelIcon icon){
+		if(currentSelectLevel!= icon){
 			if(currentSelectLevel != null){
 				currentSelectLevel.ToggleSelect(false);
 			}
-			currentSelectLevel = evt;
+			currentSelectLevel = icon;
 			currentSelectLevel.ToggleSelect(true);
 			// Selecting a locked level highlights it, but nowModeLevel is left unchanged.
 			if(!currentSelectLevel.islock){
