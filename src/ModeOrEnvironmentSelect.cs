@@ -170,27 +170,27 @@ public class ModeOrEnvironmentSelect<T1, T2, T3, T4> : MonoBehaviour
         {
             for (int i = 0; i < datas.Count; ++i)
             {
-                T1 environmentItem = Instantiate(itemPrefab);
-                environmentItem.ToggleSelect(false);
-                environmentItem.optionButtons = optionButton;
-                environmentItem.selector = selector;
-                environmentItem.InitData(datas[i]);
+                T1 item = Instantiate(itemPrefab);
+                item.ToggleSelect(false);
+                item.optionButtons = optionButton;
+                item.selector = selector;
+                item.InitData(datas[i]);
 
-                environmentItem.transform.SetParent(rotationRoot.transform);
-                environmentItem.transform.SetSiblingIndex(i);
-                environmentItem.transform.localScale = itemPrefab.transform.localScale;
+                item.transform.SetParent(rotationRoot.transform);
+                item.transform.SetSiblingIndex(i);
+                item.transform.localScale = itemPrefab.transform.localScale;
 
-                if (environmentItem.button != null)
-                    environmentItem.button.onClick.AddListener(() => OnClickItem(environmentItem));
-                if (environmentItem.eventTrigger != null)
+                if (item.button != null)
+                    item.button.onClick.AddListener(() => OnClickItem(item));
+                if (item.eventTrigger != null)
                 {
                     // Drag events on items go to the rotation so swiping over an item still turns
                     // the carousel.
-                    environmentItem.eventTrigger.AddPointerEventListener(EventTriggerType.Drag, selectTypeRotation.OnDrag);
-                    environmentItem.eventTrigger.AddPointerEventListener(EventTriggerType.EndDrag, selectTypeRotation.OnEndDrag);
+                    item.eventTrigger.AddPointerEventListener(EventTriggerType.Drag, selectTypeRotation.OnDrag);
+                    item.eventTrigger.AddPointerEventListener(EventTriggerType.EndDrag, selectTypeRotation.OnEndDrag);
                 }
 
-                itemList.Add(environmentItem);
+                itemList.Add(item);
             }
             // The prefab is a scene object used as a template and is hidden after cloning.
             itemPrefab.gameObject.SetActive(false);
@@ -199,8 +199,7 @@ public class ModeOrEnvironmentSelect<T1, T2, T3, T4> : MonoBehaviour
         {
             for (int i = 0; i < itemList.Count; ++i)
             {
-                T1 environmentItem = itemList[i];
-                environmentItem.InitData(datas[i]);
+                itemList[i].InitData(datas[i]);
             }
         }
 
