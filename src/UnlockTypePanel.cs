@@ -150,19 +150,19 @@ public class UnlockTypePanel : ZallalinComponent
 	/// </summary>
 	public void SetUnlockType()
 	{
-		bool flag = CoinUnlockAvailable(unLockItem.unlockType);
-		if (flag)
+		bool coinAvailable = CoinUnlockAvailable(unLockItem.unlockType);
+		if (coinAvailable)
 		{
 			UpdateCoinPriceText();
 		}
-		ToggleOjectActive(coinUnlockRoot, flag);
+		ToggleOjectActive(coinUnlockRoot, coinAvailable);
 		ToggleOjectActive(watchUnlockRoot, WatchUnlockAvailable(unLockItem.unlockType));
-		bool flag2 = DollarUnlockAvailable(unLockItem.unlockType);
-		if (flag2)
+		bool dollarAvailable = DollarUnlockAvailable(unLockItem.unlockType);
+		if (dollarAvailable)
 		{
 			UpdateDollarPriceText();
 		}
-		ToggleOjectActive(dollarUnlockRoot, flag2);
+		ToggleOjectActive(dollarUnlockRoot, dollarAvailable);
 		ToggleOjectActive(giftUnlockRoot, GiftUnlockAvailable(unLockItem.unlockType));
 	}
 
