@@ -112,8 +112,7 @@ public class RacingPreviewInfoItem : MonoBehaviour {
 	}
 
 	public void AddIconInfo(string id, string showName, Sprite sprite){
-		InfoIconInfo info = new InfoIconInfo (id, showName, sprite);
-		iconInfoList.Add (info);
+		iconInfoList.Add (new InfoIconInfo (id, showName, sprite));
 	}
 
 	public static void FreshId(List<RacingPreviewInfoItem> list, string id){
