@@ -62,22 +62,22 @@ where T4 : ModeOrEnvironmentSelect<T1, T2, T3, T4>
 		}
 	}
 
-	public void FreshInfo<T0, T1_0, T2_0, T3_0>(T0 item, bool show)
-		where T0 : ModeOrEnvironmentItem<T0, T1_0, T2_0, T3_0>
-		where T1_0 : IGDEData, IGDEPropertyIcon, IGDEPropertyUnLockItem, IGDEPropertyIsunlock, IGDEPropertyShowName, new()
-		where T2_0 : ModeOrEnvironmentItemOptionButtons<T0, T1_0, T2_0, T3_0>
-		where T3_0 : ModeOrEnvironmentSelect<T0, T1_0, T2_0, T3_0>
+	public void FreshInfo<TItem, TData, TButtons, TSelect>(TItem item, bool show)
+		where TItem : ModeOrEnvironmentItem<TItem, TData, TButtons, TSelect>
+		where TData : IGDEData, IGDEPropertyIcon, IGDEPropertyUnLockItem, IGDEPropertyIsunlock, IGDEPropertyShowName, new()
+		where TButtons : ModeOrEnvironmentItemOptionButtons<TItem, TData, TButtons, TSelect>
+		where TSelect : ModeOrEnvironmentSelect<TItem, TData, TButtons, TSelect>
 	{
 		panelToggleItem.Toggle(show, false);
-		FreshInfo<T0, T1_0, T2_0, T3_0>(item);
+		FreshInfo<TItem, TData, TButtons, TSelect>(item);
 
 	}
 
-	public void FreshInfo<T0, T1_0, T2_0, T3_0>(T0 item) 
-		where T0 : ModeOrEnvironmentItem<T0, T1_0, T2_0, T3_0>
-		where T1_0 : IGDEData, IGDEPropertyIcon, IGDEPropertyUnLockItem, IGDEPropertyIsunlock, IGDEPropertyShowName, new()
-		where T2_0 : ModeOrEnvironmentItemOptionButtons<T0, T1_0, T2_0, T3_0>
-		where T3_0 : ModeOrEnvironmentSelect<T0, T1_0, T2_0, T3_0>
+	public void FreshInfo<TItem, TData, TButtons, TSelect>(TItem item) 
+		where TItem : ModeOrEnvironmentItem<TItem, TData, TButtons, TSelect>
+		where TData : IGDEData, IGDEPropertyIcon, IGDEPropertyUnLockItem, IGDEPropertyIsunlock, IGDEPropertyShowName, new()
+		where TButtons : ModeOrEnvironmentItemOptionButtons<TItem, TData, TButtons, TSelect>
+		where TSelect : ModeOrEnvironmentSelect<TItem, TData, TButtons, TSelect>
 	{
 		if(item != null)
 		{
