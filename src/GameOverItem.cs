@@ -51,8 +51,8 @@ public class GameOverItem : MonoBehaviour {
         for (int i = 0; i < itemDetailList.Count; i++)
         {
             // Flags line up with detail positions; missing entries count as no ad reward.
-            bool res = adRewardFlags.Count <= i ? false : adRewardFlags[i];
-            UnlockTypePanel.ToggleOjectActive(itemDetailList[i].additionAdReward, res);
+            bool hasAdReward = adRewardFlags.Count <= i ? false : adRewardFlags[i];
+            UnlockTypePanel.ToggleOjectActive(itemDetailList[i].additionAdReward, hasAdReward);
         }
     }
 
@@ -71,87 +71,85 @@ public class GameOverItem : MonoBehaviour {
         // Base delay before the first detail starts to animate.
         float totalExectuedTime = 0.5f;
 
-        int tempValue = 0;
+        int rowCoins = 0;
         int totalCoinCount = 0;
-        
-        totalCoinCount = 0;
 
         // every detail item
         if (distanceDetail != null)
         {
             // Distance is shown and paid per 1000 units. Example: 2500 with ratio 10 gives
             // floor(25) = 25 coins.
-            tempValue = Mathf.FloorToInt(newDistanceValue / 1000.0f * distanceDetail.itemRatio);
-            totalCoinCount += tempValue;
-            distanceDetail.SetTargetValue(newDistanceValue / 1000.0f, tempValue);
+            rowCoins = Mathf.FloorToInt(newDistanceValue / 1000.0f * distanceDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            distanceDetail.SetTargetValue(newDistanceValue / 1000.0f, rowCoins);
         }
 
         if (closeOverTakesDetail != null)
         {
-            tempValue = Mathf.FloorToInt(newCloseOverTakesValue * closeOverTakesDetail.itemRatio);
-            totalCoinCount += tempValue;
-            closeOverTakesDetail.SetTargetValue(newCloseOverTakesValue, tempValue);
+            rowCoins = Mathf.FloorToInt(newCloseOverTakesValue * closeOverTakesDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            closeOverTakesDetail.SetTargetValue(newCloseOverTakesValue, rowCoins);
         }
 
         if (keepHighSpeedDetail != null)
         {
             // This ratio is recomputed from the car's top speed, overwriting the configured one.
             keepHighSpeedDetail.itemRatio = ConstDataConfigure.TopSpeedCoinAwardRatio(gameOvermenu.gameControlCenter.playerCar.performance.engineMaxSpeed);
-            tempValue = Mathf.FloorToInt(newKeepHighSpeedTimes * keepHighSpeedDetail.itemRatio);
-            totalCoinCount += tempValue;
-            keepHighSpeedDetail.SetTargetValue(newKeepHighSpeedTimes, tempValue);
+            rowCoins = Mathf.FloorToInt(newKeepHighSpeedTimes * keepHighSpeedDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            keepHighSpeedDetail.SetTargetValue(newKeepHighSpeedTimes, rowCoins);
         }
 
         if (oppositeDirectionDetail != null)
         {
-            tempValue = Mathf.FloorToInt(newOppositeDirectionTimes * oppositeDirectionDetail.itemRatio);
-            totalCoinCount += tempValue;
-            oppositeDirectionDetail.SetTargetValue(newOppositeDirectionTimes, tempValue);
+            rowCoins = Mathf.FloorToInt(newOppositeDirectionTimes * oppositeDirectionDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            oppositeDirectionDetail.SetTargetValue(newOppositeDirectionTimes, rowCoins);
         }
 
         if (fullHpDetail != null)
         {
-            tempValue = Mathf.FloorToInt(fullHpTimes * fullHpDetail.itemRatio);
-            totalCoinCount += tempValue;
-            fullHpDetail.SetTargetValue(fullHpTimes, tempValue);
+            rowCoins = Mathf.FloorToInt(fullHpTimes * fullHpDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            fullHpDetail.SetTargetValue(fullHpTimes, rowCoins);
         }
 
         if (rivalsDefeatedDetail != null)
         {
-            tempValue = Mathf.FloorToInt(rivalsDefeatedCount * rivalsDefeatedDetail.itemRatio);
-            totalCoinCount += tempValue;
-            rivalsDefeatedDetail.SetTargetValue(rivalsDefeatedCount, tempValue);
+            rowCoins = Mathf.FloorToInt(rivalsDefeatedCount * rivalsDefeatedDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            rivalsDefeatedDetail.SetTargetValue(rivalsDefeatedCount, rowCoins);
         }
 
         if (totalCountDownTimeLeftDetail != null)
         {
-            tempValue = Mathf.FloorToInt(totalCountDownTimeLeftTime * totalCountDownTimeLeftDetail.itemRatio);
-            totalCoinCount += tempValue;
-            totalCountDownTimeLeftDetail.SetTargetValue(totalCountDownTimeLeftTime, tempValue);
+            rowCoins = Mathf.FloorToInt(totalCountDownTimeLeftTime * totalCountDownTimeLeftDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            totalCountDownTimeLeftDetail.SetTargetValue(totalCountDownTimeLeftTime, rowCoins);
         }
 
         if (drivingTimeUsedDetail != null)
         {
-            tempValue = gameOvermenu.drivingFullCoinAward;
+            rowCoins = gameOvermenu.drivingFullCoinAward;
             // The full award applies up to the time limit, then drops by ratio per extra unit,
             // never below zero. Example: award 100, limit 60, used 70, ratio 5 gives 50.
             if (drivingTimeUsedTime > gameOvermenu.drivingTimeUsedLimit)
             {
-                tempValue = Mathf.FloorToInt((float)(gameOvermenu.drivingFullCoinAward - (drivingTimeUsedTime - gameOvermenu.drivingTimeUsedLimit) * drivingTimeUsedDetail.itemRatio));
-                if(tempValue < 0)
+                rowCoins = Mathf.FloorToInt(gameOvermenu.drivingFullCoinAward - (drivingTimeUsedTime - gameOvermenu.drivingTimeUsedLimit) * drivingTimeUsedDetail.itemRatio);
+                if(rowCoins < 0)
                 {
-                    tempValue = 0;
+                    rowCoins = 0;
                 }
             }
-            totalCoinCount += tempValue;
-            drivingTimeUsedDetail.SetTargetValue(drivingTimeUsedTime, tempValue);
+            totalCoinCount += rowCoins;
+            drivingTimeUsedDetail.SetTargetValue(drivingTimeUsedTime, rowCoins);
         }
 
         if (drivingTimeLeftDetail != null)
         {
-            tempValue = Mathf.FloorToInt(drivingTimeLeft * drivingTimeLeftDetail.itemRatio);
-            totalCoinCount += tempValue;
-            drivingTimeLeftDetail.SetTargetValue(drivingTimeLeft, tempValue);
+            rowCoins = Mathf.FloorToInt(drivingTimeLeft * drivingTimeLeftDetail.itemRatio);
+            totalCoinCount += rowCoins;
+            drivingTimeLeftDetail.SetTargetValue(drivingTimeLeft, rowCoins);
         }
 
         if(gameOvermenu.challengeWinMenu != null)
