@@ -326,25 +326,25 @@ public class PlayingMenu : MonoBehaviour
             {
                 checkPointPrefab.gameObject.SetActive(true);
             }
-            var tempList = gameControlCenter.levelData.dataList1;
+            var checkPointDistances = gameControlCenter.levelData.dataList1;
             if (checkPointFinalDistance != null)
             {
-                checkPointFinalDistance.FreshInfo(tempList[tempList.Count - 1] * 1f / 1000);
+                checkPointFinalDistance.FreshInfo(checkPointDistances[checkPointDistances.Count - 1] * 1f / 1000);
             }
             // One marker is made for each checkpoint except the last entry, which is the finish.
             // Each marker is filled to its share of the finish distance, for example 2000 / 6000 ≈
             // 0.33.
-            for (int i = 0; i < tempList.Count - 1; i++)
+            for (int i = 0; i < checkPointDistances.Count - 1; i++)
             {
-                var temp = (ProcessBar)Instantiate(checkPointPrefab, checkPointPrefab.transform.position, checkPointPrefab.transform.rotation);
-                temp.name = "CheckPoint" + i + "_" + tempList[i];
-                temp.transform.parent = checkPointParent;
-                temp.transform.SetSiblingIndex(i);
-                temp.transform.localPosition = checkPointPrefab.transform.localPosition;
-                temp.transform.localRotation = checkPointPrefab.transform.localRotation;
-                temp.transform.localScale = checkPointPrefab.transform.localScale;
+                var checkPoint = Instantiate(checkPointPrefab, checkPointPrefab.transform.position, checkPointPrefab.transform.rotation);
+                checkPoint.name = "CheckPoint" + i + "_" + checkPointDistances[i];
+                checkPoint.transform.parent = checkPointParent;
+                checkPoint.transform.SetSiblingIndex(i);
+                checkPoint.transform.localPosition = checkPointPrefab.transform.localPosition;
+                checkPoint.transform.localRotation = checkPointPrefab.transform.localRotation;
+                checkPoint.transform.localScale = checkPointPrefab.transform.localScale;
 
-                temp.Fill(tempList[i] * 1f / tempList[tempList.Count - 1]);
+                checkPoint.Fill(checkPointDistances[i] * 1f / checkPointDistances[checkPointDistances.Count - 1]);
             }
         }
         else if (gameMode == GDEGameModeDataKeys.TrackMode)
@@ -473,7 +473,7 @@ public class PlayingMenu : MonoBehaviour
                     timeAttackDistanceLeftInfo.FreshInfo((targetDistance - playerCar.ZPosition) / 1000f);
                     // This gives the player's share of the run. For example, at ZPosition 1500
                     // with a target of 6000, it fills 0.25.
-                    playercarDistanceProcess.Fill(playerCar.ZPosition * 1f / targetDistance);
+                    playercarDistanceProcess.Fill(playerCar.ZPosition / targetDistance);
 
                     if (drivingTimeLeft <= secondClockShowSecond)
                     {
@@ -909,10 +909,9 @@ public class PlayingMenu : MonoBehaviour
 
         if (showNotification)
         {
-            // The coin text uses leftTime times the game-over ratio. This local totalScore hides
-            // the field of the same name.
-            int totalScore = (int)(leftTime * gameControlCenter.gameOverMenu.TotalCountDownLeftTimesConfigurate.ratio);
-            challengeDefeatedLeftTimeAwardCoins.text = "+" + totalScore;
+            // The coin text uses leftTime times the game-over ratio.
+            int awardCoins = (int)(leftTime * gameControlCenter.gameOverMenu.TotalCountDownLeftTimesConfigurate.ratio);
+            challengeDefeatedLeftTimeAwardCoins.text = "+" + awardCoins;
             UITween.ShowTween("DefeatedCurrentChallenger");
             // The notification chain runs defeat banner, then time reward, then the next
             // challenger or a win. Each step is a delayed call with the durations set on this
