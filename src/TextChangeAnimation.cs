@@ -108,19 +108,19 @@ public class TextChangeAnimation : MonoBehaviour {
 
     public float GetNume()
     {
-        string t=text.text;
-        if(!string.IsNullOrEmpty(headStr)&&t.StartsWith(headStr)){
-            t = t.Substring(headStr.Length);
+        string numberText=text.text;
+        if(!string.IsNullOrEmpty(headStr)&&numberText.StartsWith(headStr)){
+            numberText = numberText.Substring(headStr.Length);
         }
-        if(!string.IsNullOrEmpty(trailStr)&&t.EndsWith(trailStr)){
-            t=t.Substring(0, t.Length - trailStr.Length);
+        if(!string.IsNullOrEmpty(trailStr)&&numberText.EndsWith(trailStr)){
+            numberText=numberText.Substring(0, numberText.Length - trailStr.Length);
         }
-        float f=0;
+        float number=0;
         // Text that fails to parse logs an error and counts as 0.
-        if(float.TryParse(t,out f)){
-            return f;
+        if(float.TryParse(numberText,out number)){
+            return number;
         }else{
-            Debug.LogError ("float trypase Error :" + t+" -> format :"+valueStringFormat,gameObject);
+            Debug.LogError ("float trypase Error :" + numberText+" -> format :"+valueStringFormat,gameObject);
             return 0;
         }
     }
@@ -164,9 +164,9 @@ public class TextChangeAnimation : MonoBehaviour {
 		float currentTime = GetTime();
 		// Fraction of changeTime elapsed. With changeTime 1, 0.5 s gives halfway. Lerp clamps
 		// above 1.
-		float deta = (currentTime - startTime) / changeTime;
+		float progress = (currentTime - startTime) / changeTime;
 		
-		tempCurrentValue = Mathf.Lerp(startNum,targetNum,deta);
+		tempCurrentValue = Mathf.Lerp(startNum,targetNum,progress);
 		FreshValue();
 	}
 	
