@@ -48,21 +48,18 @@ public class ImageNumberFontData : MonoBehaviour {
 		for (int i = 0; i < targetStr.Length; i++) {
 			var targetCharIndex = -1;
 
-			targetCharIndex = -1;
 			targetCharIndex = this.dotSpriteString.IndexOf (targetStr [i]);
 			if (targetCharIndex != -1) {
 				list.Add (this.dotSpriteArray [targetCharIndex]); 
 				continue;
 			}
 
-			targetCharIndex = -1;
 			targetCharIndex = this.dollarSpriteString.IndexOf (targetStr [i]);
 			if (targetCharIndex != -1) {
 				list.Add (this.dollarSpriteArray [targetCharIndex]); 
 				continue;
 			}
 
-			targetCharIndex = -1;
 			targetCharIndex = this.numberSpriteString.IndexOf (targetStr [i]);
 			if (targetCharIndex != -1) {
 				list.Add (this.numberSpriteArray [targetCharIndex]); 
