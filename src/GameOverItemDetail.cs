@@ -41,7 +41,7 @@ public class GameOverItemDetail : MonoBehaviour
     /// </summary>
     public float itemRatio { get { return infoConfigurate.ratio; } set { infoConfigurate.ratio = value; } }
 
-    string valueStringFormat = ("f2");
+    string valueStringFormat = "f2";
 
     public float valueTweenDelay = 0.25f;
     public float coinValueTweenDelay = 0.5f;
@@ -126,7 +126,7 @@ public class GameOverItemDetail : MonoBehaviour
         positionTween.hidePosition.y = pos.y;
     }
 
-    void SetValue(Text text, TextChangeAnimation textChanger, float value, string valueFormat = ("f2"), string trail = ("K"))
+    void SetValue(Text text, TextChangeAnimation textChanger, float value, string valueFormat = "f2", string trail = "K")
     {
         if (textChanger != null)
         {
@@ -142,7 +142,7 @@ public class GameOverItemDetail : MonoBehaviour
         }
     }
 
-    static void SetValue(Text text, float value, string valueFormat = ("f2"), string trail = ("K"))
+    static void SetValue(Text text, float value, string valueFormat = "f2", string trail = "K")
     {
         if (text != null)
         {
