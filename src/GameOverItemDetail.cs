@@ -152,20 +152,20 @@ public class GameOverItemDetail : MonoBehaviour
 
     public float GetTweenTime()
     {
-        float t = 0;
+        float tweenTime = 0;
         // The later end of the value changer and the coin changer, which starts
         // coinValueTweenDelay - valueTweenDelay after the value.
         if(itemValueChanger != null)
         {
-            t = itemValueChanger.changeTime;
+            tweenTime = itemValueChanger.changeTime;
         }
 
         if (itemCoinValueChanger != null)
         {
-            t = Mathf.Max(t, itemCoinValueChanger.changeTime + coinValueTweenDelay - valueTweenDelay);
+            tweenTime = Mathf.Max(tweenTime, itemCoinValueChanger.changeTime + coinValueTweenDelay - valueTweenDelay);
         }
 
-        return t + valueTweenDelay;
+        return tweenTime + valueTweenDelay;
     }
 
     public static void GetDetail(ref GameOverItemDetail target, List<GameOverItemDetail> detailList, DetailInfoType infoType)
