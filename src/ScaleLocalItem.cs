@@ -37,20 +37,15 @@ public class ScaleLocalItem : JointItem
         {
             SetCurrentValue(1f);
         }
-        float dis = GetDistance();
         // For example, a distance of 3 with a unitLength of 1.5 gives a value of 2.
-        SetCurrentValue(dis / unitLength);
+        SetCurrentValue(GetDistance() / unitLength);
     }
 
     private float GetDistance()
     {
-        float dis = 0;
-
         targetPointLocalPosition = itemRoot.InverseTransformPoint(targetConnect.position);
         LocalScalePositionToNormalScale(ref targetPointLocalPosition);
-        dis = targetPointLocalPosition.magnitude;
-
-        return dis;
+        return targetPointLocalPosition.magnitude;
     }
 
     public override void Init()

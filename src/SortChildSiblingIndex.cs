@@ -115,8 +115,6 @@ public class SortChildSiblingIndex : MonoBehaviour
 
         List<Transform> list = new List<Transform>();
 
-        int count = parentRoot.childCount;
-
         // Children are copied first because SetSiblingIndex changes what GetChild returns.
         for (int i = 0; i < parentRoot.childCount; i++)
         {
