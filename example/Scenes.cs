@@ -6,7 +6,7 @@ using milaTor.Widget;
 
 /// <summary>
 /// What Unity would build from the project's scenes and prefabs: root objects carrying the project's
-/// components. Still-null fields are filled by the engine stand-in; only what a job needs is set here.
+/// components. Still-null fields are filled by the engine stand-in; only what the game needs to run is set here.
 /// </summary>
 public static partial class Scenes
 {

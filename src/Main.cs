@@ -50,9 +50,9 @@ public class Main : MonoBehaviour
 
 	public GameDataEditor.GDELevelData GetLevelData(string gameMode,int levelIndex){	
 		string levelKey = GetLevelDataKey(gameMode,levelIndex);
-		GameDataEditor.GDELevelData temp;
-		GDEDataExtensions.TryGetCustom<GameDataEditor.GDELevelData>(levelKey,out temp);
-		return temp;
+		GameDataEditor.GDELevelData levelData;
+		GDEDataExtensions.TryGetCustom<GameDataEditor.GDELevelData>(levelKey,out levelData);
+		return levelData;
 	}
 
 	static string GetLevelDataKey(string gameMode,int levelIndex){

@@ -10,9 +10,9 @@ public class ThreeStateButton : MonoBehaviour
 	public Button _button;
 	public Sprite[] icons;
 
-	public void SetChoosed(bool flag)
+	public void SetChoosed(bool chosen)
 	{
-		int state = _button != null && !_button.interactable ? 2 : (flag ? 1 : 0);
+		int state = _button != null && !_button.interactable ? 2 : (chosen ? 1 : 0);
 		Image image = GetComponent<Image>();
 		if (image != null && icons != null && state < icons.Length)
 		{
