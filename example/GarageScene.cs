@@ -20,8 +20,8 @@ public static partial class Scenes
 		EngineHost.RegisterPrefab("Host/Garage/WheelCell", () => GarageBuild.ItemCell(CarItemsView.ItemType.wheel, "ChangeWheel"));
 		EngineHost.RegisterPrefab("Host/Garage/EngineCell", () => GarageBuild.ItemCell(CarItemsView.ItemType.engine, "ChangeEngine"));
 		// the wheel models PartyBusWheelChanger loads by the wheel item's resouce
-		foreach (string r in new[] { "01", "02", "03" })
-			EngineHost.RegisterPrefab("Wheel/wheel_" + r, () => new GameObject("wheel_" + r));
+		foreach (string number in new[] { "01", "02", "03" })
+			EngineHost.RegisterPrefab("Wheel/wheel_" + number, () => new GameObject("wheel_" + number));
 	}
 }
 
