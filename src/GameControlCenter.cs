@@ -26,12 +26,12 @@ public class GameControlCenter : MonoBehaviour
 	GDEGameModeDataKeys _currentGameMode;
     
     /// <summary>
-    /// The inspector value wins unless it is the enum default, in which case the mode is read
+    /// The inspector value wins unless it is None, in which case the mode is read
     /// lazily from DataConfigure and cached.
     /// </summary>
     public GDEGameModeDataKeys currentGameMode{
         get{
-            if(_currentGameMode == default(GDEGameModeDataKeys)){
+            if(_currentGameMode == GDEGameModeDataKeys.None){
                 if(dataConfigure == null){
                     dataConfigure = DataConfigure.Singleton();
                 }
